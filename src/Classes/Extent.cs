@@ -1,0 +1,9 @@
+namespace TalvoVik.Classes {
+    /// <summary>
+    /// Says whether an operation covers part of a target or all of it.
+    /// </summary>
+    public enum Extent {
+        Partial,
+        Complete
+    }
+}
