@@ -99,7 +99,7 @@ namespace TalvoVik
                 }
                 // A missing folder makes CreateDatabase fail, so the folder is created first.
                 Directory.CreateDirectory(Path.GetDirectoryName(dbInfo.Database));
-                FbConnection.CreateDatabase(dbInfo.GetConnectionString(), overwrite);
+                FbConnection.CreateDatabase(dbInfo.GetConnectionString(), overwrite: overwrite);
                 using (FbConnection dbConnection = new FbConnection(dbInfo.GetConnectionString()))
                 {
                     try
@@ -298,9 +298,8 @@ namespace TalvoVik
                     using (FbCommand dbCommand = new FbCommand("", dbConnection))
                     {
                         dbCommand.CommandText = "Select Count(*) From tblDbInfo;";
-                        // The cast assumes the provider returns COUNT as Int32; any other type
-                        // throws and is reported through the catch.
-                        if ((int)dbCommand.ExecuteScalar() == 0)
+                        // COUNT is Int64 on Firebird 3, so the result is converted, not cast.
+                        if (Convert.ToInt64(dbCommand.ExecuteScalar()) == 0)
                         {
                             dbCommand.CommandText = "Insert Into tblDbInfo (LastChanged) Values (@LastChanged);";
                             dbCommand.Parameters.AddWithValue("LastChanged", DateTime.Now);
@@ -492,7 +491,7 @@ namespace TalvoVik
                     }
                     try
                     {
-                        Directory.CreateDirectory(Path.GetDirectoryName(fileName));
+                        Directory.CreateDirectory(App.Instance.GetPath(App.Pathes.DB));
                         // A failed copy is reported but not returned as failure, so the catalogue
                         // is still added, pointing at the local path.
                         File.Copy(fileName, Path.Combine(App.Instance.GetPath(App.Pathes.DB), Path.GetFileName(fileName)), true);
@@ -587,12 +586,12 @@ namespace TalvoVik
                         //Sicherungskopie der lokalen Datenbank erzeugen
                         new BackupManager().MakeBackup(catalogueInfo);
 
+                        // Pooled connections still hold the local file, so they are dropped before
+                        // it is replaced and the cache reads it again.
+                        FbConnection.ClearAllPools();
+
                         //neue Datenbankdatei aus der geteilten Kopie erzeugen
                         File.Copy(sharedPath, Path.Combine(App.Instance.GetPath(App.Pathes.DB), Path.GetFileName(localPath)), true);
-
-                        // Pooled connections to the replaced file must be dropped before the cache
-                        // reads it again.
-                        FbConnection.ClearAllPools();
                         catalogueInfo.Cache.UpdateDict();
                     }
                 }
@@ -639,7 +638,8 @@ namespace TalvoVik
         {
             List.Sort(delegate (CatalogueInfo x, CatalogueInfo y)
             {
-                return x.DB.ReadEntryById(0, transaction).Description.CompareTo(y.DB.ReadEntryById(0, transaction).Description);
+                // An unavailable catalogue has no root entry to read; its display name is used.
+                return (x.DB.ReadEntryById(0, transaction)?.Description ?? x.DBInfo.DisplayName).CompareTo(y.DB.ReadEntryById(0, transaction)?.Description ?? y.DBInfo.DisplayName);
             });
 
             List.ForEach(delegate (CatalogueInfo catalogueInfo)
@@ -685,10 +685,6 @@ namespace TalvoVik
             if (List.Count == 0)
             {
                 TryAddLocalCatalogue(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "TalvoVik", "DB", "Neuer Katalog.db"), true, false);
-                if (List.Count == 0)
-                {
-                    CreateCatalogueEntry();
-                }
             }
             List.ForEach(delegate (CatalogueInfo catalogueInfo)
             {

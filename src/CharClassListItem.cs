@@ -1,5 +1,4 @@
 using TalvoVik.Classes._General;
-using TalvoVik.Classes._Replacer;
 using System.Windows.Forms;
 
 namespace TalvoVik

@@ -7,7 +7,7 @@ using System.Reflection;
 using System.Security.Principal;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using static VirtualKeys;
+using static TalvoVik.VirtualKeys;
 using TalvoVik.Classes._Entry;
 using TalvoVik.Classes;
 using TalvoVik.Classes.AutoText;

@@ -1,7 +1,5 @@
 using TalvoVik.Classes;
 using TalvoVik.Classes._Entry;
-using TalvoVik.Data;
-using TalvoVik.Data.Tables;
 using TalvoVik.Languages;
 using TalvoVik.Properties;
 using TalvoVik.UserControls;

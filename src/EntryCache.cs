@@ -194,9 +194,7 @@ namespace TalvoVik
         public List<int> GetSubEntryIdsAllLevels(int parentId, FilterType filterType)
         {
             var resultList = new List<int>();
-            // Starts from Dict, so the top level is always filtered whatever filterType is given;
-            // only the deeper levels follow filterType.
-            var entries = Dict.Where(e => e.Value.ParentId == parentId);
+            var entries = (filterType == FilterType.Filtered ? Dict : UnfilteredDict).Where(e => e.Value.ParentId == parentId);
             foreach (var entry in entries)
             {
                 resultList.Add(entry.Value.Id);

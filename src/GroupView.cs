@@ -1,4 +1,3 @@
-using TalvoVik.Classes.Common;
 using TalvoVik.Classes._General;
 using TalvoVik.Languages;
 using System;
@@ -98,9 +97,9 @@ namespace TalvoVik
                     !int.TryParse(tvGroups.SelectedNode.Parent.Name, out int parentId)) return;
                 var ci = SelectedCatalogInfo;
                 var serializedCopy = ci.DB.ReadEntryById(entryId, null).Serialize();
-                // Names under SelectedEntryId feed GetNameOfDuplicate so the copy's description
-                // differs from them.
-                var topLevelNames = ci.Cache.GetSubEntryNames(SelectedEntryId, Entry.Entries.Group);
+                // The names of the copied group's siblings feed GetNameOfDuplicate so the copy's
+                // description differs from them.
+                var topLevelNames = ci.Cache.GetSubEntryNames(parentId, Entry.Entries.Group);
                 var newEntry = Entry.Deserialize(serializedCopy);
                 // Creating the row only reserves a new id. The serialized copy is then written
                 // over that row by UpdateEntry.
@@ -407,6 +406,13 @@ namespace TalvoVik
             return node;
         }
 
+        private static bool IsNodeOrDescendant(TreeNode node, TreeNode ancestor)
+        {
+            for (; node != null; node = node.Parent)
+                if (node == ancestor) return true;
+            return false;
+        }
+
         private void tvGroups_DragDrop(object sender, DragEventArgs e)
         {
             var point = (sender as TreeView).PointToClient(new Point(e.X, e.Y));
@@ -416,14 +422,15 @@ namespace TalvoVik
             {
                 var dragNode = e.Data.GetData(typeof(TreeNode)) as TreeNode;
                 // The move is allowed only within the same catalogue and not onto the dragged node
-                // itself.
-                if (GetRootNode(dropNode) == GetRootNode(dragNode) && (dragNode != dropNode))
+                // itself or one of its descendants.
+                if (GetRootNode(dropNode) == GetRootNode(dragNode) && !IsNodeOrDescendant(dropNode, dragNode))
                 {
-                    var entry = SelectedCatalogInfo.DB.ReadEntryById(dragNode.Name);
+                    var ci = Catalogues.Instance.GetCatalogueInfoByName(dragNode.Tag as string);
+                    var entry = ci.DB.ReadEntryById(dragNode.Name);
                     // Dropping onto a catalogue node sets ParentId 0, making the group top-level.
                     entry.ParentId = int.Parse(dropNode.Name);
-                    SelectedCatalogInfo.DB.UpdateEntry(entry, null);
-                    SelectedCatalogInfo.Cache.UpdateDict(null);
+                    ci.DB.UpdateEntry(entry, null);
+                    ci.Cache.UpdateDict(null);
                     FillGroupsTreeView();
                 }
             }
@@ -452,7 +459,7 @@ namespace TalvoVik
                 var dragNode = e.Data.GetData(typeof(TreeNode)) as TreeNode;
                 // Over empty space GetRootNode(null) returns null, which never equals the dragged
                 // node's root, so the drop is refused.
-                allowed = GetRootNode(dropNode) == GetRootNode(dragNode) && dragNode != dropNode;
+                allowed = GetRootNode(dropNode) == GetRootNode(dragNode) && !IsNodeOrDescendant(dropNode, dragNode);
             }
             else if (e.Data.GetDataPresent(typeof(ListViewItem))) //Move Entries
                 allowed = GetRootNode(dropNode) == GetRootNode(tvGroups.SelectedNode) && tvGroups.SelectedNode != dropNode;

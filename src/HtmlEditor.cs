@@ -52,8 +52,10 @@ namespace TalvoVik
             webBrowser1.DocumentText = "x";
 
             // designMode "On" makes the whole document editable. The selection-change handler
-            // keeps the toolbar's checked states in step with the caret.
-            doc = webBrowser1.Document.DomDocument as IHTMLDocument2;
+            // keeps the toolbar's checked states in step with the caret. Without an HTML engine
+            // (Mono) there is no document; the editor is then built without one.
+            doc = webBrowser1.Document?.DomDocument as IHTMLDocument2;
+            if (doc == null) return;
             doc.designMode = "On";
             webBrowser1.Document.AttachEventHandler("onselectionchange", selectionchange);
         }
@@ -221,8 +223,9 @@ namespace TalvoVik
 
         public bool IsReady()
         {
-            // The body is null until MSHTML has finished building the document.
-            return doc.parentWindow.document.body != null;
+            // The body is null until MSHTML has finished building the document. Without an HTML
+            // engine there is no document to wait for.
+            return doc == null || doc.parentWindow.document.body != null;
         }
 
         private void SetDocumentText(string content)

@@ -2,7 +2,6 @@ using TalvoVik.Classes._Entry;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using static TalvoVik.Forms.Hotkeys.frmHotkeyWizard;
 
 namespace TalvoVik
 {

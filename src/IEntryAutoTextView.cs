@@ -1,6 +1,5 @@
 using TalvoVik.Classes._Entry;
 using System.Windows.Forms;
-using static TalvoVik.Forms.Hotkeys.frmHotkeyWizard;
 
 namespace TalvoVik
 {

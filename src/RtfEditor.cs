@@ -126,7 +126,7 @@ namespace TalvoVik
                 ,
                 LineMode = chkSingleLine.Checked
                     ? Content.LineModes.Single
-                    : Content.LineModes.Multiple
+                    : Content.LineModes.Multi
             };
         }
 
@@ -343,13 +343,13 @@ namespace TalvoVik
         private void cbFonts_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (!_loading)
-                richTextBox1.SelectionFont = new System.Drawing.Font(cbFonts.Text, int.Parse(cbFontSizes.Text), richTextBox1.SelectionFont.Style);
+                richTextBox1.SelectionFont = new System.Drawing.Font(cbFonts.Text, int.Parse(cbFontSizes.Text), richTextBox1.SelectionFont?.Style ?? FontStyle.Regular);
         }
 
         private void cbFontSizes_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (!_loading)
-                richTextBox1.SelectionFont = new System.Drawing.Font(cbFonts.Text, int.Parse(cbFontSizes.Text), richTextBox1.SelectionFont.Style);
+                richTextBox1.SelectionFont = new System.Drawing.Font(cbFonts.Text, int.Parse(cbFontSizes.Text), richTextBox1.SelectionFont?.Style ?? FontStyle.Regular);
         }
 
         private void btnIncreaseFontSize_Click(object sender, EventArgs e)
@@ -371,20 +371,21 @@ namespace TalvoVik
 
         private void btnBold_Click(object sender, EventArgs e)
         {
-            // XOR flips only this flag: Bold|Italic ^ Bold leaves Italic.
-            richTextBox1.SelectionFont = new Font(richTextBox1.SelectionFont, richTextBox1.SelectionFont.Style ^ FontStyle.Bold);
+            // XOR flips only this flag: Bold|Italic ^ Bold leaves Italic. A selection of mixed
+            // fonts has no SelectionFont; it then takes the box's font.
+            richTextBox1.SelectionFont = new Font(richTextBox1.SelectionFont ?? richTextBox1.Font, (richTextBox1.SelectionFont?.Style ?? FontStyle.Regular) ^ FontStyle.Bold);
             UpdateControlStatus();
         }
 
         private void btnItalic_Click(object sender, EventArgs e)
         {
-            richTextBox1.SelectionFont = new Font(richTextBox1.SelectionFont, richTextBox1.SelectionFont.Style ^ FontStyle.Italic);
+            richTextBox1.SelectionFont = new Font(richTextBox1.SelectionFont ?? richTextBox1.Font, (richTextBox1.SelectionFont?.Style ?? FontStyle.Regular) ^ FontStyle.Italic);
             UpdateControlStatus();
         }
 
         private void btnUnderline_Click(object sender, EventArgs e)
         {
-            richTextBox1.SelectionFont = new Font(richTextBox1.SelectionFont, richTextBox1.SelectionFont.Style ^ FontStyle.Underline);
+            richTextBox1.SelectionFont = new Font(richTextBox1.SelectionFont ?? richTextBox1.Font, (richTextBox1.SelectionFont?.Style ?? FontStyle.Regular) ^ FontStyle.Underline);
             UpdateControlStatus();
         }
 
@@ -614,8 +615,8 @@ namespace TalvoVik
 
             int savePointId = SavePointManager.Instance.CreateSavePoint();
             // Captured before the dialog so the marker lands where the caret was when the user
-            // started.
-            int insertPos = richTextBox1.SelectionStart;
+            // started, moved out of any marker it sits in.
+            int insertPos = TextMarkManager.GetValidInsertionPosition(richTextBox1.Text, richTextBox1.SelectionStart);
             frm.ShowDialog();
 
             if (frm.DialogResult == DialogResult.OK)
@@ -681,7 +682,7 @@ namespace TalvoVik
         /// </summary>
         private void richTextBox1_KeyDown(object sender, KeyEventArgs e)
         {
-            if ((e.Control && e.KeyCode == Keys.V) || (e.Shift && e.KeyCode == Keys.I))
+            if ((e.Control && e.KeyCode == Keys.V) || (e.Shift && e.KeyCode == Keys.Insert))
             {
                 if (Clipboard.ContainsData(DataFormats.Rtf))
                 {

@@ -118,7 +118,7 @@ namespace TalvoVik {
         /// </summary>
         private void FillSubGroups(TreeNode catalogueNode ,EntryCache entryCache, int parentId, string parentNodeName, string selNodeName) {
             foreach (var subId in entryCache.GetSubEntryIds(parentId, EntryCache.FilterType.Unfiltered, EntryCache.SubEntryOrdering.Unordered)) {
-                if (entryCache.UnfilteredDict[subId].EntryType == EntryType.Group) {
+                if (entryCache.UnfilteredDict[subId].EntryType == Entry.Entries.Group) {
                     TreeNode node = new TreeNode(entryCache.UnfilteredDict[subId].Description);
                     node.Name = subId.ToString();
                     node.Tag = catalogueNode.Tag;

@@ -255,7 +255,7 @@ namespace TalvoVik
             if (textBox1.GetCharIndexFromPosition(p) > 0)
             {
                 var info = TextMarkManager.Instance.GetMarker(textBox1.Text, textBox1.GetCharIndexFromPosition(p));
-                isHand = info.DataType != DataTypes.Unknown;
+                isHand = info.DataType != DataTypes.None;
             }
 
             if (isHand && textBox1.Cursor != Cursors.Hand)
@@ -408,7 +408,7 @@ namespace TalvoVik
             var markerInfo = GetMarkerInfo(selStart);
             // Valid only when a known marker is still at that position and still carries the
             // original name.
-            return markerInfo.DataType != DataTypes.Unknown && markerInfo.ObjectName == originalObjectName;
+            return markerInfo.DataType != DataTypes.None && markerInfo.ObjectName == originalObjectName;
         }
 
         private void miSwitchToText_Click(object sender, EventArgs e)

@@ -56,7 +56,8 @@ namespace TalvoVik
 
         private void frmAutoTextGroupEditor_FormClosing(object sender, FormClosingEventArgs e)
         {
-            
+            // Closing with X (Cancel, or None under Mono) after Apply reports OK, as Cancel does.
+            if (DialogResult != DialogResult.OK) DialogResult = _dlgResult;
         }
       
         private void BuildIndexList()

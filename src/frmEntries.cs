@@ -212,9 +212,9 @@ namespace TalvoVik
 
         private void UpdateStatusInfo()
         {
-            // Without a cache, for example when no catalogue is loaded, the status text is
+            // Without a selected catalogue, for example when none is loaded, the status text is
             // cleared.
-            if (_groupView.SelectedCatalogInfo.Cache == null)
+            if (_groupView.SelectedCatalogInfo == null)
                 lblStatusTotal.Text = "";
             else
             {

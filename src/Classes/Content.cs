@@ -93,7 +93,7 @@ namespace TalvoVik.Classes
             var tmpComboList = objMan.GetObjectsOfDataTypeOfContentType("ComboBoxData", content.Type, SavePointManager.Instance.GetCurrentTransaction());
             var tmpList = tmpTextList.Union(tmpComboList).ToList();
             List<string> foundRawMarks = TextMarkManager.GetRawMarkersFromText(content.GetPlainTextAsString());
-            var allowedMarks = tmpList.Select(o => TextMarkManager.GetMarkerInfoAsString(o.objId, o.objName)).ToList();
+            var allowedMarks = tmpList.Select(o => TextMarkManager.GetMarkerInfoAsString(o.nameId, o.objectName)).ToList();
             var notAllowedMarks = foundRawMarks.Except(allowedMarks).ToList();
 
             // You cannot delete while enumerating.

@@ -1,5 +1,4 @@
 using TalvoVik.Classes._General;
-using TalvoVik.Config;
 using TalvoVik.Forms;
 using FirebirdSql.Data.FirebirdClient;
 using System;
@@ -565,7 +564,7 @@ namespace TalvoVik.Classes
             {
                 using (FbCommand cmd = SavePointManager.Instance.GetNewCommand(cmdText))
                 {
-                    result = (int)cmd.ExecuteScalar() > 0;
+                    result = Convert.ToInt64(cmd.ExecuteScalar()) > 0;
                 }
             }
             catch (Exception exc)

@@ -86,14 +86,14 @@ namespace TalvoVik.Classes
         }
 
         /// <summary>
-        /// The rule is that a name must contain none of the characters { } " % _ * ?; the offending
+        /// The rule is that a name must contain none of the characters { } " % _ * ? :; the offending
         /// ones are shown to the user.
         /// </summary>
         public bool GetNameIsValid(string objectName)
         {
             bool result = true;
 
-            List<char> forbiddenCharacters = new char[] { '{', '}', '"', '%', '_', '*', '?' }.Where(c => objectName.Contains(c)).ToList();
+            List<char> forbiddenCharacters = new char[] { '{', '}', '"', '%', '_', '*', '?', ':' }.Where(c => objectName.Contains(c)).ToList();
 
             if (forbiddenCharacters.Count > 0)
             {

@@ -167,7 +167,7 @@ namespace TalvoVik.Classes
             return result;
         }
 
-        public List<MarkerInfo> GetMarkersFromText(string text, CatalogueInfo catalogueInfo, FbTransaction transaction)
+        public List<MarkerInfo> GetMarkersFromText(string text, CatalogueInfo catalogueInfo, FbTransaction transaction = null)
         {
             var results = new List<MarkerInfo>();
             var pattern = @"{ Obj(\d{1,}): ""(.+?)"" }";

@@ -65,6 +65,7 @@ namespace TalvoVik.UserControls {
             ContentItem.PlainText = content.PlainText;
             TextBoxData iData = ((TextBoxData) ContentItem.IData);
             iData.Label = tbLabel.Text;
+            iData.LineMode = content.LineMode;
 
             return ContentItem;
         }
@@ -78,7 +79,8 @@ namespace TalvoVik.UserControls {
             vwEditorView.SetContent(new Content {
                 Type = iData.Type,
                 Text = contentItem.Text,
-                PlainText = contentItem.PlainText
+                PlainText = contentItem.PlainText,
+                LineMode = iData.LineMode
             });
             // Must come after SetContent, which picks the editor for the new type. Called earlier,
             // it would reach the previous editor.

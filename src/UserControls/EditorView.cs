@@ -108,6 +108,7 @@ namespace TalvoVik.UserControls {
                     break;
             }
             iDisplayContent.SetTypeSelectorVisible(_allowTypeChange);
+            iDisplayContent.SetParentId(_parentId);
             iDisplayContent.SetCatalogueInfo(_catalogueInfo);
             iDisplayContent.SetOptionsPanelVisible(_optionsPanelVisible);
 
@@ -178,8 +179,8 @@ namespace TalvoVik.UserControls {
 
         public void SetContent(Content content) {
             // The type is switched first so the content goes to the matching editor. The stored
-            // settings are then applied, including parent id, read-only and tool strip state,
-            // which a plain type switch leaves out.
+            // settings are then applied, including read-only and tool strip state, which a plain
+            // type switch leaves out.
             SetContentType(content.Type);
             iDisplayContent.SetContent(content);
 

@@ -65,7 +65,7 @@ public interface IMarkupContainer2 : IMarkupContainer
         /// before casting.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)][return: MarshalAs(UnmanagedType.Struct)][DispId(0x428)]
-        object queryCommandValue([In, MarshalAs(UnmanagedType.BStr)] string cmdID);
+        dynamic queryCommandValue([In, MarshalAs(UnmanagedType.BStr)] string cmdID);
         [DispId(0x40a)]
         IHTMLWindow2 parentWindow { [return: MarshalAs(UnmanagedType.Interface)][DispId(0x40a), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; }
     }
@@ -90,7 +90,7 @@ public interface IMarkupContainer2 : IMarkupContainer
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x400)]
         void select();
         [return: MarshalAs(UnmanagedType.Struct)][DispId(0x408), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        object queryCommandValue([In, MarshalAs(UnmanagedType.BStr)] string cmdID);
+        dynamic queryCommandValue([In, MarshalAs(UnmanagedType.BStr)] string cmdID);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x409)]
         bool execCommand([In, MarshalAs(UnmanagedType.BStr)] string cmdID, [Optional, DefaultParameterValue(false), In] bool showUI, [In, MarshalAs(UnmanagedType.Struct), Optional] object value);
     }
@@ -107,5 +107,15 @@ public interface IMarkupContainer2 : IMarkupContainer
         [DispId(-2147417085)]
         string innerText { [return: MarshalAs(UnmanagedType.BStr)][DispId(-2147417085), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get;
                            [param: In, MarshalAs(UnmanagedType.BStr)][DispId(-2147417085), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] set; }
+    }
+    [ComImport, TypeIdentifier, InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("3050F5F9-98B5-11CF-BB82-00AA00BDCE0B")]
+    public interface IMarkupContainer
+    {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void OwningDoc([MarshalAs(UnmanagedType.Interface)] out IHTMLDocument2 ppDoc);
+    }
+    [ComImport, TypeIdentifier, Guid("626FC520-A41E-11CF-A731-00A0C9082637")]
+    public interface IHTMLDocument
+    {
     }
 }

@@ -3,7 +3,6 @@ using TalvoVik.Classes._General;
 using System;
 using System.Collections.Generic;
 using System.Text;
-using static TalvoVik.Forms.Hotkeys.frmHotkeyWizard;
 
 namespace TalvoVik.Classes.AutoText
 {

@@ -55,7 +55,7 @@ namespace TalvoVik.Classes.Import
             try
             {
                 entry = new Entry(parentId, Entry.Entries.Group);
-                entry = this.CatalogueInfo.DB.CreateEntry(entry);
+                entry = this.CatalogueInfo.DB.CreateEntry(entry, false);
                 // The new row is committed before its name is written with UpdateEntry.
                 SavePointManager.Instance.CommitTransaction();
                 entry.Description = name;
@@ -81,7 +81,7 @@ namespace TalvoVik.Classes.Import
                 if (entry == null)
                 {                    
                     entry = new Entry(parentId, Entry.Entries.AutoText);
-                    entry = this.CatalogueInfo.DB.CreateEntry(entry);
+                    entry = this.CatalogueInfo.DB.CreateEntry(entry, false);
                     SavePointManager.Instance.CommitTransaction();
                 }
                 else

@@ -1,4 +1,3 @@
-using TalvoVik.Classes.Database.Entities;
 using TalvoVik.Classes._General;
 using TalvoVik.Languages;
 using CsvHelper;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
-using static TalvoVik.Classes.CharClasses;
+using static TalvoVik.CharClasses;
 
 namespace TalvoVik.Classes._Entry
 {

@@ -127,7 +127,7 @@ namespace TalvoVik.Classes._General
                 }
                 catch (Exception e)
                 {
-                    ErrorLog.Instance.Add(new Classes.ErrorLogItem(e));
+                    ErrorLog.Instance.Add(new ErrorLogItem(e));
                 }
 
                 return result;

@@ -1,7 +1,7 @@
 using TalvoVik.Languages;
 using System.Collections.Generic;
 
-namespace TalvoVik.Classes._General
+namespace TalvoVik.Classes._Entry
 {
     /// <summary>
     /// One condition on the active program path or window title, used to limit where expansion

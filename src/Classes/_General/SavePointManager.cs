@@ -50,13 +50,20 @@ namespace TalvoVik.Classes._General
 
         public void CommitTransaction()
         {
+            // The transaction forgets its connection when it ends, so it is taken first and
+            // closed afterwards; otherwise the attachment stays open and holds the database file.
+            var conn = _transaction.Connection;
             _transaction.Commit();
+            conn.Dispose();
             _transaction = null;
         }
 
         public void RollbackTransaction()
         {
+            // As in CommitTransaction, the connection is closed with the transaction.
+            var conn = _transaction.Connection;
             _transaction.Rollback();
+            conn.Dispose();
             _transaction = null;
         }
 
@@ -96,7 +103,7 @@ namespace TalvoVik.Classes._General
             }
             catch (Exception e)
             {
-                ErrorLog.Instance.Add(new Classes.ErrorLogItem(e));
+                ErrorLog.Instance.Add(new ErrorLogItem(e));
                 MessageBox.Show($"{MethodBase.GetCurrentMethod()?.ToString()} - {e.Message}");
             }
         }

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using TalvoVik.Classes;
-using TalvoVik.Classes._Catalogue;
 using TalvoVik.Classes._General;
 using TalvoVik.Forms;
 using TalvoVik.Forms.Input;
@@ -350,10 +349,11 @@ namespace TalvoVik.UserControls.Objects
         return;
 
       ListViewItem item = lvUsage.SelectedItems[0];
-      var all = item.Group.Items.Cast<ListViewItem>().ToList();
+      // Sub-level rows of the group carry a parent marker instead of a snippet id and are left out.
+      var all = item.Group.Items.Cast<ListViewItem>().Where(i => i.Tag is int).ToList();
       Entry entry = _catalogueInfo.Cache.ReadEntryById((int)item.Tag);
       // The editor gets every snippet id of the group, so it may change any of them. That is why
-      // all rows of the group are relabelled below.
+      // all snippet rows of the group are relabelled below.
       List<int> entryIds = all.Select(i => (int)i.Tag).ToList();
 
       // A cancelled dialog rolls back. On OK an embedded server is backed up first, and then the

@@ -1,0 +1,55 @@
+using System.Drawing;
+using System.Windows.Forms;
+using TalvoVik.Classes._Entry;
+using static TalvoVik.Classes._General.ProgramOptions.AutoTextOptions;
+
+namespace TalvoVik.UserControls.Options
+{
+    /// <summary>
+    /// Defaults for new phrases: the limiters and the fonts of rich text and plain text phrases.
+    /// </summary>
+    public class OptionsAutoTextView : UserControl, IOptionsAutoTextView
+    {
+        private readonly AutoTextLimiterView vwLimiters = new AutoTextLimiterView { Dock = DockStyle.Fill };
+        private readonly OptionsFontView vwFontRTF = new OptionsFontView { Dock = DockStyle.Fill };
+        private readonly OptionsFontView vwFontTXT = new OptionsFontView { Dock = DockStyle.Fill };
+
+        public OptionsAutoTextView()
+        {
+            Font = new Font(SystemFonts.MessageBoxFont, FontStyle.Regular);
+            var table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 1, AutoScroll = true };
+            table.Controls.Add(NewGroup("Begrenzer", vwLimiters));
+            table.Controls.Add(NewGroup("Schrift für formatierte Phrasen (RTF)", vwFontRTF));
+            table.Controls.Add(NewGroup("Schrift für Textphrasen", vwFontTXT));
+            Controls.Add(table);
+        }
+
+        private static GroupBox NewGroup(string text, Control content)
+        {
+            var group = new GroupBox { Text = text, Dock = DockStyle.Top, AutoSize = true };
+            group.Controls.Add(content);
+            return group;
+        }
+
+        /// <summary>
+        /// AutoTextLimiterView edits the object it was given, so the caller passes a copy.
+        /// </summary>
+        public AutoTextLimiters Limiters
+        {
+            get => vwLimiters.Limiters;
+            set => vwLimiters.Limiters = value;
+        }
+
+        public FontSettings FontSettingsRTF
+        {
+            get => vwFontRTF.FontSettings;
+            set => vwFontRTF.FontSettings = value;
+        }
+
+        public FontSettings FontSettingsTXT
+        {
+            get => vwFontTXT.FontSettings;
+            set => vwFontTXT.FontSettings = value;
+        }
+    }
+}
