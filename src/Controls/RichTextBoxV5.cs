@@ -17,10 +17,23 @@ namespace TalvoVik.Controls
 
         private static IntPtr moduleHandle;
 
+        // Mono asks for CreateParams inside the base constructor, before the text box can answer
+        // Multiline; until this constructor has run, the base values serve.
+        private readonly bool _constructed;
+
+        public RichTextBoxV5()
+        {
+            _constructed = true;
+        }
+
         protected override CreateParams CreateParams
         {
             get
             {
+                if (!_constructed)
+                {
+                    return base.CreateParams;
+                }
                 if (moduleHandle == IntPtr.Zero)
                 {
                     // The library is loaded only once per process; the handle is static and is
