@@ -25,6 +25,9 @@ namespace TalvoVik
             if (ServerType == FbServerType.Embedded)
             {
                 builder.ClientLibrary = "fbclient";
+                // Pooled embedded attachments hang the engine when ClearAllPools detaches them
+                // (seen under Mono at the sixth catalogue created in one run).
+                builder.Pooling = false;
             }
             else
             {

@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
 using TalvoVik.Classes;
 using TalvoVik.Classes._General;
 using Xunit;
@@ -17,16 +20,64 @@ namespace TalvoVik.Tests
     {
         public static readonly string ConfigHome;
 
+        // WinForms under Mono keeps to the thread that first used it, and the program's classes
+        // expect its message loop: every test runs its body on this one thread through Run.
+        private static Control _uiThread;
+
         static TestEnvironment()
         {
             ConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
             Assert.StartsWith(Path.GetTempPath(), ConfigHome);
-            if (Directory.Exists(AppData))
+            // The thread must not touch this class's statics before this constructor has ended.
+            Control uiThread = null;
+            using (var ready = new ManualResetEventSlim())
             {
-                Directory.Delete(AppData, true);
+                var thread = new Thread(() =>
+                {
+                    uiThread = new Control();
+                    uiThread.CreateControl();
+                    ready.Set();
+                    Application.Run();
+                }) { IsBackground = true };
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.Start();
+                ready.Wait();
             }
-            App.Instance.CheckLConditions();
-            Catalogues.Instance.Initialize();
+            _uiThread = uiThread;
+            Run(() =>
+            {
+                string appData = App.Instance.GetPath(App.Pathes.AppData);
+                if (Directory.Exists(appData))
+                {
+                    Directory.Delete(appData, true);
+                }
+                Directory.CreateDirectory(Environment.GetEnvironmentVariable("FIREBIRD_LOCK"));
+                App.Instance.CheckLConditions();
+                Catalogues.Instance.Initialize();
+            });
+        }
+
+        /// <summary>
+        /// Runs a test's body on the UI thread and hands on what it throws.
+        /// </summary>
+        public static void Run(Action body)
+        {
+            Exception error = null;
+            _uiThread.Invoke((MethodInvoker)(() =>
+            {
+                try
+                {
+                    body();
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            }));
+            if (error != null)
+            {
+                ExceptionDispatchInfo.Capture(error).Throw();
+            }
         }
 
         public static string AppData => App.Instance.GetPath(App.Pathes.AppData);

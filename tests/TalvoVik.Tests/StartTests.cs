@@ -1,0 +1,100 @@
+using FirebirdSql.Data.FirebirdClient;
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using TalvoVik.Classes;
+using TalvoVik.Classes._General;
+using TalvoVik.Forms._General;
+using TalvoVik.Languages;
+using Xunit;
+
+namespace TalvoVik.Tests
+{
+    /// <summary>
+    /// The start (issue 5): first start, trial and licence check, the tray menu.
+    /// </summary>
+    public class StartTests
+    {
+        public StartTests()
+        {
+            TestEnvironment.Init();
+        }
+
+        private static object Field(object owner, string name) =>
+            owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+
+        [Fact]
+        public void FirstStartCreatesTheDefaultCatalogueWithItsRootAndInfoRow()
+        {
+            TestEnvironment.Run(() =>
+            {
+                // TestEnvironment started on an empty settings folder, as frmMenus_Shown does.
+                string file = Path.Combine(TestEnvironment.AppData, "DB", "Neuer Katalog.db");
+                var catalogue = Catalogues.Instance.GetCatalogueInfoByName(file);
+
+                Assert.NotNull(catalogue);
+                Assert.Equal("Neuer Katalog", catalogue.DB.ReadEntryById(0).Description);
+                using (var connection = new FbConnection(catalogue.DBInfo.GetConnectionString()))
+                {
+                    connection.Open();
+                    Assert.Equal(1L, Convert.ToInt64(new FbCommand("Select Count(*) From tblDbInfo", connection).ExecuteScalar()));
+                }
+            });
+        }
+
+        [Fact]
+        public void TrialEndsAfterThirtyDaysAndTheRegisterDialogRefusesTheKey()
+        {
+            TestEnvironment.Run(() =>
+            {
+                var licence = App.Instance.LManager;
+                Assert.Equal(0, licence.GetDaysUsed("TalvoVik", DateTime.Now, true));
+                Assert.Equal(31, licence.GetDaysUsed("TalvoVik", DateTime.Now.AddDays(-31), true));
+
+                using (var form = new frmRegister())
+                {
+                    form.Show();
+                    var next = MainWindowControls(form).OfType<Button>().First(b => b.Text == GlobalStrings.Weiter);
+                    next.PerformClick();
+                    MainWindowControls(form).OfType<TextBox>().Last().Text = "ABCD-EFGH-1234";
+                    next.PerformClick();
+
+                    Assert.Contains(MainWindowControls(form), c => c.Text == GlobalStrings.RegistrierungFehlgeschlagen);
+                    Assert.False(licence.Valid);
+                }
+            });
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> MainWindowControls(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(MainWindowControls(c)));
+
+        [Fact]
+        public void TrayMenuPausesAndResumes()
+        {
+            TestEnvironment.Run(() =>
+            {
+                using (var menus = new frmMenus())
+                {
+                    var notifyIcon = (NotifyIcon)Field(menus, "notifyIcon1");
+                    var menu = (ContextMenuStrip)Field(menus, "cmsNotify");
+                    Action rebuild = () => menus.GetType().GetMethod("notifyIcon1_MouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(menus, new object[] { notifyIcon, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0) });
+                    var activeIcon = notifyIcon.Icon;
+
+                    rebuild();
+                    Assert.Equal(GlobalStrings.ProgrammausführungPausieren, menu.Items[1].Text);
+                    menu.Items[1].PerformClick();
+                    Assert.False(UserSettings.Instance.Active);
+                    Assert.NotSame(activeIcon, notifyIcon.Icon);
+
+                    rebuild();
+                    Assert.Equal(GlobalStrings.ProgrammausführungFortsetzen, menu.Items[1].Text);
+                    menu.Items[1].PerformClick();
+                    Assert.True(UserSettings.Instance.Active);
+                }
+            });
+        }
+    }
+}
