@@ -22,7 +22,7 @@ namespace TalvoVik
         private readonly OptionsSendView vwSend = new OptionsSendView { Dock = DockStyle.Fill };
         private readonly OptionsQualificationView vwQualification = new OptionsQualificationView { Dock = DockStyle.Fill };
         private readonly OptionsBackupView vwBackup = new OptionsBackupView { Dock = DockStyle.Fill };
-        private readonly ListBox lbGroups = new ListBox { Dock = DockStyle.Left, Width = 180, IntegralHeight = false };
+        private readonly ListBox lbGroups = new ListBox { Dock = DockStyle.Left, Width = 210, IntegralHeight = false };
         private readonly Panel pnlPage = new Panel { Dock = DockStyle.Fill, Padding = new Padding(10) };
         private readonly Button btnOK = new Button { Text = "OK", AutoSize = true, DialogResult = DialogResult.OK };
         private readonly Button btnCancel = new Button { Text = GlobalStrings.Abbrechen, AutoSize = true, DialogResult = DialogResult.Cancel };

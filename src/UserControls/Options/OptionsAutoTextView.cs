@@ -17,16 +17,17 @@ namespace TalvoVik.UserControls.Options
         public OptionsAutoTextView()
         {
             Font = new Font(SystemFonts.MessageBoxFont, FontStyle.Regular);
-            var table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 1, AutoScroll = true };
-            table.Controls.Add(NewGroup("Begrenzer", vwLimiters));
-            table.Controls.Add(NewGroup("Schrift für formatierte Phrasen (RTF)", vwFontRTF));
-            table.Controls.Add(NewGroup("Schrift für Textphrasen", vwFontTXT));
-            Controls.Add(table);
+            // Docked to the top in reverse order, so the limiters come first.
+            var panel = new Panel { Dock = DockStyle.Fill, AutoScroll = true };
+            panel.Controls.Add(NewGroup("Schrift für Textphrasen", vwFontTXT, 60));
+            panel.Controls.Add(NewGroup("Schrift für formatierte Phrasen (RTF)", vwFontRTF, 60));
+            panel.Controls.Add(NewGroup("Begrenzer", vwLimiters, 120));
+            Controls.Add(panel);
         }
 
-        private static GroupBox NewGroup(string text, Control content)
+        private static GroupBox NewGroup(string text, Control content, int height)
         {
-            var group = new GroupBox { Text = text, Dock = DockStyle.Top, AutoSize = true };
+            var group = new GroupBox { Text = text, Dock = DockStyle.Top, Height = height };
             group.Controls.Add(content);
             return group;
         }

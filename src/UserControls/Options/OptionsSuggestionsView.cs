@@ -21,7 +21,7 @@ namespace TalvoVik.UserControls.Options
         public OptionsSuggestionsView()
         {
             Font = new Font(SystemFonts.MessageBoxFont, FontStyle.Regular);
-            var table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoSize = true };
+            var table = new TableLayoutPanel { Dock = DockStyle.Top, ColumnCount = 2, AutoSize = true };
             table.Controls.Add(NewLabel("Mindestanzahl getippter Zeichen"), 0, 0);
             table.Controls.Add(nudMinNumberOfCharacters, 1, 0);
             table.Controls.Add(NewLabel("Automatisch schließen nach (Sekunden)"), 0, 1);
@@ -29,7 +29,9 @@ namespace TalvoVik.UserControls.Options
             table.Controls.Add(NewLabel("Taste zum Öffnen der Vorschläge"), 0, 2);
             var keyPanel = new FlowLayoutPanel { AutoSize = true, WrapContents = false };
             keyPanel.Controls.AddRange(new Control[] { lblKey, btnSelectKey, btnResetKey });
-            table.Controls.Add(keyPanel, 1, 2);
+            // The key and its buttons get a row of their own, so the buttons are not cut off.
+            table.Controls.Add(keyPanel, 0, 3);
+            table.SetColumnSpan(keyPanel, 2);
             Controls.Add(table);
 
             btnSelectKey.Click += btnSelectKey_Click;
