@@ -112,8 +112,9 @@ namespace TalvoVik
         {
             // Copying into the scratch box and selecting all there gives SelectedRtf and
             // SelectedText for the whole document without moving this editor's caret or selection.
+            // Select, not SelectAll: Mono's SelectAll selects nothing right after Rtf is set.
             _richTextBox.Rtf = richTextBox1.Rtf;
-            _richTextBox.SelectAll();
+            _richTextBox.Select(0, _richTextBox.TextLength);
             // Both byte arrays use Encoding.Default, the system ANSI code page on .NET Framework,
             // so readers must decode with the same encoding.
             return new Content()
@@ -208,6 +209,9 @@ namespace TalvoVik
             UpdateFont();
             if (content.Type == Content.Types.RTF)
             {
+                // Mono drops the formatting of Rtf set before the box has its window, once a
+                // page not yet shown brings it up; asking for the handle creates the window.
+                _ = richTextBox1.Handle;
                 try { richTextBox1.Rtf = content.GetTextAsString(); }
                 catch (Exception) { richTextBox1.Text = content.GetTextAsString(); }
             }

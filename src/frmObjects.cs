@@ -60,8 +60,9 @@ namespace TalvoVik
             vwInUse.OnTotalCountChanged = (s, count) => tpgInUse.Text = $"{GlobalStrings.ObjekteInVerwendung} ({count})";
             vwNotInUse.OnTotalCountChanged = (s, count) => tpgNotInUse.Text = $"{GlobalStrings.ObjekteOhneVerwendung} ({count})";
 
-            // Only reachable catalogues can be read.
-            foreach (CatalogueInfo catalogueInfo in Catalogues.Instance.List.Where(c => c.Available))
+            // Only reachable catalogues can be read. They are probed now, as the main window does:
+            // Available is set at the start only, and stays false for a catalogue added since.
+            foreach (CatalogueInfo catalogueInfo in Catalogues.Instance.List.Where(c => c.GetIsDatabaseAvailable()))
             {
                 cbCatalogues.Items.Add(catalogueInfo.DBInfo);
             }

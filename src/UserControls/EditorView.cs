@@ -203,7 +203,13 @@ namespace TalvoVik.UserControls {
         }
 
         public void SwitchContentType(Content.Types contentType) {
+            // The text goes along as plain text; the new editor would otherwise show what it held
+            // last, possibly another phrase's content.
+            Content current = GetContent();
+            Content content = Content.CreateFromPlainText(current.GetPlainTextAsString());
+            content.LineMode = current.LineMode;
             SetContentType(contentType);
+            iDisplayContent.SetContent(content);
         }
 
         public void SetTypeSelectorVisible(bool allow) {

@@ -20,7 +20,7 @@ namespace TalvoVik.Tests
     {
         public ObjectDialogTests()
         {
-            _ = TestEnvironment.ConfigHome;
+            TestEnvironment.Init();
         }
 
         private static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
@@ -31,7 +31,7 @@ namespace TalvoVik.Tests
         /// Opens the dialog on a new or existing name inside the caller's transaction and save
         /// point, lets the test fill it in, and commits what OK kept.
         /// </summary>
-        private static int RunDialog<T>(CatalogueInfo catalogue, Action<T> fillIn, int nameId = -1) where T : Form, IObjectInput, new()
+        internal static int RunDialog<T>(CatalogueInfo catalogue, Action<T> fillIn, int nameId = -1) where T : Form, IObjectInput, new()
         {
             SavePointManager.Instance.CreateTransaction(catalogue);
             if (nameId == -1)
@@ -51,7 +51,7 @@ namespace TalvoVik.Tests
         /// <summary>
         /// Runs the action while any message box that opens is answered; returns their captions.
         /// </summary>
-        private static List<string> AnswerMessageBoxes(DialogResult answer, Action action)
+        internal static List<string> AnswerMessageBoxes(DialogResult answer, Action action)
         {
             var captions = new List<string>();
             using (var timer = new Timer { Interval = 100 })
@@ -73,92 +73,104 @@ namespace TalvoVik.Tests
         [Fact]
         public void ChoiceListWithTwoItemsIsStoredInOrder()
         {
-            var catalogue = TestEnvironment.NewCatalogue("Auswahl");
-            int nameId = RunDialog<frmInputCombobox>(catalogue, frm =>
+            TestEnvironment.Run(() =>
             {
-                var item = All(frm).OfType<EditorLabelView>().Single();
-                var editor = All(item).OfType<EditorView>().Single();
-                var label = All(item).OfType<TextBox>().Except(All(editor).OfType<TextBox>()).Single();
-                label.Text = "Herr";
-                editor.SetContent(Content.CreateFromPlainText("Sehr geehrter Herr"));
-                ButtonOf(frm, GlobalStrings.Neu).PerformClick();
-                label.Text = "Frau";
-                editor.SetContent(Content.CreateFromPlainText("Sehr geehrte Frau"));
-                ButtonOf(frm, "OK").PerformClick();
-            });
+                var catalogue = TestEnvironment.NewCatalogue("Auswahl");
+                int nameId = RunDialog<frmInputCombobox>(catalogue, frm =>
+                {
+                    var item = All(frm).OfType<EditorLabelView>().Single();
+                    var editor = All(item).OfType<EditorView>().Single();
+                    var label = All(item).OfType<TextBox>().Except(All(editor).OfType<TextBox>()).Single();
+                    label.Text = "Herr";
+                    editor.SetContent(Content.CreateFromPlainText("Sehr geehrter Herr"));
+                    ButtonOf(frm, GlobalStrings.Neu).PerformClick();
+                    label.Text = "Frau";
+                    editor.SetContent(Content.CreateFromPlainText("Sehr geehrte Frau"));
+                    ButtonOf(frm, "OK").PerformClick();
+                });
 
-            var rows = new TItemDbAccess<ContentItem>(catalogue).ReadItems(nameId).OrderBy(r => ((ComboBoxData)r.IData).ItemIndex).ToList();
-            Assert.Equal(new[] { "Herr", "Frau" }, rows.Select(r => ((ComboBoxData)r.IData).Label));
-            Assert.Equal(new[] { "Sehr geehrter Herr", "Sehr geehrte Frau" }, rows.Select(r => Encoding.Default.GetString(r.PlainText)));
-            Assert.Equal(DataTypes.ComboBox, new ObjectManager(catalogue).GetDataType(nameId));
+                var rows = new TItemDbAccess<ContentItem>(catalogue).ReadItems(nameId).OrderBy(r => ((ComboBoxData)r.IData).ItemIndex).ToList();
+                Assert.Equal(new[] { "Herr", "Frau" }, rows.Select(r => ((ComboBoxData)r.IData).Label));
+                Assert.Equal(new[] { "Sehr geehrter Herr", "Sehr geehrte Frau" }, rows.Select(r => Encoding.Default.GetString(r.PlainText)));
+                Assert.Equal(DataTypes.ComboBox, new ObjectManager(catalogue).GetDataType(nameId));
+            });
         }
 
         [Fact]
         public void InputFieldKeepsItsDefaultTextAndCaption()
         {
-            var catalogue = TestEnvironment.NewCatalogue("Eingabe");
-            int nameId = RunDialog<frmInputTextbox>(catalogue, frm =>
+            TestEnvironment.Run(() =>
             {
-                var description = All(frm).OfType<ObjectDescriptionView>().Single();
-                description.ObjectName = "Kundenname";
-                description.WindowTitle = "Name des Kunden";
-                All(frm).OfType<EditorView>().Single().SetContent(Content.CreateFromPlainText("Muster"));
-                ButtonOf(frm, "OK").PerformClick();
-            });
+                var catalogue = TestEnvironment.NewCatalogue("Eingabe");
+                int nameId = RunDialog<frmInputTextbox>(catalogue, frm =>
+                {
+                    var description = All(frm).OfType<ObjectDescriptionView>().Single();
+                    description.ObjectName = "Kundenname";
+                    description.WindowTitle = "Name des Kunden";
+                    All(frm).OfType<EditorView>().Single().SetContent(Content.CreateFromPlainText("Muster"));
+                    ButtonOf(frm, "OK").PerformClick();
+                });
 
-            var row = new TItemDbAccess<ContentItem>(catalogue).ReadItemCompleteByNameId(nameId);
-            var data = (TextBoxData)row.IData;
-            Assert.Equal("Muster", Encoding.Default.GetString(row.PlainText));
-            Assert.Equal("Name des Kunden", data.Label);
-            Assert.Equal(Content.Types.Text, data.Type);
-            Assert.Equal("Kundenname", new ObjectNameManager(catalogue).GetNameById(nameId));
+                var row = new TItemDbAccess<ContentItem>(catalogue).ReadItemCompleteByNameId(nameId);
+                var data = (TextBoxData)row.IData;
+                Assert.Equal("Muster", Encoding.Default.GetString(row.PlainText));
+                Assert.Equal("Name des Kunden", data.Label);
+                Assert.Equal(Content.Types.Text, data.Type);
+                Assert.Equal("Kundenname", new ObjectNameManager(catalogue).GetNameById(nameId));
+            });
         }
 
         [Fact]
         public void DateWithOffsetAndCustomFormatRefusesAnInvalidFormat()
         {
-            var catalogue = TestEnvironment.NewCatalogue("Datum");
-            int nameId = RunDialog<frmInputDate>(catalogue, frm =>
+            TestEnvironment.Run(() =>
             {
-                All(frm).OfType<NumericUpDown>().Single().Value = 7;
-                All(frm).OfType<ComboBox>().Single(c => c.Items.Count == 3).SelectedIndex = (int)DateData.DateFormats.Custom;
-                var format = All(frm).OfType<TextBox>().Single(t => t.GetType() == typeof(TextBox) && !(t.Parent.Parent is ObjectDescriptionView));
+                var catalogue = TestEnvironment.NewCatalogue("Datum");
+                int nameId = RunDialog<frmInputDate>(catalogue, frm =>
+                {
+                    All(frm).OfType<NumericUpDown>().Single().Value = 7;
+                    All(frm).OfType<ComboBox>().Single(c => c.Items.Count == 3).SelectedIndex = (int)DateData.DateFormats.Custom;
+                    var format = All(frm).OfType<TextBox>().Single(t => t.GetType() == typeof(TextBox) && !(t.Parent.Parent is ObjectDescriptionView));
 
-                format.Text = "yyyy-MM-dd '";
-                var boxes = AnswerMessageBoxes(DialogResult.OK, () => ButtonOf(frm, "OK").PerformClick());
-                Assert.Equal(new[] { GlobalStrings.Hinweis }, boxes);
-                Assert.NotEqual(DialogResult.OK, frm.DialogResult);
+                    format.Text = "yyyy-MM-dd '";
+                    var boxes = AnswerMessageBoxes(DialogResult.OK, () => ButtonOf(frm, "OK").PerformClick());
+                    Assert.Equal(new[] { GlobalStrings.Hinweis }, boxes);
+                    Assert.NotEqual(DialogResult.OK, frm.DialogResult);
 
-                format.Text = "yyyy-MM-dd";
-                ButtonOf(frm, "OK").PerformClick();
+                    format.Text = "yyyy-MM-dd";
+                    ButtonOf(frm, "OK").PerformClick();
+                });
+
+                var data = (DateData)new TItemDbAccess<ObjectItem>(catalogue).ReadItem(nameId).IData;
+                Assert.Equal(7, data.Offset);
+                Assert.Equal(DateData.OffsetTypes.Days, data.OffsetType);
+                Assert.Equal(DateData.DateTypes.Current, data.DateType);
+                Assert.Equal(DateTime.Now.AddDays(7).ToString("yyyy-MM-dd"), data.GetDateFormatted());
             });
-
-            var data = (DateData)new TItemDbAccess<ObjectItem>(catalogue).ReadItem(nameId).IData;
-            Assert.Equal(7, data.Offset);
-            Assert.Equal(DateData.OffsetTypes.Days, data.OffsetType);
-            Assert.Equal(DateData.DateTypes.Current, data.DateType);
-            Assert.Equal(DateTime.Now.AddDays(7).ToString("yyyy-MM-dd"), data.GetDateFormatted());
         }
 
         [Fact]
         public void DeletingAnObjectLeavesNoRowsAndNamesWithAColonAreRefused()
         {
-            var catalogue = TestEnvironment.NewCatalogue("Tasten");
-            int nameId = RunDialog<frmInputKeys>(catalogue, frm =>
+            TestEnvironment.Run(() =>
             {
-                var description = All(frm).OfType<ObjectDescriptionView>().Single();
-                description.ObjectName = "Taste: Enter";
-                Assert.Single(AnswerMessageBoxes(DialogResult.OK, () => ButtonOf(frm, "OK").PerformClick()));
-                Assert.NotEqual(DialogResult.OK, frm.DialogResult);
-                description.ObjectName = "Enter";
-                ButtonOf(frm, "OK").PerformClick();
-            });
-            Assert.Single(new TItemDbAccess<ObjectItem>(catalogue).ReadItems(nameId));
-            Assert.Equal("Enter", new ObjectNameManager(catalogue).GetNameById(nameId));
+                var catalogue = TestEnvironment.NewCatalogue("Tasten");
+                int nameId = RunDialog<frmInputKeys>(catalogue, frm =>
+                {
+                    var description = All(frm).OfType<ObjectDescriptionView>().Single();
+                    description.ObjectName = "Taste: Enter";
+                    Assert.Single(AnswerMessageBoxes(DialogResult.OK, () => ButtonOf(frm, "OK").PerformClick()));
+                    Assert.NotEqual(DialogResult.OK, frm.DialogResult);
+                    description.ObjectName = "Enter";
+                    ButtonOf(frm, "OK").PerformClick();
+                });
+                Assert.Single(new TItemDbAccess<ObjectItem>(catalogue).ReadItems(nameId));
+                Assert.Equal("Enter", new ObjectNameManager(catalogue).GetNameById(nameId));
 
-            RunDialog<frmInputKeys>(catalogue, frm =>
-                AnswerMessageBoxes(DialogResult.Yes, () => ButtonOf(frm, "Objekt löschen").PerformClick()), nameId);
-            Assert.Empty(new TItemDbAccess<ObjectItem>(catalogue).ReadItems(nameId));
+                RunDialog<frmInputKeys>(catalogue, frm =>
+                    AnswerMessageBoxes(DialogResult.Yes, () => ButtonOf(frm, "Objekt löschen").PerformClick()), nameId);
+                Assert.Empty(new TItemDbAccess<ObjectItem>(catalogue).ReadItems(nameId));
+            });
         }
     }
 }

@@ -16,7 +16,7 @@ namespace TalvoVik.Forms.Input
         private readonly RadioButton rbFixed = new RadioButton { Text = "Festes Datum", AutoSize = true };
         private readonly NumericUpDown nudOffset = new NumericUpDown { Minimum = -9999, Maximum = 9999, Width = 80 };
         private readonly ComboBox cbOffsetType = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = DateData.DisplayMember };
-        private readonly DateTimePicker dtpFixedDate = new DateTimePicker { Format = DateTimePickerFormat.Long, Width = 220 };
+        private readonly DateTimePicker dtpFixedDate = new DateTimePicker { Format = DateTimePickerFormat.Long, Width = 220, Anchor = AnchorStyles.Left | AnchorStyles.Right };
         private readonly ComboBox cbDateFormat = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = DateData.DisplayMember, Width = 220 };
         private readonly TextBox tbCustomFormat = new TextBox { Width = 220 };
         private readonly CheckBox chkShowDatePicker = new CheckBox { Text = "Datumsauswahl beim Senden anzeigen", AutoSize = true };
@@ -60,6 +60,7 @@ namespace TalvoVik.Forms.Input
             EventHandler changed = (s, e) => UpdateControls();
             rbCurrent.CheckedChanged += changed;
             nudOffset.ValueChanged += changed;
+            nudOffset.TextChanged += changed;
             cbOffsetType.SelectedIndexChanged += changed;
             dtpFixedDate.ValueChanged += changed;
             cbDateFormat.SelectedIndexChanged += changed;
@@ -92,7 +93,7 @@ namespace TalvoVik.Forms.Input
         {
             _data.Label = vwDescription.WindowTitle;
             _data.DateType = rbFixed.Checked ? DateData.DateTypes.Fixed : DateData.DateTypes.Current;
-            _data.Offset = (int)nudOffset.Value;
+            _data.Offset = GetNumber(nudOffset);
             _data.OffsetType = ((DateData)cbOffsetType.SelectedItem).OffsetTypeValue;
             _data.FixedDate = dtpFixedDate.Value.Date;
             _data.DateFormat = ((DateData)cbDateFormat.SelectedItem).DateFormatValue;
