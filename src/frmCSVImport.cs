@@ -15,8 +15,8 @@ namespace TalvoVik
 {
     /// <summary>
     /// Shows the first rows of a CSV file, lets the user choose the delimiter, the heading row and
-    /// which column feeds each field and group level, then imports the file under ParentId.
-    /// Closes with OK only after an import.
+    /// which column feeds each field and group level, then imports the file under ParentId and
+    /// shows the count. Closes with OK only after an import.
     /// </summary>
     public class frmCSVImport : Form
     {
@@ -27,6 +27,8 @@ namespace TalvoVik
         private readonly ListView lvPreview = new ListView { Name = "lvPreview", Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, GridLines = true };
         private readonly Button btnImport = new Button { Name = "btnImport", Text = "Importieren", AutoSize = true };
         private readonly Button btnCancel = new Button { Name = "btnCancel", Text = GlobalStrings.Abbrechen, AutoSize = true, DialogResult = DialogResult.Cancel };
+        private readonly Label lblResult = new Label { Name = "lblResult", AutoSize = true, Anchor = AnchorStyles.Left };
+        private bool _imported;
         // One combo box per target field; its index 0 is "none", index n is CSV column n - 1.
         private readonly List<Tuple<ColumnItem.Columns, ComboBox>> _mappings = new List<Tuple<ColumnItem.Columns, ComboBox>>();
 
@@ -64,7 +66,7 @@ namespace TalvoVik
             content.Controls.AddRange(new Control[] { lvPreview, columns });
 
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoSize = true, FlowDirection = FlowDirection.RightToLeft };
-            buttons.Controls.AddRange(new Control[] { btnCancel, btnImport });
+            buttons.Controls.AddRange(new Control[] { btnCancel, btnImport, lblResult });
 
             var layout = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 1, Padding = new Padding(8) };
             layout.RowStyles.Add(new RowStyle(SizeType.AutoSize));
@@ -184,12 +186,21 @@ namespace TalvoVik
                 // Unmapped fields get Index -1; the importer drops them. Group levels keep their order.
                 ColumnItems = _mappings.Select(m => new ColumnItem { Column = m.Item1, Index = m.Item2.SelectedIndex - 1 }).ToList()
             };
-            bool imported = new CsvImporter(CatalogueInfo, ParentId).Import(settings);
-            MessageBox.Show(string.Format(GlobalStrings.XEinträgeImportiert, settings.TotalImported));
-            if (imported)
+            if (new CsvImporter(CatalogueInfo, ParentId).Import(settings))
             {
-                DialogResult = DialogResult.OK;
+                _imported = true;
+                btnCancel.Text = GlobalStrings.Schließen;
             }
+            lblResult.Text = string.Format(GlobalStrings.XEinträgeImportiert, settings.TotalImported);
+        }
+
+        /// <summary>
+        /// After an import every way of closing reports OK, so the caller refreshes the tree.
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (_imported) DialogResult = DialogResult.OK;
+            base.OnFormClosing(e);
         }
     }
 }
