@@ -37,6 +37,9 @@ namespace TalvoVik
             InitializeComponent();
             // The form uses the system message box font instead of the designer font.
             Font = new System.Drawing.Font(System.Drawing.SystemFonts.MessageBoxFont, System.Drawing.FontStyle.Regular);
+            // Mono sizes a ToolStripTextBox by its text, so the empty search box would be 0 px
+            // wide; a minimum width keeps the designer's 160 px.
+            tbSearch.Control.MinimumSize = new System.Drawing.Size(160, 0);
         }
 
         private void frmEntries_Load(object sender, EventArgs e)

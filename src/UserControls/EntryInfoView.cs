@@ -73,7 +73,8 @@ namespace TalvoVik.UserControls
         public void Update(CatalogueInfo catalogueInfo, Entry entry)
         {
             tlpLabels.Visible = tlpValues.Visible = entry != null;
-            lblPath.Text = entry?.GetPath(catalogueInfo.Cache) ?? "";
+            // GetPath joins the names with "-|-"; the pane shows them joined by " / ".
+            lblPath.Text = entry?.GetPath(catalogueInfo.Cache).Replace("-|-", " / ") ?? "";
             lblAutoText.Text = entry?.AutoText ?? "";
             lblHotKey.Text = entry?.GetHotKeyFormatted(Entry.HotKeyInclusion.IncludeNone) ?? "";
             lblComment.Text = entry?.EntryComment ?? "";

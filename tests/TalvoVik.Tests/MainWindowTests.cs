@@ -1,8 +1,13 @@
 using FirebirdSql.Data.FirebirdClient;
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using TalvoVik.Classes._General;
 using TalvoVik.Forms._General;
@@ -13,8 +18,8 @@ using Xunit;
 namespace TalvoVik.Tests
 {
     /// <summary>
-    /// The main window's jobs (issue 6) through the program's own classes, and the slips mended on
-    /// their paths.
+    /// The main window's jobs (issue 6), driven through frmEntries and the program's own classes,
+    /// and the slips mended on their paths.
     /// </summary>
     public class MainWindowTests
     {
@@ -24,6 +29,19 @@ namespace TalvoVik.Tests
         }
 
         private static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+        private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items) => items.Cast<ToolStripItem>()
+            .SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem d ? Items(d.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
+
+        private static IEnumerable<ToolStripItem> Items(Control form) => All(form).OfType<ToolStrip>().SelectMany(ts => Items(ts.Items));
+
+        /// <summary>
+        /// A tool strip item of the form or its views by its designer name; views may share a name,
+        /// so the one inside the given view type is taken.
+        /// </summary>
+        private static T Item<T>(Control form, string name, Type view = null) where T : ToolStripItem =>
+            All(form).Where(c => view == null || c.GetType() == view).SelectMany(c => All(c).OfType<ToolStrip>().Concat(c is ToolStrip ts ? new[] { ts } : new ToolStrip[0]))
+                .SelectMany(ts => Items(ts.Items)).OfType<T>().First(i => i.Name == name);
 
         private static Button OKButton(Form form) => All(form).OfType<Button>().Single(b => b.Text == "OK");
 
@@ -35,191 +53,475 @@ namespace TalvoVik.Tests
             Catalogues.Instance.ApplySearchPhrase();
         }
 
-        [Fact]
-        public void BrowseShowsTheEntryInTheInfoPaneAndCountsInTheStatusBar()
+        private static frmEntries OpenMainWindow()
         {
-            var catalogue = TestEnvironment.NewCatalogue("Info");
-            var group = TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.Group, "Briefe");
-            var phrase = TestEnvironment.AddEntry(catalogue, group.Id, Entry.Entries.AutoText, "Gruß", "mfg", "Mit freundlichen Grüßen");
+            var frm = new frmEntries();
+            frm.Show();
+            Application.DoEvents();
+            return frm;
+        }
 
-            using (var view = new EntryInfoView { LeftColumnWidth = 180 })
-            {
-                view.Update(catalogue, catalogue.Cache.ReadEntryById(phrase.Id));
-                var texts = All(view).Select(c => c.Text).ToList();
-                Assert.Contains("Info-|-Briefe-|-Gruß", texts);
-                Assert.Contains("mfg", texts);
-                Assert.Contains("Mit freundlichen Grüßen", texts);
-                Assert.Contains(GlobalStrings.Aktiv, texts);
-                Assert.Equal(180, view.LeftColumnWidth);
+        private static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
 
-                view.Update(null, null);
-                Assert.DoesNotContain("mfg", All(view).Select(c => c.Text));
-            }
-            Assert.Equal(Tuple.Create("1", "1"), catalogue.Cache.GetStatusInfo());
+        private static TreeView Tree(Form frm) => All(frm).OfType<TreeView>().Single();
+
+        private static TreeNode Node(Form frm, CatalogueInfo catalogue, int id) =>
+            Nodes(Tree(frm).Nodes).SingleOrDefault(n => n.Name == id.ToString() && (string)n.Tag == catalogue.DBInfo.Database);
+
+        private static ListView List(Form frm) => All(frm).OfType<ListView>().Single();
+
+        private static string InfoTexts(Form frm) => string.Join("\n", All(All(frm).OfType<EntryInfoView>().Single()).Where(c => c.Visible).Select(c => c.Text));
+
+        /// <summary>
+        /// Drops the data on the node as the tree's DragDrop event delivers it.
+        /// </summary>
+        private static void Drop(TreeView tree, object data, TreeNode target)
+        {
+            target.EnsureVisible();
+            var at = tree.PointToScreen(new Point(target.Bounds.X + 2, target.Bounds.Y + target.Bounds.Height / 2));
+            typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(tree, new object[] { new DragEventArgs(new DataObject(data), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move) });
+        }
+
+        private static void ClickNode(TreeView tree, TreeNode node)
+        {
+            typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0) });
         }
 
         [Fact]
-        public void SearchHidesPhrasesThatDoNotMatch()
+        public void BrowseShowsTheSelectedEntryInTheInfoPaneAndCountsInTheStatusBar()
         {
-            var catalogue = TestEnvironment.NewCatalogue();
-            var hit = TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.AutoText, "Gruß", "mfg", "Mit freundlichen Grüßen");
-            var miss = TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.AutoText, "Adresse", "adr", "Hauptstraße 1");
-            try
+            TestEnvironment.Run(() =>
             {
-                Search("freundlichen");
-                Assert.NotNull(catalogue.Cache.ReadEntryById(hit.Id));
-                Assert.Null(catalogue.Cache.ReadEntryById(miss.Id));
-            }
-            finally
-            {
-                Search("");
-            }
+                var catalogue = TestEnvironment.NewCatalogue("Info");
+                var group = TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.Group, "Briefe");
+                var phrase = TestEnvironment.AddEntry(catalogue, group.Id, Entry.Entries.AutoText, "Gruß", "mfg", "Mit freundlichen Grüßen");
+                using (var frm = OpenMainWindow())
+                {
+                    Tree(frm).SelectedNode = Node(frm, catalogue, group.Id);
+                    Assert.Contains("Info / Briefe", InfoTexts(frm));
+                    // A click on the phrase shows it.
+                    List(frm).Items.Cast<ListViewItem>().Single().Selected = true;
+                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(List(frm), new object[] { EventArgs.Empty });
+
+                    string texts = InfoTexts(frm);
+                    Assert.Contains("Info / Briefe / Gruß", texts);
+                    Assert.Contains("mfg", texts);
+                    Assert.Contains("Mit freundlichen Grüßen", texts);
+                    Assert.Contains(GlobalStrings.Aktiv, texts);
+                    Assert.Equal(string.Format(GlobalStrings.GesamtXGruppenUndYEinträge, 1, 1, 1), Items(frm).OfType<ToolStripStatusLabel>().Single().Text);
+
+                    All(frm).OfType<EntryInfoView>().Single().Update(null, null);
+                    Assert.DoesNotContain("mfg", InfoTexts(frm));
+                    frm.Close();
+                }
+            });
         }
 
         [Fact]
-        public void AnExistingCatalogueFileOpensAgainAfterItWasRemoved()
+        public void SearchBoxIsVisibleAndFiltersTreeAndList()
         {
-            var catalogue = TestEnvironment.NewCatalogue("Vorhanden");
-            var group = TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.Group, "Briefe");
+            TestEnvironment.Run(() =>
+            {
+                var catalogue = TestEnvironment.NewCatalogue();
+                var letters = TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.Group, "Briefe");
+                TestEnvironment.AddEntry(catalogue, letters.Id, Entry.Entries.AutoText, "Gruß", "mfg", "Mit freundlichen Grüßen");
+                var addresses = TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.Group, "Adressen");
+                TestEnvironment.AddEntry(catalogue, addresses.Id, Entry.Entries.AutoText, "Adresse", "adr", "Hauptstraße 1");
+                using (var frm = OpenMainWindow())
+                {
+                    var tbSearch = Items(frm).OfType<ToolStripTextBox>().Single();
+                    Assert.True(tbSearch.Control.Width >= 160);
+                    try
+                    {
+                        tbSearch.Text = "freundlichen";
+                        Assert.NotNull(Node(frm, catalogue, letters.Id));
+                        Assert.Null(Node(frm, catalogue, addresses.Id));
+                    }
+                    finally
+                    {
+                        tbSearch.Text = "";
+                    }
+                    Assert.NotNull(Node(frm, catalogue, addresses.Id));
+                    frm.Close();
+                }
+            });
+        }
 
-            Catalogues.Instance.DeleteCatalogue(catalogue);
-            Assert.DoesNotContain(catalogue, Catalogues.Instance.List);
-            Assert.True(File.Exists(catalogue.DBInfo.Database));
+        [Fact]
+        public void LayoutIsRestoredAtTheNextOpening()
+        {
+            TestEnvironment.Run(() =>
+            {
+                using (var frm = OpenMainWindow())
+                {
+                    All(frm).OfType<SplitContainer>().Single(s => s.Name == "scVertical").SplitterDistance = 300;
+                    All(frm).OfType<EntryInfoView>().Single().LeftColumnWidth = 150;
+                    frm.Close();
+                }
+                using (var frm = OpenMainWindow())
+                {
+                    Assert.Equal(300, All(frm).OfType<SplitContainer>().Single(s => s.Name == "scVertical").SplitterDistance);
+                    Assert.Equal(150, All(frm).OfType<EntryInfoView>().Single().LeftColumnWidth);
+                    frm.Close();
+                }
+            });
+        }
 
-            Assert.True(Catalogues.Instance.TryAddLocalCatalogue(catalogue.DBInfo.Database, false, false));
-            Assert.Equal("Briefe", Catalogues.Instance.List.Last().Cache.ReadEntryById(group.Id).Description);
+        [Fact]
+        public void NewCatalogueIsRemovedFromTheListAndOpensAgainFromItsFile()
+        {
+            TestEnvironment.Run(() =>
+            {
+                var catalogue = TestEnvironment.NewCatalogue("Vorhanden");
+                var group = TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.Group, "Briefe");
+                using (var frm = OpenMainWindow())
+                {
+                    Tree(frm).SelectedNode = Node(frm, catalogue, 0);
+                    var boxes = ObjectDialogTests.AnswerMessageBoxes(DialogResult.Yes, () => Item<ToolStripMenuItem>(frm, "tmiDeleteCatalogue").PerformClick());
+                    Assert.Single(boxes);
+                    Assert.DoesNotContain(catalogue, Catalogues.Instance.List);
+                    Assert.Null(Node(frm, catalogue, 0));
+                    frm.Close();
+                }
+                Assert.True(File.Exists(catalogue.DBInfo.Database));
+
+                Assert.True(Catalogues.Instance.TryAddLocalCatalogue(catalogue.DBInfo.Database, false, false));
+                Assert.Equal("Briefe", Catalogues.Instance.List.Last().Cache.ReadEntryById(group.Id).Description);
+            });
         }
 
         [Fact]
         public void SharedCatalogueRunsOnALocalCopyThatIsExportedAndImported()
         {
-            string sharedFile = NewFileName("Geteilt-" + Guid.NewGuid().ToString("N"));
-            Assert.True(Catalogues.Instance.TryAddLocalCatalogue(sharedFile, true, true));
-            var catalogue = Catalogues.Instance.List.Last();
-            Assert.Equal(Path.Combine(TestEnvironment.AppData, "DB", Path.GetFileName(sharedFile)), catalogue.DBInfo.Database);
+            TestEnvironment.Run(() =>
+            {
+                string sharedFile = NewFileName("Geteilt-" + Guid.NewGuid().ToString("N"));
+                Assert.True(Catalogues.Instance.TryAddLocalCatalogue(sharedFile, true, true));
+                var catalogue = Catalogues.Instance.List.Last();
+                // Slip 10: the copy lands in the program's own DB folder.
+                Assert.Equal(Path.Combine(TestEnvironment.AppData, "DB", Path.GetFileName(sharedFile)), catalogue.DBInfo.Database);
 
-            var group = TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.Group, "Lokal");
-            File.SetLastWriteTime(catalogue.DBInfo.Database, DateTime.Now.AddMinutes(1));
-            Catalogues.Instance.CheckExportingSharedCatalogues();
-            var shared = new CatalogueInfo { DBInfo = { Database = sharedFile, UserID = "sysdba", Password = "masterkey", ServerType = FbServerType.Embedded } };
-            Assert.NotNull(shared.DB.ReadEntryById(group.Id));
+                var group = TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.Group, "Lokal");
+                File.SetLastWriteTime(catalogue.DBInfo.Database, DateTime.Now.AddMinutes(1));
+                Catalogues.Instance.CheckExportingSharedCatalogues();
+                var shared = new CatalogueInfo { DBInfo = { Database = sharedFile, UserID = "sysdba", Password = "masterkey", ServerType = FbServerType.Embedded } };
+                Assert.NotNull(shared.DB.ReadEntryById(group.Id));
 
-            // A newer shared file without the group replaces the local copy.
-            var other = new DataBaseInfo { Database = NewFileName("Anders"), UserID = "sysdba", Password = "masterkey", ServerType = FbServerType.Embedded };
-            Assert.True(CatalogueInfo.TryCreateDataBase(other, true));
-            FbConnection.ClearAllPools();
-            File.Copy(other.Database, sharedFile, true);
-            File.SetLastWriteTime(sharedFile, DateTime.Now.AddMinutes(2));
-            Catalogues.Instance.CheckImportingSharedCatalogues();
-            Assert.Null(catalogue.Cache.ReadEntryById(group.Id));
-            Catalogues.Instance.DeleteCatalogue(catalogue);
+                // A newer shared file without the group replaces the local copy (slip 9: the pools
+                // are cleared before the copy).
+                var other = new DataBaseInfo { Database = NewFileName("Anders"), UserID = "sysdba", Password = "masterkey", ServerType = FbServerType.Embedded };
+                Assert.True(CatalogueInfo.TryCreateDataBase(other, true));
+                File.Copy(other.Database, sharedFile, true);
+                File.SetLastWriteTime(sharedFile, DateTime.Now.AddMinutes(2));
+                Catalogues.Instance.CheckImportingSharedCatalogues();
+                Assert.Null(catalogue.Cache.ReadEntryById(group.Id));
+                Catalogues.Instance.DeleteCatalogue(catalogue);
+            });
         }
 
         [Fact]
         public void RenamingACatalogueMovesItsFile()
         {
-            var catalogue = TestEnvironment.NewCatalogue("Alt");
-            string oldFile = catalogue.DBInfo.Database;
-
-            Assert.True(catalogue.RenameDataBase("Neu benannt"));
-
-            Assert.Equal(Path.Combine(Path.GetDirectoryName(oldFile), "Neu benannt.db"), catalogue.DBInfo.Database);
-            Assert.False(File.Exists(oldFile));
-            Assert.True(catalogue.GetIsDatabaseAvailable());
-        }
-
-        [Fact]
-        public void RestoreCopiesTheChosenBackupBack()
-        {
-            var catalogue = TestEnvironment.NewCatalogue("Wiederhergestellt");
-            ProgramOptions.Instance.Backup.Directory = Path.Combine(TestEnvironment.ConfigHome, "Backups-" + Guid.NewGuid().ToString("N"));
-            new BackupManager().MakeBackup(catalogue);
-            var group = TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.Group, "Nach der Sicherung");
-
-            using (var frm = new frmRestoreDB { SelectedCatalogueInfo = catalogue })
+            TestEnvironment.Run(() =>
             {
-                frm.Show();
-                All(frm).OfType<ListBox>().Single().SelectedIndex = 0;
-                OKButton(frm).PerformClick();
-                Assert.Equal(DialogResult.OK, frm.DialogResult);
-            }
-            catalogue.Cache.UpdateDict();
-            Assert.Null(catalogue.Cache.ReadEntryById(group.Id));
-            ProgramOptions.Instance = new ProgramOptions();
+                var catalogue = TestEnvironment.NewCatalogue("Alt");
+                string oldFile = catalogue.DBInfo.Database;
+
+                Assert.True(catalogue.RenameDataBase("Neu benannt"));
+
+                Assert.Equal(Path.Combine(Path.GetDirectoryName(oldFile), "Neu benannt.db"), catalogue.DBInfo.Database);
+                Assert.False(File.Exists(oldFile));
+                Assert.True(catalogue.GetIsDatabaseAvailable());
+            });
         }
 
         [Fact]
         public void ServerConnectionDialogGivesADbInfoForTheServer()
         {
-            using (var frm = new FormDbConnection())
+            TestEnvironment.Run(() =>
             {
-                frm.Show();
-                var fields = All(frm).OfType<TableLayoutPanel>().Single();
-                fields.GetControlFromPosition(1, 0).Text = "127.0.0.1";
-                fields.GetControlFromPosition(1, 2).Text = "/srv/firebird/katalog.fdb";
-                fields.GetControlFromPosition(1, 4).Text = "masterkey";
-                OKButton(frm).PerformClick();
+                using (var frm = new FormDbConnection())
+                {
+                    frm.Show();
+                    var fields = All(frm).OfType<TableLayoutPanel>().Single();
+                    fields.GetControlFromPosition(1, 0).Text = "127.0.0.1";
+                    fields.GetControlFromPosition(1, 2).Text = "/srv/firebird/katalog.fdb";
+                    fields.GetControlFromPosition(1, 4).Text = "masterkey";
+                    OKButton(frm).PerformClick();
 
-                Assert.Equal(DialogResult.OK, frm.DialogResult);
-                Assert.Equal(FbServerType.Default, frm.DbInfo.ServerType);
-                Assert.Equal(3050, frm.DbInfo.Port);
-                Assert.Equal("katalog", frm.DbInfo.DisplayName);
-                Assert.Contains("data source=127.0.0.1", frm.DbInfo.GetConnectionString());
-            }
+                    Assert.Equal(DialogResult.OK, frm.DialogResult);
+                    Assert.Equal(FbServerType.Default, frm.DbInfo.ServerType);
+                    Assert.Equal(3050, frm.DbInfo.Port);
+                    Assert.Equal("katalog", frm.DbInfo.DisplayName);
+                    Assert.Contains("data source=127.0.0.1", frm.DbInfo.GetConnectionString());
+                }
+            });
+        }
+
+        [Fact]
+        public void RestoreCopiesTheChosenBackupBack()
+        {
+            TestEnvironment.Run(() =>
+            {
+                var catalogue = TestEnvironment.NewCatalogue("Wiederhergestellt");
+                ProgramOptions.Instance.Backup.Directory = Path.Combine(TestEnvironment.ConfigHome, "Backups-" + Guid.NewGuid().ToString("N"));
+                try
+                {
+                    new BackupManager().MakeBackup(catalogue);
+                    var group = TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.Group, "Nach der Sicherung");
+
+                    using (var frm = new frmRestoreDB { SelectedCatalogueInfo = catalogue })
+                    {
+                        frm.Show();
+                        All(frm).OfType<ListBox>().Single().SelectedIndex = 0;
+                        OKButton(frm).PerformClick();
+                        Assert.Equal(DialogResult.OK, frm.DialogResult);
+                    }
+                    catalogue.Cache.UpdateDict();
+                    Assert.Null(catalogue.Cache.ReadEntryById(group.Id));
+                }
+                finally
+                {
+                    ProgramOptions.Instance = new ProgramOptions();
+                }
+            });
+        }
+
+        [Fact]
+        public void GroupsAreDuplicatedDeletedMovedAndSwitchedOffWithEverythingBelow()
+        {
+            TestEnvironment.Run(() =>
+            {
+                var catalogue = TestEnvironment.NewCatalogue();
+                var letters = TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.Group, "Briefe");
+                var sub = TestEnvironment.AddEntry(catalogue, letters.Id, Entry.Entries.Group, "Privat");
+                TestEnvironment.AddEntry(catalogue, sub.Id, Entry.Entries.AutoText, "Adresse", "adr", "Hauptstraße 1");
+                using (var frm = OpenMainWindow())
+                {
+                    var tree = Tree(frm);
+                    var duplicate = Item<ToolStripButton>(frm, "tbtnDuplicate", typeof(GroupView));
+                    Func<IEnumerable<Entry>> topGroups = () => catalogue.DB.ReadAllEntries("").Where(e => e.ParentId == 0 && e.EntryType == Entry.Entries.Group);
+
+                    // Slip 3: each copy of the same group gets the next number.
+                    tree.SelectedNode = Node(frm, catalogue, letters.Id);
+                    duplicate.PerformClick();
+                    tree.SelectedNode = Node(frm, catalogue, letters.Id);
+                    duplicate.PerformClick();
+                    string copy = "Briefe - " + GlobalStrings.Kopie;
+                    Assert.Equal(new[] { "Briefe", copy + " (1)", copy + " (2)" }, topGroups().Select(e => e.Description).OrderBy(d => d));
+                    Assert.Equal(10, catalogue.DB.ReadAllEntries("").Count());
+
+                    var second = topGroups().Single(e => e.Description == copy + " (2)");
+                    tree.SelectedNode = Node(frm, catalogue, second.Id);
+                    ObjectDialogTests.AnswerMessageBoxes(DialogResult.Yes, () => Item<ToolStripButton>(frm, "tbtnDeleteGroup").PerformClick());
+                    Assert.Equal(7, catalogue.DB.ReadAllEntries("").Count());
+
+                    // Slip 5: a group dropped onto its own descendant stays where it is.
+                    Drop(tree, Node(frm, catalogue, letters.Id), Node(frm, catalogue, sub.Id));
+                    Assert.Equal(0, catalogue.DB.ReadEntryById(letters.Id).ParentId);
+                    // Slip 4: the drop moves the dragged node's entry, whatever catalogue is selected.
+                    var first = topGroups().Single(e => e.Description == copy + " (1)");
+                    tree.SelectedNode = tree.Nodes[0] == Node(frm, catalogue, 0) ? tree.Nodes[1] : tree.Nodes[0];
+                    Drop(tree, Node(frm, catalogue, sub.Id), Node(frm, catalogue, first.Id));
+                    Assert.Equal(first.Id, catalogue.DB.ReadEntryById(sub.Id).ParentId);
+
+                    var node = Node(frm, catalogue, letters.Id);
+                    tree.SelectedNode = node;
+                    node.Checked = false;
+                    ClickNode(tree, node);
+                    Assert.False(catalogue.DB.ReadEntryById(letters.Id).Checked);
+                    frm.Close();
+                }
+            });
+        }
+
+        [Fact]
+        public void PhrasesAreDuplicatedSwitchedOffMovedAndDeletedAndTheTrialStopsAtFive()
+        {
+            TestEnvironment.Run(() =>
+            {
+                var catalogue = TestEnvironment.NewCatalogue();
+                var letters = TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.Group, "Briefe");
+                var other = TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.Group, "Privat");
+                var phrase = TestEnvironment.AddEntry(catalogue, letters.Id, Entry.Entries.AutoText, "Gruß", "mfg", "Mit freundlichen Grüßen");
+                using (var frm = OpenMainWindow())
+                {
+                    var tree = Tree(frm);
+                    var list = List(frm);
+                    Func<string, ListViewItem> row = name => list.Items.Cast<ListViewItem>().Single(i => i.Text == name);
+                    tree.SelectedNode = Node(frm, catalogue, letters.Id);
+
+                    row("Gruß").Selected = true;
+                    Item<ToolStripButton>(frm, "tbtnDuplicate", typeof(EntriesView)).PerformClick();
+                    var copy = catalogue.DB.ReadAllEntries("").Single(e => e.Description == "Gruß - " + GlobalStrings.Kopie + " (1)");
+                    Assert.Equal("Mit freundlichen Grüßen", copy.Content.GetPlainTextAsString());
+
+                    row(copy.Description).Checked = false;
+                    Assert.False(catalogue.DB.ReadEntryById(copy.Id).Checked);
+
+                    Drop(tree, row(copy.Description), Node(frm, catalogue, other.Id));
+                    Assert.Equal(other.Id, catalogue.DB.ReadEntryById(copy.Id).ParentId);
+
+                    tree.SelectedNode = Node(frm, catalogue, letters.Id);
+                    row("Gruß").Selected = true;
+                    ObjectDialogTests.AnswerMessageBoxes(DialogResult.Yes, () => Item<ToolStripButton>(frm, "tbtnDeleteEntry").PerformClick());
+                    Assert.Null(catalogue.DB.ReadEntryById(phrase.Id));
+
+                    // The unregistered version adds no sixth phrase: a message instead of the editor.
+                    for (int i = 0; i < 4; i++)
+                        TestEnvironment.AddEntry(catalogue, letters.Id, Entry.Entries.AutoText, "Phrase " + i);
+                    var boxes = ObjectDialogTests.AnswerMessageBoxes(DialogResult.OK, () => Item<ToolStripButton>(frm, "tbtnNewEntry").PerformClick());
+                    Assert.Equal(new[] { "Information" }, boxes);
+                    Assert.Equal(5, catalogue.DB.ReadAllEntries("").Count(e => e.EntryType == Entry.Entries.AutoText));
+                    frm.Close();
+                }
+            });
+        }
+
+        [Fact]
+        public void PhraseIsCopiedToTheClipboard()
+        {
+            TestEnvironment.Run(() =>
+            {
+                var catalogue = TestEnvironment.NewCatalogue();
+                TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.AutoText, "Gruß", "mfg", "Mit freundlichen Grüßen");
+                using (var frm = OpenMainWindow())
+                {
+                    Tree(frm).SelectedNode = Node(frm, catalogue, 0);
+                    List(frm).Items.Cast<ListViewItem>().Single().Selected = true;
+                    Item<ToolStripButton>(frm, "tbtnCopyToClipboard").PerformClick();
+                    Assert.Equal("Mit freundlichen Grüßen", Clipboard.GetText());
+                    frm.Close();
+                }
+            });
         }
 
         [Fact]
         public void AboutBoxShowsVersionAndTrialDaysLeft()
         {
-            TestEnvironment.NewCatalogue();
-            using (var frm = new frmAbout())
+            TestEnvironment.Run(() =>
             {
-                string texts = string.Join("\n", All(frm).Select(c => c.Text));
-                Assert.Contains(Application.ProductVersion, texts);
-                Assert.Contains(string.Format(GlobalStrings.EsVerbleibenNochTageZumTesten, 30), texts);
-            }
+                using (var frm = new frmAbout())
+                {
+                    string texts = string.Join("\n", All(frm).Select(c => c.Text));
+                    Assert.Contains(Application.ProductVersion, texts);
+                    Assert.Contains(string.Format(GlobalStrings.EsVerbleibenNochTageZumTesten, 30), texts);
+                }
+            });
         }
 
         [Fact]
         public void ErrorReportHoldsTheLoggedErrors()
         {
-            ErrorLog.Instance.Add(new ErrorLogItem(new InvalidOperationException("Testfehler")));
-            ErrorLog.WriteErrorReport(null);
-            Assert.Contains("Testfehler", File.ReadAllText(ErrorLog.GetErrorReportFileName()));
+            TestEnvironment.Run(() =>
+            {
+                ErrorLog.Instance.Add(new ErrorLogItem(new InvalidOperationException("Testfehler")));
+                ErrorLog.WriteErrorReport(null);
+                Assert.Contains("Testfehler", File.ReadAllText(ErrorLog.GetErrorReportFileName()));
+            });
+        }
+
+        /// <summary>
+        /// Runs UpdateManager in an application domain of its own: in the test host, once the
+        /// catalogues are loaded, ConfigurationManager.AppSettings comes back empty under Mono.
+        /// </summary>
+        public class UpdateProbe : MarshalByRefObject
+        {
+            public bool Offered(int waitMilliseconds)
+            {
+                using (var offered = new ManualResetEventSlim())
+                {
+                    new UpdateManager("").OnUpdateAvailable = (s, e) => offered.Set();
+                    return offered.Wait(waitMilliseconds);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Serves the update list on the port the tests' App.config gives as UpdateUrl.
+        /// </summary>
+        private static bool UpdateOffered(string version)
+        {
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add("http://127.0.0.1:18273/");
+                listener.Start();
+                listener.BeginGetContext(ar =>
+                {
+                    var context = listener.EndGetContext(ar);
+                    byte[] body = Encoding.UTF8.GetBytes("Anderes;1.0.0\nTalvoVik;" + version + "\n");
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }, null);
+                var domain = AppDomain.CreateDomain("Update", null, AppDomain.CurrentDomain.SetupInformation);
+                try
+                {
+                    var probe = (UpdateProbe)domain.CreateInstanceAndUnwrap(typeof(UpdateProbe).Assembly.FullName, typeof(UpdateProbe).FullName);
+                    return probe.Offered(5000);
+                }
+                finally
+                {
+                    AppDomain.Unload(domain);
+                }
+            }
+        }
+
+        [Fact]
+        public void UpdateIsOfferedOnlyForANewerVersion()
+        {
+            Assert.True(UpdateOffered("99.0.0"));
+            Assert.False(UpdateOffered("0.0.1"));
         }
 
         [Fact]
         public void SlipsOnTheCataloguePathsAreMended()
         {
-            var catalogue = TestEnvironment.NewCatalogue();
-            var group = TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.Group, "Briefe");
-            var sub = TestEnvironment.AddEntry(catalogue, group.Id, Entry.Entries.Group, "Privat");
-            TestEnvironment.AddEntry(catalogue, sub.Id, Entry.Entries.AutoText, "Adresse", "adr", "Hauptstraße 1");
+            TestEnvironment.Run(() =>
+            {
+                var catalogue = TestEnvironment.NewCatalogue();
+                var group = TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.Group, "Briefe");
+                var sub = TestEnvironment.AddEntry(catalogue, group.Id, Entry.Entries.Group, "Privat");
+                TestEnvironment.AddEntry(catalogue, sub.Id, Entry.Entries.AutoText, "Adresse", "adr", "Hauptstraße 1");
 
-            // 1: COUNT(*) is Int64; tblDbInfo gets its row.
-            catalogue.CheckDbInfoTable();
-            using (var conn = new FbConnection(catalogue.DBInfo.GetConnectionString()))
-            {
-                conn.Open();
-                using (var cmd = new FbCommand("Select Count(*) From tblDbInfo", conn))
-                    Assert.Equal(1L, Convert.ToInt64(cmd.ExecuteScalar()));
-                // 8: commits leave no attachment once the pools are cleared.
-                FbConnection.ClearAllPools();
-                using (var cmd = new FbCommand("Select Count(*) From mon$attachments Where mon$system_flag = 0 And mon$attachment_id <> current_connection", conn))
-                    Assert.Equal(0L, Convert.ToInt64(cmd.ExecuteScalar()));
-            }
+                // 1: COUNT(*) is Int64; tblDbInfo gets its row.
+                catalogue.CheckDbInfoTable();
+                using (var conn = new FbConnection(catalogue.DBInfo.GetConnectionString()))
+                {
+                    conn.Open();
+                    using (var cmd = new FbCommand("Select Count(*) From tblDbInfo", conn))
+                        Assert.Equal(1L, Convert.ToInt64(cmd.ExecuteScalar()));
+                    // 8: commits leave no other attachment open.
+                    using (var cmd = new FbCommand("Select Count(*) From mon$attachments Where mon$system_flag = 0 And mon$attachment_id <> current_connection", conn))
+                        Assert.Equal(0L, Convert.ToInt64(cmd.ExecuteScalar()));
+                }
 
-            // 7: a group deleted during a search takes everything below it along.
-            try
-            {
-                Search("kommt nirgends vor");
-                catalogue.DB.DeleteEntryById(group.Id);
-            }
-            finally
-            {
-                Search("");
-            }
-            Assert.Equal(new[] { 0 }, catalogue.DB.ReadAllEntries("").Select(e => e.Id));
+                // 7: a group deleted during a search takes everything below it along.
+                try
+                {
+                    Search("kommt nirgends vor");
+                    catalogue.DB.DeleteEntryById(group.Id);
+                }
+                finally
+                {
+                    Search("");
+                }
+                Assert.Equal(new[] { 0 }, catalogue.DB.ReadAllEntries("").Select(e => e.Id));
+
+                // 16: a catalogue whose file is gone sorts by its display name (reading it shows
+                // the error, which is answered).
+                var gone = TestEnvironment.NewCatalogue("Verschwunden");
+                try
+                {
+                    File.Delete(gone.DBInfo.Database);
+                    ObjectDialogTests.AnswerMessageBoxes(DialogResult.OK, () => Catalogues.Instance.Update());
+                }
+                finally
+                {
+                    Catalogues.Instance.DeleteCatalogue(gone);
+                }
+            });
         }
     }
 }

@@ -27,7 +27,7 @@ namespace TalvoVik.Forms._General
         {
             Font = new Font(SystemFonts.MessageBoxFont, FontStyle.Regular);
             Text = "Katalog auf einem Server";
-            ClientSize = new Size(440, 260);
+            ClientSize = new Size(520, 260);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
             MaximizeBox = MinimizeBox = false;
