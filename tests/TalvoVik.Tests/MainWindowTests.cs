@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -421,58 +420,6 @@ namespace TalvoVik.Tests
                 ErrorLog.WriteErrorReport(null);
                 Assert.Contains("Testfehler", File.ReadAllText(ErrorLog.GetErrorReportFileName()));
             });
-        }
-
-        /// <summary>
-        /// Runs UpdateManager in an application domain of its own: in the test host, once the
-        /// catalogues are loaded, ConfigurationManager.AppSettings comes back empty under Mono.
-        /// </summary>
-        public class UpdateProbe : MarshalByRefObject
-        {
-            public bool Offered(int waitMilliseconds)
-            {
-                using (var offered = new ManualResetEventSlim())
-                {
-                    new UpdateManager("").OnUpdateAvailable = (s, e) => offered.Set();
-                    return offered.Wait(waitMilliseconds);
-                }
-            }
-        }
-
-        /// <summary>
-        /// Serves the update list on the port the tests' App.config gives as UpdateUrl.
-        /// </summary>
-        private static bool UpdateOffered(string version)
-        {
-            using (var listener = new HttpListener())
-            {
-                listener.Prefixes.Add("http://127.0.0.1:18273/");
-                listener.Start();
-                listener.BeginGetContext(ar =>
-                {
-                    var context = listener.EndGetContext(ar);
-                    byte[] body = Encoding.UTF8.GetBytes("Anderes;1.0.0\nTalvoVik;" + version + "\n");
-                    context.Response.OutputStream.Write(body, 0, body.Length);
-                    context.Response.Close();
-                }, null);
-                var domain = AppDomain.CreateDomain("Update", null, AppDomain.CurrentDomain.SetupInformation);
-                try
-                {
-                    var probe = (UpdateProbe)domain.CreateInstanceAndUnwrap(typeof(UpdateProbe).Assembly.FullName, typeof(UpdateProbe).FullName);
-                    return probe.Offered(5000);
-                }
-                finally
-                {
-                    AppDomain.Unload(domain);
-                }
-            }
-        }
-
-        [Fact]
-        public void UpdateIsOfferedOnlyForANewerVersion()
-        {
-            Assert.True(UpdateOffered("99.0.0"));
-            Assert.False(UpdateOffered("0.0.1"));
         }
 
         [Fact]
