@@ -70,11 +70,13 @@ namespace TalvoVik.Classes._General
         }
 
         /// <summary>
-        /// Brings the preserved window back to the front if another one took its place.
+        /// Brings the preserved window to the front and gives it the keyboard. It is activated
+        /// even when it seems in front already: a window only under the pointer (X without a
+        /// window manager) is not active, and keys sent to it are lost.
         /// </summary>
         public void EnsurePreservedWindowIsStillTopMost()
         {
-            if (PreservedWindowHandle != -1 && GetActiveHandle() != PreservedWindowHandle)
+            if (PreservedWindowHandle != -1)
             {
                 Call(() => SetForegroundWindow(new IntPtr(PreservedWindowHandle)), false);
             }
