@@ -461,7 +461,7 @@ int GetGUIThreadInfo(unsigned thread, GUITHREADINFO *info)
     info->cbSize = sizeof *info;
     info->hwndActive = info->hwndFocus = (HWND)(uintptr_t)form;
     info->hwndCaret = (HWND)(uintptr_t)f;
-    info->rcCaret = (RECT){ 0, 0, 1, 16 };   /* X has no caret: say it is at the top left */
+    info->rcCaret = (RECT){ 2, 2, 3, 18 };   /* X has no caret: near the top left (0,0 reads as "no caret") */
     return 1;
 }
 
