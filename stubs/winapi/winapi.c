@@ -541,34 +541,46 @@ static void run_line(char *line)
     else if (line[0] && line[0] != '#') fprintf(stderr, "winapi: unknown keyboard line '%s'\n", line);
 }
 
-/* Reads the device file line by line. Mono's signals (garbage collection) interrupt blocking
-   calls of threads that have run managed code, so every call is retried on EINTR. */
-static void *keyboard_reader(void *path)
+/* Reads one opened device file line by line. Mono's signals (garbage collection) interrupt
+   blocking calls of threads that have run managed code, so every call is retried on EINTR. */
+static void *read_keys(void *arg)
 {
+    int fd = (int)(intptr_t)arg;
     char buf[4096];
     size_t len = 0;
     for (;;) {
+        ssize_t n = read(fd, buf + len, sizeof buf - 1 - len);
+        if (n < 0 && errno == EINTR) continue;
+        if (n <= 0) break;
+        len += n;
+        char *line = buf, *nl;
+        for (; (nl = memchr(line, '\n', buf + len - line)); line = nl + 1) {
+            *nl = 0;
+            run_line(line);
+        }
+        len -= line - buf;
+        memmove(buf, line, len);
+        if (len == sizeof buf - 1) { buf[len] = 0; run_line(buf); len = 0; }   /* overlong line */
+    }
+    close(fd);
+    if (len) { buf[len] = 0; run_line(buf); len = 0; }   /* a last line without newline */
+    return NULL;
+}
+
+/* Opens the device file. Each writer's keys are read on a thread of their own that ends with
+   them: Mono waits at exit for a thread that has called the hooks, and this one, waiting for
+   the next writer, never has. */
+static void *keyboard_reader(void *path)
+{
+    for (;;) {
         int fd;
         struct stat st;
+        pthread_t t;
         while ((fd = open(path, O_RDONLY)) < 0 && errno == EINTR) ;   /* a FIFO waits for a writer */
         if (fd < 0) { perror("winapi: TALVOVIK_KEYBOARD"); return NULL; }
         int fifo = !fstat(fd, &st) && S_ISFIFO(st.st_mode);
-        for (;;) {
-            ssize_t n = read(fd, buf + len, sizeof buf - 1 - len);
-            if (n < 0 && errno == EINTR) continue;
-            if (n <= 0) break;
-            len += n;
-            char *line = buf, *nl;
-            for (; (nl = memchr(line, '\n', buf + len - line)); line = nl + 1) {
-                *nl = 0;
-                run_line(line);
-            }
-            len -= line - buf;
-            memmove(buf, line, len);
-            if (len == sizeof buf - 1) { buf[len] = 0; run_line(buf); len = 0; }   /* overlong line */
-        }
-        close(fd);
-        if (len) { buf[len] = 0; run_line(buf); len = 0; }   /* a last line without newline */
+        if (pthread_create(&t, NULL, read_keys, (void *)(intptr_t)fd)) { close(fd); return NULL; }
+        pthread_join(t, NULL);
         if (!fifo) return NULL;   /* a regular file is read once; a FIFO waits for the next writer */
     }
 }

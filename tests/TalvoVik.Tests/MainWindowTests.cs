@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -405,7 +406,8 @@ namespace TalvoVik.Tests
                 using (var frm = new frmAbout())
                 {
                     string texts = string.Join("\n", All(frm).Select(c => c.Text));
-                    Assert.Contains(Application.ProductVersion, texts);
+                    // Application.ProductVersion names the calling assembly's version under Mono.
+                    Assert.Contains("Version " + typeof(frmAbout).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion, texts);
                     Assert.Contains(string.Format(GlobalStrings.EsVerbleibenNochTageZumTesten, 30), texts);
                 }
             });
@@ -420,6 +422,51 @@ namespace TalvoVik.Tests
                 ErrorLog.WriteErrorReport(null);
                 Assert.Contains("Testfehler", File.ReadAllText(ErrorLog.GetErrorReportFileName()));
             });
+        }
+
+        /// <summary>
+        /// Runs UpdateManager in an application domain of its own: in the test host, once embedded
+        /// Firebird has opened a catalogue, ConfigurationManager.AppSettings comes back empty under
+        /// Mono (the program itself reads it).
+        /// </summary>
+        public class UpdateProbe : MarshalByRefObject
+        {
+            public bool Offered()
+            {
+                using (var offered = new ManualResetEventSlim())
+                {
+                    new UpdateManager("").OnUpdateAvailable = (s, e) => offered.Set();
+                    return offered.Wait(5000);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Serves the update list on the port the tests' App.config gives as UpdateUrl.
+        /// </summary>
+        private static bool UpdateOffered(string version)
+        {
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add("http://127.0.0.1:18273/");
+                listener.Start();
+                listener.BeginGetContext(ar =>
+                {
+                    var context = listener.EndGetContext(ar);
+                    byte[] body = Encoding.UTF8.GetBytes("Anderes;1.0.0\nTalvoVik;" + version + "\n");
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }, null);
+                var domain = AppDomain.CreateDomain("Update", null, AppDomain.CurrentDomain.SetupInformation);
+                return ((UpdateProbe)domain.CreateInstanceAndUnwrap(typeof(UpdateProbe).Assembly.FullName, typeof(UpdateProbe).FullName)).Offered();
+            }
+        }
+
+        [Fact]
+        public void UpdateIsOfferedOnlyForANewerVersion()
+        {
+            Assert.True(UpdateOffered("99.0.0"));
+            Assert.False(UpdateOffered("0.0.1"));
         }
 
         [Fact]
