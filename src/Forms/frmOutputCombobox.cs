@@ -14,43 +14,20 @@ namespace TalvoVik.Forms
     /// Offers the choices of a choice list placeholder while a phrase is sent. SelectedId is the
     /// chosen tblObjects row, -1 when the form closes without a choice.
     /// </summary>
-    public class frmOutputCombobox : Form
+    public class frmOutputCombobox : frmOutputBase
     {
-        private readonly Label _lblCaption = new Label { Dock = DockStyle.Fill, AutoSize = true, Padding = new Padding(4), BackColor = Color.FromArgb(224, 224, 224), ForeColor = Color.DimGray };
-        private readonly ComboBox _cbChoices = new ComboBox { Dock = DockStyle.Fill, DropDownStyle = ComboBoxStyle.DropDownList };
+        private readonly ComboBox _cbChoices;
         private List<ContentItem> _items = new List<ContentItem>();
 
-        public CatalogueInfo CatalogueInfo { get; set; }
-        public int NameId { get; set; }
-        public Point CaretPosition { get; set; }
-        public string ObjectName { get; set; }
         public int SelectedId { get; private set; } = -1;
 
-        public frmOutputCombobox()
+        public frmOutputCombobox() : this(new ComboBox { Dock = DockStyle.Fill, DropDownStyle = ComboBoxStyle.DropDownList })
         {
-            Font = new Font(SystemFonts.MessageBoxFont, FontStyle.Regular);
-            Text = GlobalStrings.Auswahlliste;
-            FormBorderStyle = FormBorderStyle.FixedToolWindow;
-            ShowInTaskbar = false;
-            TopMost = true;
-            Size = new Size(360, 140);
+        }
 
-            var btnOk = new Button { Text = "OK", DialogResult = DialogResult.OK, AutoSize = true };
-            var btnCancel = new Button { Text = GlobalStrings.Abbrechen, DialogResult = DialogResult.Cancel, AutoSize = true };
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoSize = true, FlowDirection = FlowDirection.RightToLeft };
-            buttons.Controls.AddRange(new Control[] { btnCancel, btnOk });
-
-            var table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 1, RowCount = 3 };
-            table.RowStyles.Add(new RowStyle(SizeType.AutoSize));
-            table.RowStyles.Add(new RowStyle(SizeType.Percent, 100));
-            table.RowStyles.Add(new RowStyle(SizeType.AutoSize));
-            table.Controls.Add(_lblCaption, 0, 0);
-            table.Controls.Add(_cbChoices, 0, 1);
-            table.Controls.Add(buttons, 0, 2);
-            Controls.Add(table);
-
-            AcceptButton = btnOk;
-            CancelButton = btnCancel;
+        private frmOutputCombobox(ComboBox choices) : base(GlobalStrings.Auswahlliste, FormBorderStyle.FixedToolWindow, new Size(360, 140), choices)
+        {
+            _cbChoices = choices;
             btnOk.Click += (o, e) =>
             {
                 if (_cbChoices.SelectedIndex >= 0)
@@ -59,23 +36,11 @@ namespace TalvoVik.Forms
                 }
             };
             Load += frmOutputCombobox_Load;
-            Shown += (o, e) =>
-            {
-                Activate();
-                _cbChoices.Focus();
-            };
-            Deactivate += (o, e) =>
-            {
-                if (ProgramOptions.Instance.General.CloseOutputFormsOnLostFocus)
-                {
-                    Close();
-                }
-            };
         }
 
         private void frmOutputCombobox_Load(object sender, EventArgs e)
         {
-            _lblCaption.Text = ProgramConfiguration.GetOutputLabelText(ObjectName);
+            lblCaption.Text = ProgramConfiguration.GetOutputLabelText(ObjectName);
 
             // Each choice is one row sharing the object's NameId; a choice without a label shows
             // its text.
