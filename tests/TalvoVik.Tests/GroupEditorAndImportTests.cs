@@ -12,6 +12,7 @@ using TalvoVik.Classes.Import;
 using TalvoVik.Languages;
 using TalvoVik.UserControls;
 using Xunit;
+using static TalvoVik.Tests.TestEnvironment;
 
 namespace TalvoVik.Tests
 {
@@ -21,15 +22,6 @@ namespace TalvoVik.Tests
     /// </summary>
     public class GroupEditorAndImportTests
     {
-        public GroupEditorAndImportTests()
-        {
-            TestEnvironment.Init();
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
-
-        private static void Click(Control parent, string name) => Find<Button>(parent, name).PerformClick();
-
         /// <summary>
         /// As GroupView.EditEntry: a transaction for an existing group (none for a catalogue), the
         /// shown editor, then commit unless it reports Cancel. Returns the editor's result.
@@ -291,6 +283,7 @@ namespace TalvoVik.Tests
                 Assert.Equal(Path.Combine(Path.GetDirectoryName(oldFile), "Nach Umbenennung.db"), catalogue.DBInfo.Database);
                 Assert.False(File.Exists(oldFile));
                 Assert.Equal("Nach Umbenennung", catalogue.DB.ReadEntryById(0).Description);
+                Assert.True(catalogue.GetIsDatabaseAvailable());
             });
         }
 

@@ -14,6 +14,7 @@ using TalvoVik.Forms._General;
 using TalvoVik.Languages;
 using TalvoVik.UserControls;
 using Xunit;
+using static TalvoVik.Tests.TestEnvironment;
 
 namespace TalvoVik.Tests
 {
@@ -23,13 +24,6 @@ namespace TalvoVik.Tests
     /// </summary>
     public class MainWindowTests
     {
-        public MainWindowTests()
-        {
-            TestEnvironment.Init();
-        }
-
-        private static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-
         private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items) => items.Cast<ToolStripItem>()
             .SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem d ? Items(d.DropDownItems) : Enumerable.Empty<ToolStripItem>()));
 
@@ -43,7 +37,6 @@ namespace TalvoVik.Tests
             All(form).Where(c => view == null || c.GetType() == view).SelectMany(c => All(c).OfType<ToolStrip>().Concat(c is ToolStrip ts ? new[] { ts } : new ToolStrip[0]))
                 .SelectMany(ts => Items(ts.Items)).OfType<T>().First(i => i.Name == name);
 
-        private static Button OKButton(Form form) => All(form).OfType<Button>().Single(b => b.Text == "OK");
 
         private static string NewFileName(string name) => Path.Combine(TestEnvironment.ConfigHome, "files", Guid.NewGuid().ToString("N").Substring(0, 8), name + ".db");
 
@@ -222,22 +215,6 @@ namespace TalvoVik.Tests
         }
 
         [Fact]
-        public void RenamingACatalogueMovesItsFile()
-        {
-            TestEnvironment.Run(() =>
-            {
-                var catalogue = TestEnvironment.NewCatalogue("Alt");
-                string oldFile = catalogue.DBInfo.Database;
-
-                Assert.True(catalogue.RenameDataBase("Neu benannt"));
-
-                Assert.Equal(Path.Combine(Path.GetDirectoryName(oldFile), "Neu benannt.db"), catalogue.DBInfo.Database);
-                Assert.False(File.Exists(oldFile));
-                Assert.True(catalogue.GetIsDatabaseAvailable());
-            });
-        }
-
-        [Fact]
         public void ServerConnectionDialogGivesADbInfoForTheServer()
         {
             TestEnvironment.Run(() =>
@@ -249,7 +226,7 @@ namespace TalvoVik.Tests
                     fields.GetControlFromPosition(1, 0).Text = "127.0.0.1";
                     fields.GetControlFromPosition(1, 2).Text = "/srv/firebird/katalog.fdb";
                     fields.GetControlFromPosition(1, 4).Text = "masterkey";
-                    OKButton(frm).PerformClick();
+                    ButtonOf(frm, "OK").PerformClick();
 
                     Assert.Equal(DialogResult.OK, frm.DialogResult);
                     Assert.Equal(FbServerType.Default, frm.DbInfo.ServerType);
@@ -276,7 +253,7 @@ namespace TalvoVik.Tests
                     {
                         frm.Show();
                         All(frm).OfType<ListBox>().Single().SelectedIndex = 0;
-                        OKButton(frm).PerformClick();
+                        ButtonOf(frm, "OK").PerformClick();
                         Assert.Equal(DialogResult.OK, frm.DialogResult);
                     }
                     catalogue.Cache.UpdateDict();

@@ -9,6 +9,7 @@ using TalvoVik.Forms.Input;
 using TalvoVik.Languages;
 using TalvoVik.UserControls;
 using Xunit;
+using static TalvoVik.Tests.TestEnvironment;
 
 namespace TalvoVik.Tests
 {
@@ -18,14 +19,6 @@ namespace TalvoVik.Tests
     /// </summary>
     public class ObjectDialogTests
     {
-        public ObjectDialogTests()
-        {
-            TestEnvironment.Init();
-        }
-
-        private static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-
-        private static Button ButtonOf(Form form, string text) => All(form).OfType<Button>().Single(b => b.Text == text);
 
         /// <summary>
         /// Opens the dialog on a new or existing name inside the caller's transaction and save

@@ -10,6 +10,7 @@ using TalvoVik.Classes._General;
 using TalvoVik.Languages;
 using TalvoVik.UserControls.Options;
 using Xunit;
+using static TalvoVik.Tests.TestEnvironment;
 
 namespace TalvoVik.Tests
 {
@@ -21,11 +22,6 @@ namespace TalvoVik.Tests
     {
         private static readonly string OptionsFile = Path.Combine(TestEnvironment.AppData, "Options.json");
 
-        public OptionsTests()
-        {
-            TestEnvironment.Init();
-        }
-
         /// <summary>
         /// Other tests start from the default options again.
         /// </summary>
@@ -35,11 +31,8 @@ namespace TalvoVik.Tests
             File.Delete(OptionsFile);
         }
 
-        private static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-
         private static T Page<T>(Form form) => All(form).OfType<T>().Single();
 
-        private static void Press(Form form, string buttonText) => All(form).OfType<Button>().Single(b => b.Text == buttonText).PerformClick();
 
         /// <summary>
         /// Shows the dialog, lets edit change its pages and presses the button.
@@ -50,7 +43,7 @@ namespace TalvoVik.Tests
             {
                 form.Show();
                 edit(form);
-                Press(form, buttonText);
+                ButtonOf(form, buttonText).PerformClick();
                 form.Close();
             }
         }

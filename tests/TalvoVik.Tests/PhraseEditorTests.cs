@@ -9,6 +9,7 @@ using TalvoVik.Forms.Input;
 using TalvoVik.Languages;
 using TalvoVik.UserControls;
 using Xunit;
+using static TalvoVik.Tests.TestEnvironment;
 
 namespace TalvoVik.Tests
 {
@@ -18,14 +19,6 @@ namespace TalvoVik.Tests
     /// </summary>
     public class PhraseEditorTests
     {
-        public PhraseEditorTests()
-        {
-            TestEnvironment.Init();
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
-
-        private static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
         private static ToolStripItem Item(Control editor, string name) => Find<ToolStrip>(editor, "toolStrip1").Items.Find(name, true).Single();
 
@@ -77,9 +70,7 @@ namespace TalvoVik.Tests
 
         private static Entry NewPhrase(CatalogueInfo catalogue) => catalogue.DB.CreateEntry(new Entry(0, Entry.Entries.AutoText), false);
 
-        private static void Click(Control parent, string name) => Find<Button>(parent, name).PerformClick();
 
-        private static void Ok(Form objectDialog) => All(objectDialog).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
 
         [Fact]
         public void PlainPhraseIsCreatedEditedAndSteppedThroughAndCancelLeavesNothing()
@@ -192,16 +183,16 @@ namespace TalvoVik.Tests
                 // Each made as the editors make a new object: a name row, a save point, the dialog.
                 var ids = new Dictionary<DataTypes, int>
                 {
-                    [DataTypes.ComboBox] = ObjectDialogTests.RunDialog<frmInputCombobox>(catalogue, frm => Ok(frm)),
+                    [DataTypes.ComboBox] = ObjectDialogTests.RunDialog<frmInputCombobox>(catalogue, frm => ButtonOf(frm, "OK").PerformClick()),
                     [DataTypes.AutoTextGroup] = ObjectDialogTests.RunDialog<frmInputAutoTextGroup>(catalogue, frm =>
                     {
                         var tree = All(frm).OfType<TreeView>().Single();
                         tree.SelectedNode = tree.Nodes.Find(group.Id.ToString(), true).Single();
-                        Ok(frm);
+                        ButtonOf(frm, "OK").PerformClick();
                     }),
-                    [DataTypes.TextBox] = ObjectDialogTests.RunDialog<frmInputTextbox>(catalogue, frm => Ok(frm)),
-                    [DataTypes.Date] = ObjectDialogTests.RunDialog<frmInputDate>(catalogue, frm => Ok(frm)),
-                    [DataTypes.Keys] = ObjectDialogTests.RunDialog<frmInputKeys>(catalogue, frm => Ok(frm)),
+                    [DataTypes.TextBox] = ObjectDialogTests.RunDialog<frmInputTextbox>(catalogue, frm => ButtonOf(frm, "OK").PerformClick()),
+                    [DataTypes.Date] = ObjectDialogTests.RunDialog<frmInputDate>(catalogue, frm => ButtonOf(frm, "OK").PerformClick()),
+                    [DataTypes.Keys] = ObjectDialogTests.RunDialog<frmInputKeys>(catalogue, frm => ButtonOf(frm, "OK").PerformClick()),
                 };
                 var objects = new ObjectManager(catalogue);
                 foreach (var pair in ids)
@@ -229,7 +220,7 @@ namespace TalvoVik.Tests
                 ObjectDialogTests.RunDialog<frmInputDate>(catalogue, frm =>
                 {
                     All(frm).OfType<ObjectDescriptionView>().Single().ObjectName = "Termin";
-                    Ok(frm);
+                    ButtonOf(frm, "OK").PerformClick();
                 }, ids[DataTypes.Date]);
                 Assert.Contains(TextMarkManager.GetMarkerInfoAsString(ids[DataTypes.Date], "Termin"), catalogue.DB.ReadEntryById(phrase.Id).Content.GetPlainTextAsString());
             });
@@ -241,8 +232,8 @@ namespace TalvoVik.Tests
             TestEnvironment.Run(() =>
             {
                 var catalogue = TestEnvironment.NewCatalogue();
-                int date = ObjectDialogTests.RunDialog<frmInputDate>(catalogue, frm => Ok(frm));
-                int keys = ObjectDialogTests.RunDialog<frmInputKeys>(catalogue, frm => Ok(frm));
+                int date = ObjectDialogTests.RunDialog<frmInputDate>(catalogue, frm => ButtonOf(frm, "OK").PerformClick());
+                int keys = ObjectDialogTests.RunDialog<frmInputKeys>(catalogue, frm => ButtonOf(frm, "OK").PerformClick());
                 string Marker(int id) => TextMarkManager.GetMarkerInfoAsString(id, new ObjectNameManager(catalogue).GetNameById(id));
                 var phrase = TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.AutoText, "Frist", "fr", "Bis " + Marker(date));
 
@@ -312,7 +303,7 @@ namespace TalvoVik.Tests
 
                 // §12 #2: a stored object is found by its name id (COUNT(*) is Int64), as the
                 // editors ask inside their transaction.
-                int keys = ObjectDialogTests.RunDialog<frmInputKeys>(catalogue, frm => Ok(frm));
+                int keys = ObjectDialogTests.RunDialog<frmInputKeys>(catalogue, frm => ButtonOf(frm, "OK").PerformClick());
                 SavePointManager.Instance.CreateTransaction(catalogue);
                 Assert.True(new ObjectManager(catalogue).GetObjectsWithNameIdExists(keys));
                 SavePointManager.Instance.RollbackTransaction();

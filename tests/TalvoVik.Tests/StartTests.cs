@@ -9,6 +9,7 @@ using TalvoVik.Classes._General;
 using TalvoVik.Forms._General;
 using TalvoVik.Languages;
 using Xunit;
+using static TalvoVik.Tests.TestEnvironment;
 
 namespace TalvoVik.Tests
 {
@@ -17,11 +18,6 @@ namespace TalvoVik.Tests
     /// </summary>
     public class StartTests
     {
-        public StartTests()
-        {
-            TestEnvironment.Init();
-        }
-
         private static object Field(object owner, string name) =>
             owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 
@@ -56,19 +52,16 @@ namespace TalvoVik.Tests
                 using (var form = new frmRegister())
                 {
                     form.Show();
-                    var next = MainWindowControls(form).OfType<Button>().First(b => b.Text == GlobalStrings.Weiter);
+                    var next = All(form).OfType<Button>().First(b => b.Text == GlobalStrings.Weiter);
                     next.PerformClick();
-                    MainWindowControls(form).OfType<TextBox>().Last().Text = "ABCD-EFGH-1234";
+                    All(form).OfType<TextBox>().Last().Text = "ABCD-EFGH-1234";
                     next.PerformClick();
 
-                    Assert.Contains(MainWindowControls(form), c => c.Text == GlobalStrings.RegistrierungFehlgeschlagen);
+                    Assert.Contains(All(form), c => c.Text == GlobalStrings.RegistrierungFehlgeschlagen);
                     Assert.False(licence.Valid);
                 }
             });
         }
-
-        private static System.Collections.Generic.IEnumerable<Control> MainWindowControls(Control parent) =>
-            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(MainWindowControls(c)));
 
         [Fact]
         public void TrayMenuPausesAndResumes()

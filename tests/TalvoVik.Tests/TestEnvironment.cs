@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.ExceptionServices;
@@ -83,11 +84,15 @@ namespace TalvoVik.Tests
         public static string AppData => App.Instance.GetPath(App.Pathes.AppData);
 
         /// <summary>
-        /// Runs the start above once, before a test touches the program's classes.
+        /// Every control below the parent, depth first.
         /// </summary>
-        public static void Init()
-        {
-        }
+        public static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+        public static Button ButtonOf(Form form, string text) => All(form).OfType<Button>().Single(b => b.Text == text);
+
+        public static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
+
+        public static void Click(Control parent, string name) => Find<Button>(parent, name).PerformClick();
 
         /// <summary>
         /// A new local catalogue file, added to Catalogues as the program adds one.
