@@ -47,7 +47,7 @@ namespace TalvoVik
                 return GlobalStrings.Registriert;
             }
             DateTime start = DateTime.Now;
-            string fileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), App.cAppName, "Catalogues.json");
+            string fileName = Path.Combine(App.Instance.GetPath(App.Pathes.AppData), CataloguesData.FileName);
             if (File.Exists(fileName))
             {
                 start = File.GetCreationTime(fileName);

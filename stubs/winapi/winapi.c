@@ -338,29 +338,6 @@ int GetWindowTextLengthW(HWND h)
     return n;
 }
 
-int GetWindowTextA(HWND h, char *buf, int max)
-{
-    if (!buf || max <= 0) return 0;
-    char *s = window_title(h);
-    int n = s ? (int)strlen(s) : 0;
-    if (n > max - 1)   /* do not cut a UTF-8 sequence */
-        for (n = max - 1; n > 0 && ((unsigned char)s[n] & 0xC0) == 0x80; n--) ;
-    memcpy(buf, s ? s : "", n);
-    buf[n] = 0;
-    free(s);
-    return n;
-}
-int GetWindowText(HWND, char *, int) __attribute__((alias("GetWindowTextA")));
-
-int GetWindowTextLengthA(HWND h)
-{
-    char *s = window_title(h);
-    int n = s ? (int)strlen(s) : 0;
-    free(s);
-    return n;
-}
-int GetWindowTextLength(HWND) __attribute__((alias("GetWindowTextLengthA")));
-
 HWND GetForegroundWindow(void)
 {
     if (!lock_x()) return NULL;

@@ -29,7 +29,7 @@ namespace TalvoVik.Classes._General
     {
         public static readonly ErrorLog Instance = new ErrorLog();
 
-        private readonly List<ErrorLogItem> _items = new List<ErrorLogItem>();
+        private readonly object _lock = new object();
 
         private static string GetFolder() => App.Instance.GetPath(App.Pathes.AppData);
 
@@ -41,9 +41,8 @@ namespace TalvoVik.Classes._General
         {
             try
             {
-                lock (_items)
+                lock (_lock)
                 {
-                    _items.Add(item);
                     Directory.CreateDirectory(GetFolder());
                     File.AppendAllText(GetLogFileName(), item + Environment.NewLine);
                 }
@@ -61,7 +60,7 @@ namespace TalvoVik.Classes._General
         {
             try
             {
-                lock (Instance._items)
+                lock (Instance._lock)
                 {
                     Directory.CreateDirectory(GetFolder());
                     string log = File.Exists(GetLogFileName()) ? File.ReadAllText(GetLogFileName()) : "";

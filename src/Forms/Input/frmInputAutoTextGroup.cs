@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using TalvoVik.Classes;
 
@@ -11,7 +10,7 @@ namespace TalvoVik.Forms.Input
     /// </summary>
     internal class frmInputAutoTextGroup : frmInputBase
     {
-        private readonly TreeView tvGroups = new TreeView { Dock = DockStyle.Fill, HideSelection = false };
+        private readonly SimpleGroupView vwGroups = new SimpleGroupView { Dock = DockStyle.Fill };
 
         private ObjectItem _item;
         private AutoTextGroupData _data;
@@ -19,8 +18,7 @@ namespace TalvoVik.Forms.Input
         public frmInputAutoTextGroup() : base(DataTypes.AutoTextGroup, new Size(420, 420))
         {
             vwDescription.ShowWindowTitleTextBox = false;
-            pnlData.Controls.Add(tvGroups);
-            pnlData.Controls.Add(new Label { Text = Languages.GlobalStrings.Gruppe + ":", AutoSize = true, Dock = DockStyle.Top });
+            pnlData.Controls.Add(vwGroups);
         }
 
         protected override void LoadData()
@@ -28,29 +26,17 @@ namespace TalvoVik.Forms.Input
             _item = new TItemDbAccess<ObjectItem>(CatalogueInfo).ReadItem(NameId, Transaction) ?? new ObjectItem { NameId = NameId };
             _data = _item.IData as AutoTextGroupData ?? new AutoTextGroupData();
 
-            EntryCache cache = CatalogueInfo.Cache;
-            var root = new TreeNode(cache.UnfilteredDict[Entry.cCatalogueId].Description) { Name = Entry.cCatalogueId.ToString() };
-            tvGroups.Nodes.Add(root);
-            AddSubGroups(root, cache);
-            tvGroups.ExpandAll();
-            tvGroups.SelectedNode = tvGroups.Nodes.Find(_data.GroupId.ToString(), true).FirstOrDefault() ?? root;
-        }
-
-        private void AddSubGroups(TreeNode parent, EntryCache cache)
-        {
-            foreach (int id in cache.GetSubEntryIds(int.Parse(parent.Name), EntryCache.FilterType.Unfiltered))
+            vwGroups.FillGroupsTreeView(CatalogueInfo);
+            // The root stays selected when the stored group is gone.
+            if (CatalogueInfo.Cache.UnfilteredDict.TryGetValue(_data.GroupId, out Entry group) && group.EntryType == Entry.Entries.Group)
             {
-                if (cache.UnfilteredDict[id].EntryType != Entry.Entries.Group)
-                    continue;
-                var node = new TreeNode(cache.UnfilteredDict[id].Description) { Name = id.ToString() };
-                parent.Nodes.Add(node);
-                AddSubGroups(node, cache);
+                vwGroups.SelectNode(_data.GroupId);
             }
         }
 
         protected override bool SaveData()
         {
-            _data.GroupId = int.Parse(tvGroups.SelectedNode.Name);
+            _data.GroupId = vwGroups.SelectedNodeId;
             _item.IData = _data;
             new TItemDbAccess<ObjectItem>(CatalogueInfo).SaveItem(_item);
             return true;

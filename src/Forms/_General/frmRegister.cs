@@ -60,7 +60,6 @@ namespace TalvoVik.Forms._General
                 ShowPage(vwStatus);
                 btnNext.Text = GlobalStrings.Schließen;
                 btnCancel.Visible = false;
-                DialogResult = DialogResult.None;
             }
             else
             {
