@@ -464,6 +464,10 @@ namespace TalvoVik
 
         private void tmiExit_Click(Object sender, EventArgs e)
         {
+            // Mono's Application.Exit raises no FormClosed, so this window and the tray form are
+            // closed first and their closing work runs.
+            Close();
+            Program.frmMenusInstance.Close();
             Application.Exit();
         }
 

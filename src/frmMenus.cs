@@ -5,6 +5,7 @@ using TalvoVik.Languages;
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace TalvoVik
@@ -71,6 +72,10 @@ namespace TalvoVik
         private void miExitProgram_Click(object sender, EventArgs e) {
             this.Hide();
             this.WindowState = FormWindowState.Normal;
+            // Mono's Application.Exit raises no FormClosed, so an open main window and this form
+            // are closed first and their closing work runs.
+            Application.OpenForms.OfType<frmEntries>().FirstOrDefault()?.Close();
+            this.Close();
             Application.Exit();
         }
 
@@ -103,6 +108,9 @@ namespace TalvoVik
         {
             if (disposing && this.components != null)
             {
+                // Mono's NotifyIcon does not join the container it is given; left to the finalizer,
+                // it blocks the process's exit inside X.
+                this.notifyIcon1.Dispose();
                 this.components.Dispose();
             }
             base.Dispose(disposing);

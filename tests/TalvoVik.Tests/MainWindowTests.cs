@@ -215,6 +215,29 @@ namespace TalvoVik.Tests
         }
 
         [Fact]
+        public void ExitFromTheMenuExportsASharedCatalogueAndClosesTheTrayForm()
+        {
+            TestEnvironment.Run(() =>
+            {
+                string sharedFile = NewFileName("Beenden-" + Guid.NewGuid().ToString("N"));
+                Assert.True(Catalogues.Instance.TryAddLocalCatalogue(sharedFile, true, true));
+                var catalogue = Catalogues.Instance.List.Last();
+                File.SetLastWriteTime(sharedFile, DateTime.Now.AddHours(-1));
+                var group = TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.Group, "Vor dem Beenden");
+                Program.frmMenusInstance = new frmMenus();
+                var frm = OpenMainWindow();
+
+                // Application.Exit ends the test's message loop too; TestEnvironment starts it again.
+                Item<ToolStripMenuItem>(frm, "tmiExit").PerformClick();
+
+                var shared = new CatalogueInfo { DBInfo = { Database = sharedFile, UserID = "sysdba", Password = "masterkey", ServerType = FbServerType.Embedded } };
+                Assert.NotNull(shared.DB.ReadEntryById(group.Id));
+                Assert.True(frm.IsDisposed && Program.frmMenusInstance.IsDisposed);
+                Catalogues.Instance.DeleteCatalogue(catalogue);
+            });
+        }
+
+        [Fact]
         public void ServerConnectionDialogGivesADbInfoForTheServer()
         {
             TestEnvironment.Run(() =>

@@ -38,7 +38,13 @@ namespace TalvoVik.Tests
                     uiThread = new Control();
                     uiThread.CreateControl();
                     ready.Set();
-                    Application.Run();
+                    // The program's exit (Application.Exit) ends the loop and drops its context;
+                    // both start again for the next test.
+                    while (true)
+                    {
+                        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                        Application.Run();
+                    }
                 }) { IsBackground = true };
                 thread.SetApartmentState(ApartmentState.STA);
                 thread.Start();
