@@ -396,13 +396,12 @@ namespace TalvoVik
         }
 
         /// <summary>
-        /// Order matters: the shared-copy import runs after Load, so the caches built below read
-        /// the freshly copied files.
+        /// Load imports newer shared copies before anything opens the local files, so the caches
+        /// built below read the freshly copied files.
         /// </summary>
         public void Initialize()
         {
             Load();
-            CheckImportingSharedCatalogues();
             foreach (var catalogueInfo in List)
             {
                 if (catalogueInfo.Available)
@@ -458,9 +457,9 @@ namespace TalvoVik
         public bool TryAddLocalCatalogue(string fileName, bool createNew, bool shared)
         {
             bool success = false;
+            var catalogueInfo = new CatalogueInfo();
             try
             {
-                var catalogueInfo = new CatalogueInfo();
                 var dbInfo = catalogueInfo.DBInfo;
 
                 dbInfo.DisplayName = Path.GetFileNameWithoutExtension(fileName);
@@ -517,6 +516,9 @@ namespace TalvoVik
             }
             catch (Exception e)
             {
+                // A catalogue that could not be added does not stay in the list, so the next Save
+                // does not write it.
+                List.Remove(catalogueInfo);
                 ErrorLog.Instance.Add(new ErrorLogItem(e));
                 MessageBox.Show("Fehler beim Anlegen der Katalogdatei!", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -658,8 +660,8 @@ namespace TalvoVik
 
         /// <summary>
         /// A missing or unreadable settings file leaves an empty list, and a default catalogue is
-        /// then created. Finally it checks which catalogues are reachable and sorts them by display
-        /// name.
+        /// then created. Finally it imports newer shared copies, checks which catalogues are
+        /// reachable and sorts them by display name.
         /// </summary>
         public void Load()
         {
@@ -686,6 +688,9 @@ namespace TalvoVik
             {
                 TryAddLocalCatalogue(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "TalvoVik", "DB", "Neuer Katalog.db"), true, false);
             }
+            // Opening a local file makes it newer than its shared copy, so the import compares
+            // the file times first.
+            CheckImportingSharedCatalogues();
             List.ForEach(delegate (CatalogueInfo catalogueInfo)
             {
                 catalogueInfo.Available = catalogueInfo.GetIsDatabaseAvailable();

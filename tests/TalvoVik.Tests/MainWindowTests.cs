@@ -186,6 +186,23 @@ namespace TalvoVik.Tests
         }
 
         [Fact]
+        public void OpeningAFileThatIsNoCatalogueLeavesTheListAsItWas()
+        {
+            TestEnvironment.Run(() =>
+            {
+                string notes = NewFileName("notes");
+                Directory.CreateDirectory(Path.GetDirectoryName(notes));
+                File.WriteAllText(notes, "Einkaufsliste");
+                var before = Catalogues.Instance.List.ToList();
+
+                var boxes = ObjectDialogTests.AnswerMessageBoxes(DialogResult.OK, () => Assert.False(Catalogues.Instance.TryAddLocalCatalogue(notes, false, false)));
+
+                Assert.NotEmpty(boxes);
+                Assert.Equal(before, Catalogues.Instance.List);
+            });
+        }
+
+        [Fact]
         public void SharedCatalogueRunsOnALocalCopyThatIsExportedAndImported()
         {
             TestEnvironment.Run(() =>

@@ -41,6 +41,39 @@ namespace TalvoVik.Tests
         }
 
         [Fact]
+        public void StartImportsASharedCopyThatIsNewerThanTheLocalOne()
+        {
+            TestEnvironment.Run(() =>
+            {
+                string sharedFile = Path.Combine(TestEnvironment.ConfigHome, "files", Guid.NewGuid().ToString("N"), "Team.db");
+                var before = Catalogues.Instance.Data;
+                Assert.True(Catalogues.Instance.TryAddLocalCatalogue(sharedFile, true, true));
+                var added = Catalogues.Instance.List.Last();
+                string localFile = added.DBInfo.Database;
+                // A colleague adds a group to the shared copy after the local copy was last written.
+                var shared = new CatalogueInfo { DBInfo = { Database = sharedFile, UserID = "sysdba", Password = "masterkey", ServerType = FbServerType.Embedded } };
+                var group = TestEnvironment.AddEntry(shared, 0, Entry.Entries.Group, "Vom Kollegen");
+                File.SetLastWriteTime(localFile, DateTime.Now.AddHours(-2));
+                File.SetLastWriteTime(sharedFile, DateTime.Now.AddHours(-1));
+
+                try
+                {
+                    Catalogues.Instance.Initialize();
+
+                    var catalogue = Catalogues.Instance.GetCatalogueInfoByName(localFile);
+                    Assert.Equal("Vom Kollegen", catalogue.Cache.ReadEntryById(group.Id)?.Description);
+                }
+                finally
+                {
+                    // The start made every catalogue the other tests left available; their list
+                    // comes back.
+                    Catalogues.Instance.Data = before;
+                    Catalogues.Instance.DeleteCatalogue(added);
+                }
+            });
+        }
+
+        [Fact]
         public void TrialEndsAfterThirtyDaysAndTheRegisterDialogRefusesTheKey()
         {
             TestEnvironment.Run(() =>
