@@ -34,10 +34,10 @@ namespace TalvoVik
         private readonly QualificationView qualificationView1 = new QualificationView { Name = "qualificationView1", Dock = DockStyle.Fill };
         private readonly TabControl tcMain = new TabControl { Name = "tcMain", Dock = DockStyle.Fill };
         private readonly TabPage tpgExtendedOptions = new TabPage(GlobalStrings.Vorschläge);
-        private readonly Button btnPrev = new Button { Name = "btnPrev", Text = "< Zurück", AutoSize = true };
+        private readonly Button btnPrev = new Button { Name = "btnPrev", Text = "< " + GlobalStrings.Zurück, AutoSize = true };
         private readonly Button btnNext = new Button { Name = "btnNext", Text = GlobalStrings.Weiter + " >", AutoSize = true };
         private readonly Button btnOk = new Button { Name = "btnOk", Text = "OK", AutoSize = true };
-        private readonly Button btnApply = new Button { Name = "btnApply", Text = "Übernehmen", AutoSize = true };
+        private readonly Button btnApply = new Button { Name = "btnApply", Text = GlobalStrings.Übernehmen, AutoSize = true };
         private readonly Button btnCancel = new Button { Name = "btnCancel", Text = GlobalStrings.Abbrechen, AutoSize = true };
 
         private readonly IEntryAutoTextView _iEntryAutoTextView;
@@ -55,7 +55,7 @@ namespace TalvoVik
         public frmAutoTextEntryEditor()
         {
             Font = new Font(SystemFonts.MessageBoxFont, FontStyle.Regular);
-            Text = "Phrase bearbeiten";
+            Text = GlobalStrings.PhraseBearbeiten;
             ClientSize = new Size(760, 560);
             MinimumSize = new Size(600, 450);
             StartPosition = FormStartPosition.CenterParent;

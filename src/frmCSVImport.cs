@@ -23,9 +23,9 @@ namespace TalvoVik
         private const int cPreviewRows = 20;
 
         private readonly ComboBox cbDelimiter = new ComboBox { Name = "cbDelimiter", Width = 120 };
-        private readonly CheckBox chkFirstRowCaptions = new CheckBox { Name = "chkFirstRowCaptions", Text = "Erste Zeile enthält Überschriften", AutoSize = true, Checked = true };
+        private readonly CheckBox chkFirstRowCaptions = new CheckBox { Name = "chkFirstRowCaptions", Text = GlobalStrings.ErsteZeileEnthältÜberschriften, AutoSize = true, Checked = true };
         private readonly ListView lvPreview = new ListView { Name = "lvPreview", Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, GridLines = true };
-        private readonly Button btnImport = new Button { Name = "btnImport", Text = "Importieren", AutoSize = true };
+        private readonly Button btnImport = new Button { Name = "btnImport", Text = GlobalStrings.Importieren, AutoSize = true };
         private readonly Button btnCancel = new Button { Name = "btnCancel", Text = GlobalStrings.Abbrechen, AutoSize = true, DialogResult = DialogResult.Cancel };
         private readonly Label lblResult = new Label { Name = "lblResult", AutoSize = true, Anchor = AnchorStyles.Left };
         private bool _imported;
@@ -47,7 +47,7 @@ namespace TalvoVik
             CancelButton = btnCancel;
 
             var options = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoSize = true };
-            options.Controls.AddRange(new Control[] { new Label { Text = "Trennzeichen", AutoSize = true, Anchor = AnchorStyles.Left }, cbDelimiter, chkFirstRowCaptions });
+            options.Controls.AddRange(new Control[] { new Label { Text = GlobalStrings.Trennzeichen, AutoSize = true, Anchor = AnchorStyles.Left }, cbDelimiter, chkFirstRowCaptions });
             cbDelimiter.Items.AddRange(new object[] { ";", ",", GlobalStrings.Tabulator, "|" });
 
             var columns = new TableLayoutPanel { AutoSize = true, ColumnCount = 2 };

@@ -25,7 +25,7 @@ namespace TalvoVik
         public frmObjects()
         {
             Font = new Font(SystemFonts.MessageBoxFont, FontStyle.Regular);
-            Text = "Objektübersicht";
+            Text = GlobalStrings.Objektübersicht;
             ClientSize = new Size(760, 500);
             StartPosition = FormStartPosition.CenterParent;
             MinimizeBox = false;
@@ -37,7 +37,7 @@ namespace TalvoVik
             var top = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoSize = true, WrapContents = false };
             top.Controls.AddRange(new Control[]
             {
-                new Label { Text = "Katalog:", AutoSize = true, Anchor = AnchorStyles.Left },
+                new Label { Text = GlobalStrings.Katalog + ":", AutoSize = true, Anchor = AnchorStyles.Left },
                 cbCatalogues,
                 new Label { Text = "Filter:", AutoSize = true, Anchor = AnchorStyles.Left, Margin = new Padding(15, 3, 3, 3) },
                 tbFilter

@@ -31,7 +31,7 @@ namespace TalvoVik
         public frmOptions()
         {
             Font = new Font(SystemFonts.MessageBoxFont, FontStyle.Regular);
-            Text = "Optionen";
+            Text = GlobalStrings.Optionen;
             ClientSize = new Size(760, 480);
             StartPosition = FormStartPosition.CenterScreen;
             MinimizeBox = false;

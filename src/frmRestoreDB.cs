@@ -23,7 +23,7 @@ namespace TalvoVik
         public frmRestoreDB()
         {
             Font = new Font(SystemFonts.MessageBoxFont, FontStyle.Regular);
-            Text = "Katalog aus einer Sicherung wiederherstellen";
+            Text = GlobalStrings.KatalogAusEinerSicherungWiederherstellen;
             ClientSize = new Size(460, 300);
             StartPosition = FormStartPosition.CenterParent;
             MaximizeBox = MinimizeBox = false;

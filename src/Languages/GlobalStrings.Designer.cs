@@ -83,6 +83,12 @@ namespace TalvoVik.Languages {
             }
         }
         
+        internal static string AlsTastenanschlägeSenden {
+            get {
+                return ResourceManager.GetString("AlsTastenanschlägeSenden", resourceCulture);
+            }
+        }
+        
         internal static string Alt {
             get {
                 return ResourceManager.GetString("Alt", resourceCulture);
@@ -119,6 +125,18 @@ namespace TalvoVik.Languages {
             }
         }
         
+        internal static string Anzahl {
+            get {
+                return ResourceManager.GetString("Anzahl", resourceCulture);
+            }
+        }
+        
+        internal static string Anzeigename {
+            get {
+                return ResourceManager.GetString("Anzeigename", resourceCulture);
+            }
+        }
+        
         internal static string AusgewähltenKatalogJetztEntfernen {
             get {
                 return ResourceManager.GetString("AusgewähltenKatalogJetztEntfernen", resourceCulture);
@@ -143,6 +161,12 @@ namespace TalvoVik.Languages {
             }
         }
         
+        internal static string AutomatischSchließenNachSekunden {
+            get {
+                return ResourceManager.GetString("AutomatischSchließenNachSekunden", resourceCulture);
+            }
+        }
+        
         internal static string AutoTextGruppe {
             get {
                 return ResourceManager.GetString("AutoTextGruppe", resourceCulture);
@@ -155,9 +179,21 @@ namespace TalvoVik.Languages {
             }
         }
         
+        internal static string Begrenzer {
+            get {
+                return ResourceManager.GetString("Begrenzer", resourceCulture);
+            }
+        }
+        
         internal static string BeliebigesZeichen {
             get {
                 return ResourceManager.GetString("BeliebigesZeichen", resourceCulture);
+            }
+        }
+        
+        internal static string Benutzer {
+            get {
+                return ResourceManager.GetString("Benutzer", resourceCulture);
             }
         }
         
@@ -275,9 +311,27 @@ namespace TalvoVik.Languages {
             }
         }
         
+        internal static string DasBenutzerdefinierteDatumsformatIstUngültig {
+            get {
+                return ResourceManager.GetString("DasBenutzerdefinierteDatumsformatIstUngültig", resourceCulture);
+            }
+        }
+        
+        internal static string DatenbankPfadOderAlias {
+            get {
+                return ResourceManager.GetString("DatenbankPfadOderAlias", resourceCulture);
+            }
+        }
+        
         internal static string Datum {
             get {
                 return ResourceManager.GetString("Datum", resourceCulture);
+            }
+        }
+        
+        internal static string DatumsauswahlBeimSendenAnzeigen {
+            get {
+                return ResourceManager.GetString("DatumsauswahlBeimSendenAnzeigen", resourceCulture);
             }
         }
         
@@ -353,6 +407,12 @@ namespace TalvoVik.Languages {
             }
         }
         
+        internal static string EingabefensterSchließenWennSieDenFokusVerlieren {
+            get {
+                return ResourceManager.GetString("EingabefensterSchließenWennSieDenFokusVerlieren", resourceCulture);
+            }
+        }
+        
         internal static string EingebettetIn {
             get {
                 return ResourceManager.GetString("EingebettetIn", resourceCulture);
@@ -410,6 +470,18 @@ namespace TalvoVik.Languages {
         internal static string EntsprichtNicht {
             get {
                 return ResourceManager.GetString("EntsprichtNicht", resourceCulture);
+            }
+        }
+        
+        internal static string Erstellt {
+            get {
+                return ResourceManager.GetString("Erstellt", resourceCulture);
+            }
+        }
+        
+        internal static string ErsteZeileEnthältÜberschriften {
+            get {
+                return ResourceManager.GetString("ErsteZeileEnthältÜberschriften", resourceCulture);
             }
         }
         
@@ -551,9 +623,21 @@ namespace TalvoVik.Languages {
             }
         }
         
+        internal static string Fenstertitel {
+            get {
+                return ResourceManager.GetString("Fenstertitel", resourceCulture);
+            }
+        }
+        
         internal static string Fertig {
             get {
                 return ResourceManager.GetString("Fertig", resourceCulture);
+            }
+        }
+        
+        internal static string FestesDatum {
+            get {
+                return ResourceManager.GetString("FestesDatum", resourceCulture);
             }
         }
         
@@ -575,6 +659,12 @@ namespace TalvoVik.Languages {
             }
         }
         
+        internal static string Geändert {
+            get {
+                return ResourceManager.GetString("Geändert", resourceCulture);
+            }
+        }
+        
         internal static string GesamtXGruppenUndYEinträge {
             get {
                 return ResourceManager.GetString("GesamtXGruppenUndYEinträge", resourceCulture);
@@ -587,9 +677,21 @@ namespace TalvoVik.Languages {
             }
         }
         
+        internal static string HauptfensterBeimStartÖffnen {
+            get {
+                return ResourceManager.GetString("HauptfensterBeimStartÖffnen", resourceCulture);
+            }
+        }
+        
         internal static string HauptfensterÖffnen {
             get {
                 return ResourceManager.GetString("HauptfensterÖffnen", resourceCulture);
+            }
+        }
+        
+        internal static string HeutePlus {
+            get {
+                return ResourceManager.GetString("HeutePlus", resourceCulture);
             }
         }
         
@@ -602,6 +704,18 @@ namespace TalvoVik.Languages {
         internal static string Hinweis {
             get {
                 return ResourceManager.GetString("Hinweis", resourceCulture);
+            }
+        }
+        
+        internal static string HöchstzahlDerSicherungen {
+            get {
+                return ResourceManager.GetString("HöchstzahlDerSicherungen", resourceCulture);
+            }
+        }
+        
+        internal static string Importieren {
+            get {
+                return ResourceManager.GetString("Importieren", resourceCulture);
             }
         }
         
@@ -638,6 +752,24 @@ namespace TalvoVik.Languages {
         internal static string Jahre {
             get {
                 return ResourceManager.GetString("Jahre", resourceCulture);
+            }
+        }
+        
+        internal static string Katalog {
+            get {
+                return ResourceManager.GetString("Katalog", resourceCulture);
+            }
+        }
+        
+        internal static string KatalogAufEinemServer {
+            get {
+                return ResourceManager.GetString("KatalogAufEinemServer", resourceCulture);
+            }
+        }
+        
+        internal static string KatalogAusEinerSicherungWiederherstellen {
+            get {
+                return ResourceManager.GetString("KatalogAusEinerSicherungWiederherstellen", resourceCulture);
             }
         }
         
@@ -701,6 +833,18 @@ namespace TalvoVik.Languages {
             }
         }
         
+        internal static string Lizenzschlüssel {
+            get {
+                return ResourceManager.GetString("Lizenzschlüssel", resourceCulture);
+            }
+        }
+        
+        internal static string Löschen {
+            get {
+                return ResourceManager.GetString("Löschen", resourceCulture);
+            }
+        }
+        
         internal static string MarkiertenEintragWirklichLöschen {
             get {
                 return ResourceManager.GetString("MarkiertenEintragWirklichLöschen", resourceCulture);
@@ -710,6 +854,24 @@ namespace TalvoVik.Languages {
         internal static string MediendateiWählen {
             get {
                 return ResourceManager.GetString("MediendateiWählen", resourceCulture);
+            }
+        }
+        
+        internal static string MenüeintragFürDenKatalogserverAnzeigen {
+            get {
+                return ResourceManager.GetString("MenüeintragFürDenKatalogserverAnzeigen", resourceCulture);
+            }
+        }
+        
+        internal static string MindestanzahlGetippterZeichen {
+            get {
+                return ResourceManager.GetString("MindestanzahlGetippterZeichen", resourceCulture);
+            }
+        }
+        
+        internal static string MitWindowsStarten {
+            get {
+                return ResourceManager.GetString("MitWindowsStarten", resourceCulture);
             }
         }
         
@@ -839,9 +1001,27 @@ namespace TalvoVik.Languages {
             }
         }
         
+        internal static string ObjektLöschen {
+            get {
+                return ResourceManager.GetString("ObjektLöschen", resourceCulture);
+            }
+        }
+        
+        internal static string Objektübersicht {
+            get {
+                return ResourceManager.GetString("Objektübersicht", resourceCulture);
+            }
+        }
+        
         internal static string ObjektXBearbeiten {
             get {
                 return ResourceManager.GetString("ObjektXBearbeiten", resourceCulture);
+            }
+        }
+        
+        internal static string ObjektXWirklichLöschen {
+            get {
+                return ResourceManager.GetString("ObjektXWirklichLöschen", resourceCulture);
             }
         }
         
@@ -857,15 +1037,45 @@ namespace TalvoVik.Languages {
             }
         }
         
+        internal static string Optionen {
+            get {
+                return ResourceManager.GetString("Optionen", resourceCulture);
+            }
+        }
+        
+        internal static string Ordner {
+            get {
+                return ResourceManager.GetString("Ordner", resourceCulture);
+            }
+        }
+        
         internal static string OtherProductsUrl {
             get {
                 return ResourceManager.GetString("OtherProductsUrl", resourceCulture);
             }
         }
         
+        internal static string Passwort {
+            get {
+                return ResourceManager.GetString("Passwort", resourceCulture);
+            }
+        }
+        
         internal static string Pause {
             get {
                 return ResourceManager.GetString("Pause", resourceCulture);
+            }
+        }
+        
+        internal static string PausiertStarten {
+            get {
+                return ResourceManager.GetString("PausiertStarten", resourceCulture);
+            }
+        }
+        
+        internal static string Pfad {
+            get {
+                return ResourceManager.GetString("Pfad", resourceCulture);
             }
         }
         
@@ -890,6 +1100,12 @@ namespace TalvoVik.Languages {
         internal static string PfadZumKatalogFestlegen {
             get {
                 return ResourceManager.GetString("PfadZumKatalogFestlegen", resourceCulture);
+            }
+        }
+        
+        internal static string PhraseBearbeiten {
+            get {
+                return ResourceManager.GetString("PhraseBearbeiten", resourceCulture);
             }
         }
         
@@ -971,6 +1187,24 @@ namespace TalvoVik.Languages {
             }
         }
         
+        internal static string SchriftFürFormatiertePhrasenRTF {
+            get {
+                return ResourceManager.GetString("SchriftFürFormatiertePhrasenRTF", resourceCulture);
+            }
+        }
+        
+        internal static string SchriftFürTextphrasen {
+            get {
+                return ResourceManager.GetString("SchriftFürTextphrasen", resourceCulture);
+            }
+        }
+        
+        internal static string SendeartDesProgrammsFürDiesePhraseÜberschreiben {
+            get {
+                return ResourceManager.GetString("SendeartDesProgrammsFürDiesePhraseÜberschreiben", resourceCulture);
+            }
+        }
+        
         internal static string Sendeoptionen {
             get {
                 return ResourceManager.GetString("Sendeoptionen", resourceCulture);
@@ -992,6 +1226,12 @@ namespace TalvoVik.Languages {
         internal static string Spalte {
             get {
                 return ResourceManager.GetString("Spalte", resourceCulture);
+            }
+        }
+        
+        internal static string Sprache {
+            get {
+                return ResourceManager.GetString("Sprache", resourceCulture);
             }
         }
         
@@ -1055,15 +1295,39 @@ namespace TalvoVik.Languages {
             }
         }
         
+        internal static string Taste {
+            get {
+                return ResourceManager.GetString("Taste", resourceCulture);
+            }
+        }
+        
         internal static string TasteDrueckenUmInDasFenster {
             get {
                 return ResourceManager.GetString("TasteDrueckenUmInDasFenster", resourceCulture);
             }
         }
         
+        internal static string Tastenkürzel {
+            get {
+                return ResourceManager.GetString("Tastenkürzel", resourceCulture);
+            }
+        }
+        
         internal static string TasteSenden {
             get {
                 return ResourceManager.GetString("TasteSenden", resourceCulture);
+            }
+        }
+        
+        internal static string TasteWählen {
+            get {
+                return ResourceManager.GetString("TasteWählen", resourceCulture);
+            }
+        }
+        
+        internal static string TasteZumÖffnenDerVorschläge {
+            get {
+                return ResourceManager.GetString("TasteZumÖffnenDerVorschläge", resourceCulture);
             }
         }
         
@@ -1076,6 +1340,24 @@ namespace TalvoVik.Languages {
         internal static string Textkürzel {
             get {
                 return ResourceManager.GetString("Textkürzel", resourceCulture);
+            }
+        }
+        
+        internal static string Trennzeichen {
+            get {
+                return ResourceManager.GetString("Trennzeichen", resourceCulture);
+            }
+        }
+        
+        internal static string ÜberDieZwischenablageEinfügen {
+            get {
+                return ResourceManager.GetString("ÜberDieZwischenablageEinfügen", resourceCulture);
+            }
+        }
+        
+        internal static string Übernehmen {
+            get {
+                return ResourceManager.GetString("Übernehmen", resourceCulture);
             }
         }
         
@@ -1127,6 +1409,12 @@ namespace TalvoVik.Languages {
             }
         }
         
+        internal static string UngültigesFormat {
+            get {
+                return ResourceManager.GetString("UngültigesFormat", resourceCulture);
+            }
+        }
+        
         internal static string Unregistriert {
             get {
                 return ResourceManager.GetString("Unregistriert", resourceCulture);
@@ -1145,9 +1433,21 @@ namespace TalvoVik.Languages {
             }
         }
         
+        internal static string Vorgabetext {
+            get {
+                return ResourceManager.GetString("Vorgabetext", resourceCulture);
+            }
+        }
+        
         internal static string VorherigerTitel {
             get {
                 return ResourceManager.GetString("VorherigerTitel", resourceCulture);
+            }
+        }
+        
+        internal static string Vorschau {
+            get {
+                return ResourceManager.GetString("Vorschau", resourceCulture);
             }
         }
         
@@ -1211,9 +1511,21 @@ namespace TalvoVik.Languages {
             }
         }
         
+        internal static string Zurück {
+            get {
+                return ResourceManager.GetString("Zurück", resourceCulture);
+            }
+        }
+        
         internal static string ZurückTaste {
             get {
                 return ResourceManager.GetString("ZurückTaste", resourceCulture);
+            }
+        }
+        
+        internal static string Zusatztasten {
+            get {
+                return ResourceManager.GetString("Zusatztasten", resourceCulture);
             }
         }
     }

@@ -29,7 +29,7 @@ namespace TalvoVik.UserControls
         {
             Font = new Font(SystemFonts.MessageBoxFont, FontStyle.Regular);
 
-            var captions = new[] { "Pfad", GlobalStrings.Textkürzel, "Tastenkürzel", GlobalStrings.Kommentar, "Status", "Erstellt", "Geändert", GlobalStrings.Inhalt };
+            var captions = new[] { GlobalStrings.Pfad, GlobalStrings.Textkürzel, GlobalStrings.Tastenkürzel, GlobalStrings.Kommentar, "Status", GlobalStrings.Erstellt, GlobalStrings.Geändert, GlobalStrings.Inhalt };
             var values = new Control[] { lblPath, lblAutoText, lblHotKey, lblComment, lblActive, lblCreated, lblModified, tbContent };
             tlpLabels.RowCount = tlpValues.RowCount = captions.Length;
             for (int i = 0; i < captions.Length; i++)

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using TalvoVik.Classes;
+using TalvoVik.Languages;
 
 namespace TalvoVik.UserControls
 {
@@ -11,7 +12,7 @@ namespace TalvoVik.UserControls
     /// </summary>
     public class EntrySendOptionsView : UserControl, IEntrySendOptionsView
     {
-        private readonly CheckBox chkOverride = new CheckBox { Text = "Sendeart des Programms für diese Phrase überschreiben", AutoSize = true };
+        private readonly CheckBox chkOverride = new CheckBox { Text = GlobalStrings.SendeartDesProgrammsFürDiesePhraseÜberschreiben, AutoSize = true };
         private readonly ComboBox cbSendMethod = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 300 };
 
         public EntrySendOptionsView()
@@ -21,7 +22,7 @@ namespace TalvoVik.UserControls
             // The items follow the order of the enum, so an item's index is the method's value.
             foreach (SendOptions.SendMethods method in Enum.GetValues(typeof(SendOptions.SendMethods)))
             {
-                cbSendMethod.Items.Add(method == SendOptions.SendMethods.ClipBoard ? "Über die Zwischenablage einfügen" : "Als Tastenanschläge senden");
+                cbSendMethod.Items.Add(method == SendOptions.SendMethods.ClipBoard ? GlobalStrings.ÜberDieZwischenablageEinfügen : GlobalStrings.AlsTastenanschlägeSenden);
             }
             cbSendMethod.SelectedIndex = 0;
             cbSendMethod.Enabled = false;

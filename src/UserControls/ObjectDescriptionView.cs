@@ -12,7 +12,7 @@ namespace TalvoVik.UserControls
     {
         private readonly TextBox tbName = new TextBox { Dock = DockStyle.Fill };
         private readonly TextBox tbWindowTitle = new TextBox { Dock = DockStyle.Fill };
-        private readonly Label lblWindowTitle = new Label { Text = "Fenstertitel:", AutoSize = true, Anchor = AnchorStyles.Left };
+        private readonly Label lblWindowTitle = new Label { Text = GlobalStrings.Fenstertitel + ":", AutoSize = true, Anchor = AnchorStyles.Left };
         private bool _showWindowTitleTextBox = true;
 
         public ObjectDescriptionView()

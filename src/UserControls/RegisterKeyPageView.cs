@@ -20,7 +20,7 @@ namespace TalvoVik.UserControls
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
             table.Controls.Add(new Label { Text = GlobalStrings.Name + ":", AutoSize = true, Anchor = AnchorStyles.Left }, 0, 0);
             table.Controls.Add(tbName, 1, 0);
-            table.Controls.Add(new Label { Text = "Lizenzschlüssel:", AutoSize = true, Anchor = AnchorStyles.Left }, 0, 1);
+            table.Controls.Add(new Label { Text = GlobalStrings.Lizenzschlüssel + ":", AutoSize = true, Anchor = AnchorStyles.Left }, 0, 1);
             table.Controls.Add(tbKey, 1, 1);
             Controls.Add(table);
         }

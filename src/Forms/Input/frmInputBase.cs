@@ -21,7 +21,7 @@ namespace TalvoVik.Forms.Input
         protected readonly Panel pnlData = new Panel { Dock = DockStyle.Fill, Padding = new Padding(3) };
         protected readonly Button btnOk = new Button { Text = "OK", AutoSize = true };
         protected readonly Button btnCancel = new Button { Text = GlobalStrings.Abbrechen, AutoSize = true, DialogResult = DialogResult.Cancel };
-        protected readonly Button btnDelete = new Button { Text = "Objekt löschen", AutoSize = true, Margin = new Padding(3, 3, 40, 3) };
+        protected readonly Button btnDelete = new Button { Text = GlobalStrings.ObjektLöschen, AutoSize = true, Margin = new Padding(3, 3, 40, 3) };
 
         public CatalogueInfo CatalogueInfo { get; set; }
         public int NameId { get; set; }
@@ -105,7 +105,7 @@ namespace TalvoVik.Forms.Input
 
         private void btnDelete_Click(object sender, EventArgs e)
         {
-            if (MessageBox.Show("Objekt \"" + vwDescription.OriginalObjectName + "\" wirklich löschen?", GlobalStrings.Bestätigung, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+            if (MessageBox.Show(string.Format(GlobalStrings.ObjektXWirklichLöschen, vwDescription.OriginalObjectName), GlobalStrings.Bestätigung, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 return;
             DeleteObject();
             DialogResult = DialogResult.OK;

@@ -19,7 +19,7 @@ namespace TalvoVik.Forms.Input
         private readonly ListBox lbItems = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false, FormattingEnabled = true };
         private readonly EditorLabelView vwItem = new EditorLabelView { Dock = DockStyle.Fill };
         private readonly Button btnAdd = new Button { Text = GlobalStrings.Neu, AutoSize = true };
-        private readonly Button btnRemove = new Button { Text = "Löschen", AutoSize = true };
+        private readonly Button btnRemove = new Button { Text = GlobalStrings.Löschen, AutoSize = true };
         private readonly Button btnUp = new Button { Text = GlobalStrings.NachOben, AutoSize = true };
         private readonly Button btnDown = new Button { Text = GlobalStrings.NachUnten, AutoSize = true };
 

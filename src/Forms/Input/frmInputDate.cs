@@ -12,14 +12,14 @@ namespace TalvoVik.Forms.Input
     /// </summary>
     internal class frmInputDate : frmInputBase
     {
-        private readonly RadioButton rbCurrent = new RadioButton { Text = "Heute plus", AutoSize = true };
-        private readonly RadioButton rbFixed = new RadioButton { Text = "Festes Datum", AutoSize = true };
+        private readonly RadioButton rbCurrent = new RadioButton { Text = GlobalStrings.HeutePlus, AutoSize = true };
+        private readonly RadioButton rbFixed = new RadioButton { Text = GlobalStrings.FestesDatum, AutoSize = true };
         private readonly NumericUpDown nudOffset = new NumericUpDown { Minimum = -9999, Maximum = 9999, Width = 80 };
         private readonly ComboBox cbOffsetType = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = DateData.DisplayMember };
         private readonly DateTimePicker dtpFixedDate = new DateTimePicker { Format = DateTimePickerFormat.Long, Width = 220, Anchor = AnchorStyles.Left | AnchorStyles.Right };
         private readonly ComboBox cbDateFormat = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = DateData.DisplayMember, Width = 220 };
         private readonly TextBox tbCustomFormat = new TextBox { Width = 220 };
-        private readonly CheckBox chkShowDatePicker = new CheckBox { Text = "Datumsauswahl beim Senden anzeigen", AutoSize = true };
+        private readonly CheckBox chkShowDatePicker = new CheckBox { Text = GlobalStrings.DatumsauswahlBeimSendenAnzeigen, AutoSize = true };
         private readonly Label lblPreview = new Label { AutoSize = true, Anchor = AnchorStyles.Left };
 
         private ObjectItem _item;
@@ -48,7 +48,7 @@ namespace TalvoVik.Forms.Input
             table.Controls.Add(new Label { Text = GlobalStrings.Benutzerdefiniert + ":", AutoSize = true, Anchor = AnchorStyles.Left }, 0, 3);
             table.Controls.Add(tbCustomFormat, 1, 3);
             table.Controls.Add(chkShowDatePicker, 0, 4);
-            table.Controls.Add(new Label { Text = "Vorschau:", AutoSize = true, Anchor = AnchorStyles.Left }, 0, 5);
+            table.Controls.Add(new Label { Text = GlobalStrings.Vorschau + ":", AutoSize = true, Anchor = AnchorStyles.Left }, 0, 5);
             table.Controls.Add(lblPreview, 1, 5);
             foreach (Control control in new Control[] { dtpFixedDate, cbDateFormat, tbCustomFormat, lblPreview })
                 table.SetColumnSpan(control, 2);
@@ -115,7 +115,7 @@ namespace TalvoVik.Forms.Input
             }
             catch (FormatException)
             {
-                lblPreview.Text = "Ungültiges Format";
+                lblPreview.Text = GlobalStrings.UngültigesFormat;
             }
         }
 
@@ -128,7 +128,7 @@ namespace TalvoVik.Forms.Input
             }
             catch (FormatException)
             {
-                MessageBox.Show("Das benutzerdefinierte Datumsformat \"" + _data.CustomDateFormat + "\" ist ungültig.", GlobalStrings.Hinweis);
+                MessageBox.Show(string.Format(GlobalStrings.DasBenutzerdefinierteDatumsformatIstUngültig, _data.CustomDateFormat), GlobalStrings.Hinweis);
                 tbCustomFormat.Focus();
                 return false;
             }

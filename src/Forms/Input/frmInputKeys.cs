@@ -32,11 +32,11 @@ namespace TalvoVik.Forms.Input
             var table = new TableLayoutPanel { Dock = DockStyle.Top, AutoSize = true, ColumnCount = 2 };
             table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
-            table.Controls.Add(new Label { Text = "Taste:", AutoSize = true, Anchor = AnchorStyles.Left }, 0, 0);
+            table.Controls.Add(new Label { Text = GlobalStrings.Taste + ":", AutoSize = true, Anchor = AnchorStyles.Left }, 0, 0);
             table.Controls.Add(cbKey, 1, 0);
-            table.Controls.Add(new Label { Text = "Zusatztasten:", AutoSize = true, Anchor = AnchorStyles.Left }, 0, 1);
+            table.Controls.Add(new Label { Text = GlobalStrings.Zusatztasten + ":", AutoSize = true, Anchor = AnchorStyles.Left }, 0, 1);
             table.Controls.Add(modifiers, 1, 1);
-            table.Controls.Add(new Label { Text = "Anzahl:", AutoSize = true, Anchor = AnchorStyles.Left }, 0, 2);
+            table.Controls.Add(new Label { Text = GlobalStrings.Anzahl + ":", AutoSize = true, Anchor = AnchorStyles.Left }, 0, 2);
             table.Controls.Add(nudCount, 1, 2);
             pnlData.Controls.Add(table);
 

@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using TalvoVik.Classes;
+using TalvoVik.Languages;
 using TalvoVik.UserControls;
 
 namespace TalvoVik.Forms.Input
@@ -26,7 +27,7 @@ namespace TalvoVik.Forms.Input
             vwDescription.ShowWindowTitleTextBox = true;
             AcceptButton = null;
             pnlData.Controls.Add(vwEditor);
-            pnlData.Controls.Add(new Label { Text = "Vorgabetext:", AutoSize = true, Dock = DockStyle.Top });
+            pnlData.Controls.Add(new Label { Text = GlobalStrings.Vorgabetext + ":", AutoSize = true, Dock = DockStyle.Top });
         }
 
         protected override void LoadData()

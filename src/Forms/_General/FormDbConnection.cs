@@ -26,7 +26,7 @@ namespace TalvoVik.Forms._General
         public FormDbConnection()
         {
             Font = new Font(SystemFonts.MessageBoxFont, FontStyle.Regular);
-            Text = "Katalog auf einem Server";
+            Text = GlobalStrings.KatalogAufEinemServer;
             ClientSize = new Size(520, 260);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
@@ -39,10 +39,10 @@ namespace TalvoVik.Forms._General
             fields.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
             AddRow(fields, "Server", tbDataSource);
             AddRow(fields, "Port", udPort);
-            AddRow(fields, "Datenbank (Pfad oder Alias)", tbDatabase);
-            AddRow(fields, "Benutzer", tbUserID);
-            AddRow(fields, "Passwort", tbPassword);
-            AddRow(fields, "Anzeigename", tbDisplayName);
+            AddRow(fields, GlobalStrings.DatenbankPfadOderAlias, tbDatabase);
+            AddRow(fields, GlobalStrings.Benutzer, tbUserID);
+            AddRow(fields, GlobalStrings.Passwort, tbPassword);
+            AddRow(fields, GlobalStrings.Anzeigename, tbDisplayName);
 
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, FlowDirection = FlowDirection.RightToLeft, Padding = new Padding(6) };
             buttons.Controls.Add(btnCancel);

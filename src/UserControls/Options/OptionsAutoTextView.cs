@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using TalvoVik.Classes._Entry;
+using TalvoVik.Languages;
 using static TalvoVik.Classes._General.ProgramOptions.AutoTextOptions;
 
 namespace TalvoVik.UserControls.Options
@@ -19,9 +20,9 @@ namespace TalvoVik.UserControls.Options
             Font = new Font(SystemFonts.MessageBoxFont, FontStyle.Regular);
             // Docked to the top in reverse order, so the limiters come first.
             var panel = new Panel { Dock = DockStyle.Fill, AutoScroll = true };
-            panel.Controls.Add(NewGroup("Schrift für Textphrasen", vwFontTXT, 60));
-            panel.Controls.Add(NewGroup("Schrift für formatierte Phrasen (RTF)", vwFontRTF, 60));
-            panel.Controls.Add(NewGroup("Begrenzer", vwLimiters, 120));
+            panel.Controls.Add(NewGroup(GlobalStrings.SchriftFürTextphrasen, vwFontTXT, 60));
+            panel.Controls.Add(NewGroup(GlobalStrings.SchriftFürFormatiertePhrasenRTF, vwFontRTF, 60));
+            panel.Controls.Add(NewGroup(GlobalStrings.Begrenzer, vwLimiters, 120));
             Controls.Add(panel);
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using TalvoVik.Languages;
 
 namespace TalvoVik.UserControls.Options
 {
@@ -20,10 +21,10 @@ namespace TalvoVik.UserControls.Options
             table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
             table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
-            table.Controls.Add(new Label { Text = "Ordner", AutoSize = true, Anchor = AnchorStyles.Left }, 0, 0);
+            table.Controls.Add(new Label { Text = GlobalStrings.Ordner, AutoSize = true, Anchor = AnchorStyles.Left }, 0, 0);
             table.Controls.Add(tbDirectory, 1, 0);
             table.Controls.Add(btnSelectDirectory, 2, 0);
-            table.Controls.Add(new Label { Text = "Höchstzahl der Sicherungen", AutoSize = true, Anchor = AnchorStyles.Left }, 0, 1);
+            table.Controls.Add(new Label { Text = GlobalStrings.HöchstzahlDerSicherungen, AutoSize = true, Anchor = AnchorStyles.Left }, 0, 1);
             table.Controls.Add(nudMaxCount, 1, 1);
             Controls.Add(table);
 

@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using TalvoVik.Classes._General;
+using TalvoVik.Languages;
 
 namespace TalvoVik.UserControls.Options
 {
@@ -10,17 +11,17 @@ namespace TalvoVik.UserControls.Options
     public class OptionsGeneralView : UserControl, IOptionsGeneralView
     {
         private readonly ComboBox cbLanguage = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 200 };
-        private readonly CheckBox chkStartWithWindows = new CheckBox { Text = "Mit Windows starten", AutoSize = true };
-        private readonly CheckBox chkStartPaused = new CheckBox { Text = "Pausiert starten", AutoSize = true };
-        private readonly CheckBox chkShowEntryEditorAtStart = new CheckBox { Text = "Hauptfenster beim Start öffnen", AutoSize = true };
-        private readonly CheckBox chkCloseOutputFormsOnLostFocus = new CheckBox { Text = "Eingabefenster schließen, wenn sie den Fokus verlieren", AutoSize = true };
-        private readonly CheckBox chkShowMenuEntryForCatalogServer = new CheckBox { Text = "Menüeintrag für den Katalogserver anzeigen", AutoSize = true };
+        private readonly CheckBox chkStartWithWindows = new CheckBox { Text = GlobalStrings.MitWindowsStarten, AutoSize = true };
+        private readonly CheckBox chkStartPaused = new CheckBox { Text = GlobalStrings.PausiertStarten, AutoSize = true };
+        private readonly CheckBox chkShowEntryEditorAtStart = new CheckBox { Text = GlobalStrings.HauptfensterBeimStartÖffnen, AutoSize = true };
+        private readonly CheckBox chkCloseOutputFormsOnLostFocus = new CheckBox { Text = GlobalStrings.EingabefensterSchließenWennSieDenFokusVerlieren, AutoSize = true };
+        private readonly CheckBox chkShowMenuEntryForCatalogServer = new CheckBox { Text = GlobalStrings.MenüeintragFürDenKatalogserverAnzeigen, AutoSize = true };
 
         public OptionsGeneralView()
         {
             Font = new Font(SystemFonts.MessageBoxFont, FontStyle.Regular);
             var panel = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true };
-            panel.Controls.Add(new Label { Text = "Sprache", AutoSize = true });
+            panel.Controls.Add(new Label { Text = GlobalStrings.Sprache, AutoSize = true });
             panel.Controls.AddRange(new Control[] { cbLanguage, chkStartWithWindows, chkStartPaused, chkShowEntryEditorAtStart,
                                                     chkCloseOutputFormsOnLostFocus, chkShowMenuEntryForCatalogServer });
             Controls.Add(panel);

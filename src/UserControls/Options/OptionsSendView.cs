@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using TalvoVik.Classes;
+using TalvoVik.Languages;
 
 namespace TalvoVik.UserControls.Options
 {
@@ -9,8 +10,8 @@ namespace TalvoVik.UserControls.Options
     /// </summary>
     public class OptionsSendView : UserControl, IOptionsSendView
     {
-        private readonly RadioButton rbClipBoard = new RadioButton { Text = "Über die Zwischenablage einfügen", AutoSize = true };
-        private readonly RadioButton rbSendKeys = new RadioButton { Text = "Als Tastenanschläge senden", AutoSize = true };
+        private readonly RadioButton rbClipBoard = new RadioButton { Text = GlobalStrings.ÜberDieZwischenablageEinfügen, AutoSize = true };
+        private readonly RadioButton rbSendKeys = new RadioButton { Text = GlobalStrings.AlsTastenanschlägeSenden, AutoSize = true };
 
         public OptionsSendView()
         {

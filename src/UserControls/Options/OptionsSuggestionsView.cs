@@ -14,7 +14,7 @@ namespace TalvoVik.UserControls.Options
         private readonly NumericUpDown nudMinNumberOfCharacters = new NumericUpDown { Minimum = 1, Maximum = 100, Width = 60 };
         private readonly NumericUpDown nudAutoCloseAfterXSeconds = new NumericUpDown { Minimum = 1, Maximum = 3600, Width = 60 };
         private readonly Label lblKey = new Label { AutoSize = true, Anchor = AnchorStyles.Left };
-        private readonly Button btnSelectKey = new Button { Text = "Taste wählen...", AutoSize = true };
+        private readonly Button btnSelectKey = new Button { Text = GlobalStrings.TasteWählen + "...", AutoSize = true };
         private readonly Button btnResetKey = new Button { Text = GlobalStrings.Keine, AutoSize = true };
         private Keys _activationKey;
 
@@ -22,11 +22,11 @@ namespace TalvoVik.UserControls.Options
         {
             Font = new Font(SystemFonts.MessageBoxFont, FontStyle.Regular);
             var table = new TableLayoutPanel { Dock = DockStyle.Top, ColumnCount = 2, AutoSize = true };
-            table.Controls.Add(NewLabel("Mindestanzahl getippter Zeichen"), 0, 0);
+            table.Controls.Add(NewLabel(GlobalStrings.MindestanzahlGetippterZeichen), 0, 0);
             table.Controls.Add(nudMinNumberOfCharacters, 1, 0);
-            table.Controls.Add(NewLabel("Automatisch schließen nach (Sekunden)"), 0, 1);
+            table.Controls.Add(NewLabel(GlobalStrings.AutomatischSchließenNachSekunden), 0, 1);
             table.Controls.Add(nudAutoCloseAfterXSeconds, 1, 1);
-            table.Controls.Add(NewLabel("Taste zum Öffnen der Vorschläge"), 0, 2);
+            table.Controls.Add(NewLabel(GlobalStrings.TasteZumÖffnenDerVorschläge), 0, 2);
             var keyPanel = new FlowLayoutPanel { AutoSize = true, WrapContents = false };
             keyPanel.Controls.AddRange(new Control[] { lblKey, btnSelectKey, btnResetKey });
             // The key and its buttons get a row of their own, so the buttons are not cut off.
