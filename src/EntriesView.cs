@@ -252,9 +252,10 @@ namespace TalvoVik
 
         private void lvEntries_MouseDown(object sender, MouseEventArgs e)
         {
-            // While a mouse button is down, ItemCheck keeps the current value, so mouse actions
-            // such as a double-click do not toggle the checkbox. Keyboard toggles are not blocked.
-            DisallowCheckedStatusChange = true;
+            // While the second press of a double-click is down, ItemCheck keeps the current value,
+            // so a double-click does not toggle the checkbox. A click on the box and the keyboard
+            // still toggle it.
+            DisallowCheckedStatusChange = e.Clicks > 1;
         }
 
         private void lvEntries_MouseDoubleClick(object sender, MouseEventArgs e)
@@ -443,9 +444,15 @@ namespace TalvoVik
             if (_loading)
                 return;
 
-            // A write happens only when the checkbox differs from the cached state.
+            // A write happens only when the checkbox differs from the cached state. During a
+            // double-click the check is put back: Mono toggles it then and ignores the NewValue
+            // that ItemCheck sets.
             Entry entry = GroupView.SelectedCatalogInfo.Cache.ReadEntryById(e.Item.Name);
-            if (e.Item.Checked != entry.Checked)
+            if (DisallowCheckedStatusChange)
+            {
+                e.Item.Checked = entry.Checked;
+            }
+            else if (e.Item.Checked != entry.Checked)
             {
                 // The entry is reread from the database so that only Checked changes on the stored
                 // row. It is written without a transaction.

@@ -7,7 +7,8 @@ using TalvoVik.Classes._General;
 namespace TalvoVik.Forms
 {
     /// <summary>
-    /// Placement and captions shared by the popups that open while text is sent.
+    /// Placement and captions shared by the popups that open while text is sent, and the numbers
+    /// typed into dialogs and option pages.
     /// </summary>
     public static class ProgramConfiguration
     {
@@ -68,6 +69,15 @@ namespace TalvoVik.Forms
         public static string GetOutputLabelText(string label)
         {
             return (label ?? "").Replace("&", "&&");
+        }
+
+        /// <summary>
+        /// The whole number shown in the box, kept within its range. Mono does not always take
+        /// typed digits into Value, so the text is read.
+        /// </summary>
+        public static int GetNumber(NumericUpDown box)
+        {
+            return decimal.TryParse(box.Text, out decimal typed) ? (int)Math.Min(box.Maximum, Math.Max(box.Minimum, typed)) : (int)box.Value;
         }
     }
 }

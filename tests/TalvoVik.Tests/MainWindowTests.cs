@@ -398,6 +398,39 @@ namespace TalvoVik.Tests
         }
 
         [Fact]
+        public void ADoubleClickOnAPhraseLeavesItOnAndAClickOnItsBoxSwitchesItOff()
+        {
+            TestEnvironment.Run(() =>
+            {
+                var catalogue = TestEnvironment.NewCatalogue();
+                var phrase = TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.AutoText, "Gruß", "mfg", "Mit freundlichen Grüßen");
+                using (var frm = OpenMainWindow())
+                {
+                    Tree(frm).SelectedNode = Node(frm, catalogue, 0);
+                    var list = List(frm);
+                    var row = list.Items.Cast<ListViewItem>().Single(i => i.Text == "Gruß");
+                    // Mono toggles the box while the button is down: on a double-click's second
+                    // press and on a click on the box.
+                    Action<int> press = clicks =>
+                    {
+                        var args = new MouseEventArgs(MouseButtons.Left, clicks, 5, 5, 0);
+                        typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { args });
+                        row.Checked = !row.Checked;
+                        typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { args });
+                    };
+
+                    press(2);
+                    Assert.True(row.Checked);
+                    Assert.True(catalogue.DB.ReadEntryById(phrase.Id).Checked);
+
+                    press(1);
+                    Assert.False(catalogue.DB.ReadEntryById(phrase.Id).Checked);
+                    frm.Close();
+                }
+            });
+        }
+
+        [Fact]
         public void PhraseIsCopiedToTheClipboard()
         {
             TestEnvironment.Run(() =>

@@ -73,6 +73,25 @@ namespace TalvoVik.Tests
         }
 
         [Fact]
+        public void NumbersTypedAgainOnTheOptionsPagesAreSaved()
+        {
+            TestEnvironment.Run(() =>
+            {
+                // Under Mono a box's second edit reaches its text, not its Value.
+                EditOptions(form => All(form).OfType<NumericUpDown>().ToList().ForEach(box =>
+                {
+                    box.Text = "1";
+                    box.Text = "5";
+                }));
+
+                Assert.Equal(5, ProgramOptions.Instance.Suggestions.MinNumberOfCharacters);
+                Assert.Equal(5, ProgramOptions.Instance.Suggestions.AutoCloseAfterXSeconds);
+                Assert.Equal(5, ProgramOptions.Instance.Backup.MaxCount);
+                Assert.Equal(5, ProgramOptions.Instance.AutoText.FontSettingsTXT.FontSize);
+            });
+        }
+
+        [Fact]
         public void ANewPhraseTakesTheGlobalLimiters()
         {
             TestEnvironment.Run(() =>

@@ -60,15 +60,6 @@ namespace TalvoVik.Forms.Input
         protected FirebirdSql.Data.FirebirdClient.FbTransaction Transaction => SavePointManager.Instance.GetCurrentTransaction();
 
         /// <summary>
-        /// The whole number shown in the box, kept within its range. Mono takes typed digits into
-        /// Value only on Enter, so the text is read.
-        /// </summary>
-        protected static int GetNumber(NumericUpDown box)
-        {
-            return decimal.TryParse(box.Text, out decimal typed) ? (int)Math.Min(box.Maximum, Math.Max(box.Minimum, typed)) : (int)box.Value;
-        }
-
-        /// <summary>
         /// Fills the controls from the stored rows, or with defaults for a new object.
         /// </summary>
         protected abstract void LoadData();

@@ -93,7 +93,7 @@ namespace TalvoVik.Forms.Input
         {
             _data.Label = vwDescription.WindowTitle;
             _data.DateType = rbFixed.Checked ? DateData.DateTypes.Fixed : DateData.DateTypes.Current;
-            _data.Offset = GetNumber(nudOffset);
+            _data.Offset = ProgramConfiguration.GetNumber(nudOffset);
             _data.OffsetType = ((DateData)cbOffsetType.SelectedItem).OffsetTypeValue;
             _data.FixedDate = dtpFixedDate.Value.Date;
             _data.DateFormat = ((DateData)cbDateFormat.SelectedItem).DateFormatValue;

@@ -61,7 +61,7 @@ namespace TalvoVik.Forms.Input
             _data.HotKeyModifiers = (chkShift.Checked ? VirtualKeys.ModifierKeys.Shift : 0)
                 | (chkCtrl.Checked ? VirtualKeys.ModifierKeys.Ctrl : 0)
                 | (chkAlt.Checked ? VirtualKeys.ModifierKeys.Alt : 0);
-            _data.Count = GetNumber(nudCount);
+            _data.Count = ProgramConfiguration.GetNumber(nudCount);
             _item.IData = _data;
             new TItemDbAccess<ObjectItem>(CatalogueInfo).SaveItem(_item);
             return true;

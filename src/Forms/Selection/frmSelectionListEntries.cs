@@ -68,6 +68,8 @@ namespace TalvoVik.Forms.Selection
 
         private void frmSelectionListEntries_Shown(object sender, EventArgs e)
         {
+            // Shown without a dialog, the list takes the keyboard itself.
+            SetForegroundWindow(Handle.ToInt32());
             dgvGroups.Focus();
         }
 

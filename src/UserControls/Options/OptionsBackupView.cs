@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using TalvoVik.Forms;
 using TalvoVik.Languages;
 
 namespace TalvoVik.UserControls.Options
@@ -39,7 +40,7 @@ namespace TalvoVik.UserControls.Options
 
         public int MaxCount
         {
-            get => (int)nudMaxCount.Value;
+            get => ProgramConfiguration.GetNumber(nudMaxCount);
             set => nudMaxCount.Value = value;
         }
 

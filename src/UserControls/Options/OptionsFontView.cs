@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using TalvoVik.Forms;
 using static TalvoVik.Classes._General.ProgramOptions.AutoTextOptions;
 
 namespace TalvoVik.UserControls.Options
@@ -28,7 +29,7 @@ namespace TalvoVik.UserControls.Options
         /// </summary>
         public FontSettings FontSettings
         {
-            get => new FontSettings { FontName = cbFontName.Text, FontSize = (int)nudFontSize.Value };
+            get => new FontSettings { FontName = cbFontName.Text, FontSize = ProgramConfiguration.GetNumber(nudFontSize) };
             set
             {
                 cbFontName.Text = value.FontName;

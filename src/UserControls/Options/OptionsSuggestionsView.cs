@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using TalvoVik.Forms;
 using TalvoVik.Languages;
 
 namespace TalvoVik.UserControls.Options
@@ -45,13 +46,13 @@ namespace TalvoVik.UserControls.Options
 
         public int MinNumberOfCharacters
         {
-            get => (int)nudMinNumberOfCharacters.Value;
+            get => ProgramConfiguration.GetNumber(nudMinNumberOfCharacters);
             set => nudMinNumberOfCharacters.Value = value;
         }
 
         public int AutoCloseAfterXSeconds
         {
-            get => (int)nudAutoCloseAfterXSeconds.Value;
+            get => ProgramConfiguration.GetNumber(nudAutoCloseAfterXSeconds);
             set => nudAutoCloseAfterXSeconds.Value = value;
         }
 
