@@ -110,9 +110,6 @@ namespace TalvoVik
       KeyboardCache.VKCodeToString();
       frmMenusInstance = new frmMenus();
       Application.Run(frmMenusInstance);
-      // The tray form and its icon go before Mono's runtime cleanup, which blocks inside X on an
-      // icon left to the finalizer.
-      frmMenusInstance.Dispose();
 
       // Runs only after the main window closes normally, not when startup returns early.
       TalvoVik.Classes.App.Instance.SaveSettings();

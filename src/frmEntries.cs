@@ -464,11 +464,7 @@ namespace TalvoVik
 
         private void tmiExit_Click(Object sender, EventArgs e)
         {
-            // Mono's Application.Exit raises no FormClosed, so this window and the tray form are
-            // closed first and their closing work runs.
-            Close();
-            Program.frmMenusInstance.Close();
-            Application.Exit();
+            Program.frmMenusInstance.ExitProgram();
         }
 
         private void btnUpdate_Click(object sender, EventArgs e)

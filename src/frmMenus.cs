@@ -72,8 +72,15 @@ namespace TalvoVik
         private void miExitProgram_Click(object sender, EventArgs e) {
             this.Hide();
             this.WindowState = FormWindowState.Normal;
-            // Mono's Application.Exit raises no FormClosed, so an open main window and this form
-            // are closed first and their closing work runs.
+            ExitProgram();
+        }
+
+        /// <summary>
+        /// Both exits, the tray menu's and the main window's. Mono's Application.Exit raises no
+        /// FormClosed, so an open main window and this form are closed first and their closing
+        /// work runs.
+        /// </summary>
+        internal void ExitProgram() {
             Application.OpenForms.OfType<frmEntries>().FirstOrDefault()?.Close();
             this.Close();
             Application.Exit();
