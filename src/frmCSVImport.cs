@@ -113,7 +113,7 @@ namespace TalvoVik
             var rows = new List<string[]>();
             try
             {
-                using (var reader = new StreamReader(FileName, Encoding.Default))
+                using (var reader = new StreamReader(File.Open(FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite), Encoding.Default))
                 {
                     var parser = new CsvParser(reader, new Configuration { Delimiter = delimiter.ToString() });
                     string[] row;
@@ -125,7 +125,7 @@ namespace TalvoVik
             }
             catch (Exception ex)
             {
-                // As in the importer: the rows read so far are still shown.
+                // The rows read so far are still shown.
                 ErrorLog.Instance.Add(new ErrorLogItem(ex));
             }
             return rows;

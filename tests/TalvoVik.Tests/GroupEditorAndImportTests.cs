@@ -358,6 +358,32 @@ namespace TalvoVik.Tests
         }
 
         [Fact]
+        public void CsvImportReadsAFileHeldOpenAndNothingOfAFileItCannotReadWhole()
+        {
+            TestEnvironment.Run(() =>
+            {
+                var catalogue = TestEnvironment.NewCatalogue();
+                string file = WriteFile("offen.csv", "Name;Kürzel;Inhalt;Gruppe", "Gruß;mfg;Mit freundlichen Grüßen;Briefe");
+                using (new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+                {
+                    Assert.Equal(string.Format(GlobalStrings.XEinträgeImportiert, 1), ImportCsv(catalogue, 0, file));
+                }
+
+                // The quote in an unquoted field stops the parser at the third row.
+                string broken = WriteFile("kaputt.csv", "Name;Inhalt", "Dank;Vielen Dank", "Zoll;5\" Nagel", "Gruß;Viele Grüße");
+                var settings = new CSVSettings
+                {
+                    FileName = broken,
+                    Delimiter = ';',
+                    FirstRowContainsCaptions = true,
+                    ColumnItems = new List<ColumnItem> { new ColumnItem { Column = ColumnItem.Columns.Name, Index = 0 }, new ColumnItem { Column = ColumnItem.Columns.Content, Index = 1 } }
+                };
+                Assert.False(new CsvImporter(catalogue, 0).Import(settings));
+                Assert.Null(catalogue.Cache.ReadEntryByName(0, "Dank"));
+            });
+        }
+
+        [Fact]
         public void ListImportAddsEachNonBlankLineAndCountsThem()
         {
             TestEnvironment.Run(() =>

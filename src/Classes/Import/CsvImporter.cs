@@ -23,8 +23,8 @@ namespace TalvoVik.Classes.Import
         public bool Import(CSVSettings settings)
         {
             var lines = ReadFromCSVFile(settings);
-            // Returns true whenever the file yielded at least one row, even if no entry is added
-            // or an exception stops the loop; entries added before the exception stay in the
+            // Returns true when the file yielded at least one row, even if no entry is added, and
+            // no exception stopped the loop; entries added before an exception stay in the
             // catalogue.
             var result = lines.Count > 0;
             try
@@ -71,6 +71,7 @@ namespace TalvoVik.Classes.Import
             catch (Exception ex)
             {
                 ErrorLog.Instance.Add(new ErrorLogItem(ex));
+                result = false;
             } // catch
             return result;
         }
@@ -83,7 +84,7 @@ namespace TalvoVik.Classes.Import
             var result = new List<List<ColumnItem>>();
             try
             {
-                using var streamReader = new StreamReader(System.IO.File.Open(settings.FileName, FileMode.Open), Encoding.Default);
+                using var streamReader = new StreamReader(System.IO.File.Open(settings.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite), Encoding.Default);
                 CsvParser csvReader = new CsvParser(streamReader, new Configuration { Delimiter = settings.Delimiter.ToString() });
 
                 // read headers
@@ -117,8 +118,9 @@ namespace TalvoVik.Classes.Import
             }
             catch (Exception ex)
             {
-                // On error the rows read so far are still returned.
+                // On error no rows are returned, so nothing of a file read in part is imported.
                 ErrorLog.Instance.Add(new ErrorLogItem(ex));
+                result.Clear();
             }
             return result;
         }
