@@ -194,11 +194,13 @@ namespace TalvoVik
         public List<int> GetSubEntryIdsAllLevels(int parentId, FilterType filterType)
         {
             var resultList = new List<int>();
-            var entries = (filterType == FilterType.Filtered ? Dict : UnfilteredDict).Where(e => e.Value.ParentId == parentId);
-            foreach (var entry in entries)
+            // The direct children come from GetSubEntryIds, as every level below does, so a group
+            // that does not match the search itself still leads to its matching descendants.
+            var entries = GetSubEntryIds(parentId, filterType);
+            foreach (var entryId in entries)
             {
-                resultList.Add(entry.Value.Id);
-                AddSubEntryIdsRecursive(entry.Value.Id, filterType, resultList);
+                resultList.Add(entryId);
+                AddSubEntryIdsRecursive(entryId, filterType, resultList);
             }
 
             // Distinct because the recursion can reach an id through more than one path. The

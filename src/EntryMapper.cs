@@ -46,12 +46,15 @@ namespace TalvoVik
                 var idbAccess = new TItemDbAccess<ContentItem>(catalogueInfo);
                 
                 // Recursively collects the markers found inside the content items that combo-box
-                // and text-box markers refer to, at every depth. A cycle of items that refer to
-                // each other would recurse without end.
+                // and text-box markers refer to, at every depth. Each object is followed once, so
+                // items that refer to each other end the recursion.
+                var followedNameIds = new HashSet<int>();
                 void setMarkersSubLevel(List<TextMarkManager.MarkerInfo> markers)
                 {
                     foreach (var marker in markers)
                     {
+                        if (!followedNameIds.Add(marker.ObjectNameId))
+                            continue;
                         if (marker.DataType == DataTypes.ComboBox)
                         {
                             var contentItems = idbAccess.ReadItems(marker.ObjectNameId, transaction);

@@ -128,9 +128,8 @@ namespace TalvoVik.Classes
 
             string filePath = GetPath(Pathes.AppData, FileNames.Settings);
             
-            // If serialising fails, an empty string is still written and overwrites the existing
-            // file.
-            string fileContent = "";
+            // If serialising fails, nothing is written, so the existing file keeps the settings.
+            string fileContent = null;
             try
             {
                 try
@@ -145,7 +144,10 @@ namespace TalvoVik.Classes
 
                 // Creates the folder on first save. Nothing happens if it already exists.
                 Directory.CreateDirectory(_pathDict[Pathes.AppData]);
-                File.WriteAllText(filePath, fileContent);
+                if (fileContent != null)
+                {
+                    File.WriteAllText(filePath, fileContent);
+                }
             }
             catch (Exception ex)
             {
@@ -185,7 +187,8 @@ namespace TalvoVik.Classes
         {
             string filePath = GetPath(Pathes.AppData, FileNames.Options);
 
-            string fileContent = "";
+            // As in SaveSettings, a failed serialisation leaves the existing file as it is.
+            string fileContent = null;
             try
             {
                 try
@@ -199,7 +202,10 @@ namespace TalvoVik.Classes
                 }
 
                 Directory.CreateDirectory(_pathDict[Pathes.AppData]);
-                File.WriteAllText(filePath, fileContent);
+                if (fileContent != null)
+                {
+                    File.WriteAllText(filePath, fileContent);
+                }
             }
             catch (Exception ex)
             {

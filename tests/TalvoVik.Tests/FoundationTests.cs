@@ -1,5 +1,8 @@
+using System;
+using System.Data;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using TalvoVik.Classes;
 using TalvoVik.Classes._Entry;
 using TalvoVik.Classes._General;
@@ -43,6 +46,76 @@ namespace TalvoVik.Tests
         }
 
         [Fact]
+        public void SearchKeepsMatchingPhrasesBelowAGroupThatDoesNotMatch()
+        {
+            TestEnvironment.Run(() =>
+            {
+                var catalogue = TestEnvironment.NewCatalogue();
+                var group = TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.Group, "Briefe");
+                var phrase = TestEnvironment.AddEntry(catalogue, group.Id, Entry.Entries.AutoText, "Gruß", "mfg", "Mit freundlichen Grüßen");
+                Catalogues.Instance.SearchPhrase = "freundlich";
+                try
+                {
+                    catalogue.Cache.ApplySearchPhrase();
+                    Assert.Equal(new[] { group.Id, phrase.Id }, catalogue.Cache.GetSubEntryIdsAllLevels(0, EntryCache.FilterType.Filtered));
+                }
+                finally
+                {
+                    Catalogues.Instance.SearchPhrase = "";
+                    catalogue.Cache.ApplySearchPhrase();
+                }
+            });
+        }
+
+        [Fact]
+        public void PhraseWithInputFieldsThatReferToEachOtherLoadsAndIsSearched()
+        {
+            TestEnvironment.Run(() =>
+            {
+                var catalogue = TestEnvironment.NewCatalogue();
+                SavePointManager.Instance.CreateTransaction(catalogue);
+                var names = new ObjectNameManager(catalogue);
+                names.AddName(-1, "A", out int a);
+                names.AddName(-1, "B", out int b);
+                foreach (var (nameId, other) in new[] { (a, TextMarkManager.GetMarkerInfoAsString(b, "B")), (b, TextMarkManager.GetMarkerInfoAsString(a, "A")) })
+                {
+                    var text = Content.CreateFromPlainText(other);
+                    new TItemDbAccess<ContentItem>(catalogue).CreateItem(new ContentItem { NameId = nameId, IData = new TextBoxData(), Text = text.Text, PlainText = text.PlainText });
+                }
+                SavePointManager.Instance.CommitTransaction();
+
+                var phrase = TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.AutoText, "Kreis", "kr", TextMarkManager.GetMarkerInfoAsString(a, "A"));
+                Assert.Equal(new[] { a, b }, catalogue.DB.ReadEntryById(phrase.Id).ContainedMarkersSubLevels.Select(m => m.ObjectNameId).OrderBy(i => i));
+                Catalogues.Instance.SearchPhrase = "nirgends";
+                try
+                {
+                    catalogue.Cache.ApplySearchPhrase();
+                    Assert.Null(catalogue.Cache.ReadEntryById(phrase.Id));
+                }
+                finally
+                {
+                    Catalogues.Instance.SearchPhrase = "";
+                    catalogue.Cache.ApplySearchPhrase();
+                }
+            });
+        }
+
+        [Fact]
+        public void CommitAndRollbackCloseTheTransactionsConnection()
+        {
+            TestEnvironment.Run(() =>
+            {
+                var catalogue = TestEnvironment.NewCatalogue();
+                foreach (Action end in new Action[] { SavePointManager.Instance.CommitTransaction, SavePointManager.Instance.RollbackTransaction })
+                {
+                    var connection = SavePointManager.Instance.CreateTransaction(catalogue).Connection;
+                    end();
+                    Assert.Equal(ConnectionState.Closed, connection.State);
+                }
+            });
+        }
+
+        [Fact]
         public void AbbreviationMatchesOnlyWhereTheLimiterAllows()
         {
             TestEnvironment.Run(() =>
@@ -77,6 +150,39 @@ namespace TalvoVik.Tests
                 Assert.Equal("/tmp/katalog.db", UserSettings.Instance.LastCatalogPath);
                 Assert.Equal(321, UserSettings.Instance.EntriesFormInfo.GroupsWidth);
                 UserSettings.Instance = new UserSettings();
+            });
+        }
+
+        [Fact]
+        public void AFailedSerialisationKeepsTheSavedSettingsAndOptions()
+        {
+            TestEnvironment.Run(() =>
+            {
+                UserSettings.Instance.LastCatalogPath = "/tmp/katalog.db";
+                App.Instance.SaveSettings();
+                ProgramOptions.Instance.Backup.MaxCount = 7;
+                App.Instance.SaveOptions();
+                // Without an instance, serialising throws.
+                UserSettings.Instance = null;
+                ProgramOptions.Instance = null;
+                try
+                {
+                    ObjectDialogTests.AnswerMessageBoxes(DialogResult.OK, () => { App.Instance.SaveSettings(); App.Instance.SaveOptions(); });
+                }
+                finally
+                {
+                    UserSettings.Instance = new UserSettings();
+                    ProgramOptions.Instance = new ProgramOptions();
+                }
+
+                App.Instance.LoadSettings();
+                App.Instance.LoadOptions();
+
+                Assert.Equal("/tmp/katalog.db", UserSettings.Instance.LastCatalogPath);
+                Assert.Equal(7, ProgramOptions.Instance.Backup.MaxCount);
+                UserSettings.Instance = new UserSettings();
+                ProgramOptions.Instance = new ProgramOptions();
+                App.Instance.SaveOptions();
             });
         }
 
