@@ -80,8 +80,8 @@ namespace TalvoVik
         }
 
         /// <summary>
-        /// Deletes any file at the target path, then builds the full schema. Returns true even if
-        /// the schema step fails, because that inner failure is caught and only reported.
+        /// Deletes any file at the target path, then builds the full schema. Returns false when the
+        /// file or the schema could not be created; the error has then been reported.
         /// </summary>
         public static bool TryCreateDataBase(DataBaseInfo dbInfo, bool overwrite)
         {
@@ -186,6 +186,7 @@ namespace TalvoVik
                     {
                         ErrorLog.Instance.Add(new ErrorLogItem(e));
                         MessageBox.Show(System.Reflection.MethodBase.GetCurrentMethod()?.ToString() + " - " + e.Message);
+                        return false;
                     }
                 }
                 success = true;

@@ -343,7 +343,11 @@ namespace TalvoVik
             // A serialize/deserialize round trip gives a separate Entry object. Only the id,
             // content and description are replaced afterwards.
             Entry toEntry = Entry.Deserialize(ser);
-            toEntry.Id = catInfo.DB.CreateEntry(new Entry(GroupView.SelectedEntryId, Entry.Entries.AutoText), false).Id;
+            // A failed insert has been reported and gives null; nothing is copied then.
+            var created = catInfo.DB.CreateEntry(new Entry(GroupView.SelectedEntryId, Entry.Entries.AutoText), false);
+            if (created == null)
+                return;
+            toEntry.Id = created.Id;
             toEntry.Content = fromEntry.Content;
             // The description is made unique against the names of the sibling AutoText entries.
             toEntry.Description = Entry.GetNameOfDuplicate(subEntryNames, toEntry.Description);

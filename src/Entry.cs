@@ -295,15 +295,14 @@ namespace TalvoVik
         /// <summary>
         /// First strips any " - &lt;Copy&gt; (n)" suffixes from the original name. It then appends
         /// max(n) + 1 across the existing sibling names. Example: "A - Copy (1)" and "A - Copy (2)"
-        /// exist, so the result is "A - Copy (3)". The pattern matches a single digit only, so
-        /// copies beyond (9) are not counted.
+        /// exist, so the result is "A - Copy (3)".
         /// </summary>
         public static string GetNameOfDuplicate(HashSet<string> descriptions, string originalDescription)
         {
-            var duplicatesPattern = " - " + Languages.GlobalStrings.Kopie + " \\(\\d\\)";
+            var duplicatesPattern = " - " + Languages.GlobalStrings.Kopie + " \\(\\d+\\)";
             var regex = new Regex(duplicatesPattern);
             var newDescription = regex.Replace(originalDescription, "");
-            regex = new Regex(Regex.Escape(newDescription) + " - " + Languages.GlobalStrings.Kopie + " \\((\\d)\\)");
+            regex = new Regex(Regex.Escape(newDescription) + " - " + Languages.GlobalStrings.Kopie + " \\((\\d+)\\)");
             var maxCopyNumber = 0;
             foreach (var description in descriptions)
             {

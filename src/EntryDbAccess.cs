@@ -105,11 +105,13 @@ namespace TalvoVik
         /// <summary>
         /// Looks through the objects a text refers to. A ComboBox marker checks each of its items,
         /// while a TextBox marker checks its single item. Item texts are searched again for their
-        /// own markers, so nested references are followed to any depth.
+        /// own markers, so nested references are followed to any depth; each object is searched
+        /// once, so items that refer to each other end the search.
         /// </summary>
-        private bool GetContainedObjectsMatchSearchPhrase(List<TextMarkManager.MarkerInfo> lstMarkerInfo, string searchPhrase, FbTransaction transaction)
+        private bool GetContainedObjectsMatchSearchPhrase(List<TextMarkManager.MarkerInfo> lstMarkerInfo, string searchPhrase, FbTransaction transaction, HashSet<int> searchedNameIds = null)
         {
             bool match = false;
+            searchedNameIds = searchedNameIds ?? new HashSet<int>();
             var contentDBAccess = new TItemDbAccess<ContentItem>(_catalogueInfo);
 
             bool GetContentItemMatchesSearchPhrase(ContentItem contentItem)
@@ -117,7 +119,7 @@ namespace TalvoVik
                 string plainText = Encoding.Default.GetString(contentItem.PlainText);
                 bool contentMatch = (TextMarkManager.GetTextWithoutMarkers(plainText).IndexOf(searchPhrase, StringComparison.CurrentCultureIgnoreCase) >= 0);
                 bool labelMatch = (contentItem.IData.Label.IndexOf(searchPhrase, StringComparison.CurrentCultureIgnoreCase) >= 0);
-                if (contentMatch || labelMatch || GetContainedObjectsMatchSearchPhrase(TextMarkManager.Instance.GetMarkersFromText(plainText, _catalogueInfo, transaction), searchPhrase, transaction))
+                if (contentMatch || labelMatch || GetContainedObjectsMatchSearchPhrase(TextMarkManager.Instance.GetMarkersFromText(plainText, _catalogueInfo, transaction), searchPhrase, transaction, searchedNameIds))
                 {
                     return true;
                 }
@@ -126,6 +128,8 @@ namespace TalvoVik
             
             foreach (TextMarkManager.MarkerInfo markerInfo in lstMarkerInfo)
             {
+                if (!searchedNameIds.Add(markerInfo.ObjectNameId))
+                    continue;
                 switch (markerInfo.DataType)
                 {
                     case DataTypes.ComboBox:
@@ -160,10 +164,10 @@ namespace TalvoVik
         {
             List<Entry> lstEntry = new List<Entry>();
             EntryMapper entryMapper = new EntryMapper();
+            FbConnection conn = null;
+            FbCommand cmd = null;
             try
             {
-                FbConnection conn = null;
-                FbCommand cmd = null;
                 // A connection opened here is closed here. One borrowed from a transaction is left
                 // open for its owner.
                 if (transaction == null)
@@ -190,19 +194,25 @@ namespace TalvoVik
                     }
                     dataReader.Close();
                 }
-                if (transaction == null)
-                {
-                    conn.Close();
-                    conn.Dispose();
-                    cmd.Dispose();
-                }
             }
             catch(Exception ex)
             {
-                // Errors are logged and shown but not thrown again, so the caller gets whatever
-                // rows were read before the failure.
+                // Errors are logged and shown but not thrown again. The caller gets no rows, as
+                // for an empty catalogue, rather than a part whose parents may be missing.
                 ErrorLog.Instance.Add(new ErrorLogItem(ex));
                 MessageBox.Show(System.Reflection.MethodBase.GetCurrentMethod()?.ToString() + " - " + ex.Message);
+                lstEntry.Clear();
+            }
+            finally
+            {
+                // The command is this call's own in both cases, the connection only without a
+                // transaction; both are released on an error too.
+                cmd?.Dispose();
+                if (transaction == null)
+                {
+                    conn?.Close();
+                    conn?.Dispose();
+                }
             }
             // With a search running, only folders on the path from a matching AutoText up to the
             // root (Id 0) are kept, so every match still has visible parents.
@@ -221,8 +231,8 @@ namespace TalvoVik
                     do
                     {
                         // Every ancestor has to be in the list and the chain has to end at Id 0. A
-                        // parent that is missing throws KeyNotFoundException, and because this
-                        // code sits outside the try it is not caught here.
+                        // parent that is missing throws KeyNotFoundException; a failed read leaves
+                        // no rows, so it cannot get here with a part of the list.
                         parentEntry = idToEntry[parentEntry.ParentId];
                         validParentIds.Add(parentEntry.Id);
                     } while (parentEntry.Id != 0);
@@ -237,7 +247,11 @@ namespace TalvoVik
             return lstEntry;
         }
 
-        public void UpdateEntry(Entry entry, FbTransaction transaction = null)
+        /// <summary>
+        /// False when the update failed; the error has then been logged and shown, and the cache
+        /// is left as it was.
+        /// </summary>
+        public bool UpdateEntry(Entry entry, FbTransaction transaction = null)
         {
             // The timestamp and user are set on the entry before any write, so both are changed
             // even if the update then fails.
@@ -251,12 +265,10 @@ namespace TalvoVik
                                  PlainText = @PlainText
                                where ID = @ID;";
 
-            
+            FbConnection conn = null;
+            FbCommand cmd = null;
             try
             {
-                FbConnection conn = null;
-                FbCommand cmd = null;
-
                 if (transaction == null)
                 {
                     conn = new FbConnection(_catalogueInfo.DBInfo.GetConnectionString());
@@ -272,13 +284,6 @@ namespace TalvoVik
                 EntryMapper.UpdateCommandParameters(cmd.Parameters, entry);
 
                 cmd.ExecuteNonQuery();
-
-                if (transaction == null)
-                {
-                    conn.Close();
-                    conn.Dispose();
-                    cmd.Dispose();
-                }
                 _catalogueInfo.UpdateLastChanged();
 
             }
@@ -286,6 +291,18 @@ namespace TalvoVik
             {
                 ErrorLog.Instance.Add(new ErrorLogItem(ex));
                 MessageBox.Show(System.Reflection.MethodBase.GetCurrentMethod()?.ToString() + " - " + ex.Message);
+                return false;
+            }
+            finally
+            {
+                // As in ReadEntries, the command and a private connection are released on an
+                // error too.
+                cmd?.Dispose();
+                if (transaction == null)
+                {
+                    conn?.Close();
+                    conn?.Dispose();
+                }
             }
 
             // Id 0 is the catalogue entry itself, so the catalogue list is refreshed; any other
@@ -299,11 +316,13 @@ namespace TalvoVik
             {
                 _catalogueInfo.Cache.UpdateDict(entry, transaction);
             }
+            return true;
         }
 
         /// <summary>
         /// Runs inside the transaction opened by SavePointManager.CreateTransaction, which is left
-        /// open for the caller to finish.
+        /// open for the caller to finish. Returns null when the insert failed; the error has then
+        /// been logged and shown.
         /// </summary>
         public Entry CreateEntry(Entry entry, bool firstEntry)
         {
@@ -351,9 +370,8 @@ namespace TalvoVik
             {
                 ErrorLog.Instance.Add(new ErrorLogItem(ex));
                 MessageBox.Show(System.Reflection.MethodBase.GetCurrentMethod()?.ToString() + " - " + ex.Message);
+                return null;
             }
-            // The cache is updated even after a failed insert, in which case newEntry still
-            // carries the Id it came in with.
             _catalogueInfo.Cache.UpdateDict(newEntry, SavePointManager.Instance.GetCurrentTransaction());
             return newEntry;
         }

@@ -103,7 +103,10 @@ namespace TalvoVik
                 var newEntry = Entry.Deserialize(serializedCopy);
                 // Creating the row only reserves a new id. The serialized copy is then written
                 // over that row by UpdateEntry.
-                newEntry.Id = ci.DB.CreateEntry(new Entry(SelectedEntryId, Entry.Entries.Group), false).Id;
+                // A failed insert has been reported and gives null; nothing is copied then.
+                var created = ci.DB.CreateEntry(new Entry(SelectedEntryId, Entry.Entries.Group), false);
+                if (created == null) return;
+                newEntry.Id = created.Id;
                 newEntry.Description = Entry.GetNameOfDuplicate(topLevelNames, newEntry.Description);
                 ci.DB.UpdateEntry(newEntry, SavePointManager.Instance.GetCurrentTransaction());
                 SavePointManager.Instance.CommitTransaction();
@@ -116,7 +119,9 @@ namespace TalvoVik
                 {
                     var oldEntry = ci.DB.ReadEntryById(oldId, null);
                     newEntry = Entry.Deserialize(oldEntry.Serialize());
-                    newEntry.Id = ci.DB.CreateEntry(new Entry(oldEntry.ParentId, oldEntry.EntryType), false).Id;
+                    created = ci.DB.CreateEntry(new Entry(oldEntry.ParentId, oldEntry.EntryType), false);
+                    if (created == null) break;
+                    newEntry.Id = created.Id;
                     newEntry.ParentId = parentIdMap[newEntry.ParentId];
                     newEntry.Content = oldEntry.Content;
                     parentIdMap.Add(oldEntry.Id, newEntry.Id);

@@ -240,7 +240,9 @@ namespace TalvoVik
             entry.ExtendedOptions.StartIndexType = _iEntryExtendedOptionsView.StartIndexType;
             entry.ExtendedOptions.MatchStartIndex = _iEntryExtendedOptionsView.MatchStartIndex;
 
-            _catalogueInfo.DB.UpdateEntry(entry, transaction);
+            // A failed update keeps the dialog open, as a refused content does.
+            if (!_catalogueInfo.DB.UpdateEntry(entry, transaction))
+                return false;
             _entry = entry;
             return true;
         }

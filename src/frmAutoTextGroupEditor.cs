@@ -159,7 +159,9 @@ namespace TalvoVik
             entry.ExtendedOptions.StartIndexType = _iEntryExtendedOptionsView.StartIndexType;
             entry.ExtendedOptions.MatchStartIndex = _iEntryExtendedOptionsView.MatchStartIndex;
 
-            _catalogueInfo.DB.UpdateEntry(entry, SavePointManager.Instance.GetCurrentTransaction());
+            // A failed update keeps the dialog open, as a refused name does.
+            if (!_catalogueInfo.DB.UpdateEntry(entry, SavePointManager.Instance.GetCurrentTransaction()))
+                return false;
 
             if (entry.Id == 0)
             {

@@ -74,6 +74,8 @@ namespace TalvoVik.Classes
 
             DialogResult result = inputBox.ShowDialog();
             input = textBox.Text;
+            // A form shown modally is not disposed when it closes.
+            inputBox.Dispose();
 
             return result;
         }

@@ -76,9 +76,9 @@ namespace TalvoVik.Classes
             this.NameId = mapper.GetIntValue("NameId");
             this.ItemData = mapper.GetByteArrayValue("ItemData", new byte[0]);
             this.ItemDataType = mapper.GetStringValueSafe("ItemDataType");
-            // Needs ItemData and ItemDataType to be set first, while IData is still the value it
-            // had before this call.
-            this.IData = Data.Deserialize(ItemDataType, System.Text.Encoding.Default.GetString(ItemData));
+            // Reads the fields just set: while IData is set, the getters would give data derived
+            // from the IData of before this call.
+            this.IData = Data.Deserialize(_itemDataType, System.Text.Encoding.Default.GetString(_itemData));
         }
 
         public virtual void UpdateCommandParameters(FbParameterCollection parameters)

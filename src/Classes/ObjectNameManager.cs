@@ -40,10 +40,10 @@ namespace TalvoVik.Classes
         private (int, int, string) GetObjectNameInfo(string cmdText, FbTransaction transaction = null)
         {
             (int id, int parentId, string objectName) result = (-1, -1, "");
+            FbConnection connection = null;
+            FbCommand cmd = null;
             try
             {
-                FbConnection connection;
-                FbCommand cmd;
 
                 // Without a transaction a private connection is opened and closed here; with one,
                 // the command comes from the savepoint manager and the connection is left open.
@@ -68,18 +68,22 @@ namespace TalvoVik.Classes
                     }
                     reader.Close();
                 }
-
-                if (transaction == null)
-                {
-                    connection.Close();
-                    connection.Dispose();
-                    cmd.Dispose();
-                }
             }
             catch (Exception exc)
             {
                 ErrorLog.Instance.Add(new ErrorLogItem(exc));
                 MessageBox.Show(MethodBase.GetCurrentMethod()?.ToString() + " - " + exc.Message);
+            }
+            finally
+            {
+                // The command is this call's own in both cases, the connection only without a
+                // transaction; both are released on an error too.
+                cmd?.Dispose();
+                if (transaction == null)
+                {
+                    connection?.Close();
+                    connection?.Dispose();
+                }
             }
 
             return result;
@@ -139,14 +143,16 @@ namespace TalvoVik.Classes
 
             if (GetNameIsValid(newFormName))
             {
-                RenameObject(nameId, newFormName);
-                result = true;
+                result = RenameObject(nameId, newFormName);
             }
 
             return result;
         }
 
-        public void RenameObject(int nameId, string newObjectName)
+        /// <summary>
+        /// False when the update failed; the error has then been logged and shown.
+        /// </summary>
+        public bool RenameObject(int nameId, string newObjectName)
         {
             string cmdText = @"UPDATE tblObjectNames 
                                Set ObjectName = @NewObjectName
@@ -160,11 +166,13 @@ namespace TalvoVik.Classes
 
                     cmd.ExecuteNonQuery();
                 }
+                return true;
             }
             catch (Exception exc)
             {
                 ErrorLog.Instance.Add(new ErrorLogItem(exc));
                 MessageBox.Show(MethodBase.GetCurrentMethod()?.ToString() + " - " + exc.Message);
+                return false;
             }
         }
 

@@ -58,11 +58,11 @@ namespace TalvoVik.Classes
         public List<TItem> ReadItems(string cmdText, FbTransaction transaction = null)
         {
             var items = new List<TItem>();
+            FbConnection connection = null;
+            FbCommand command = null;
 
             try
             {
-                FbConnection connection;
-                FbCommand command;
 
                 if (transaction == null)
                 {
@@ -88,18 +88,22 @@ namespace TalvoVik.Classes
                     }
                     reader.Close();
                 }
-
-                if (transaction == null)
-                {
-                    connection.Close();
-                    connection.Dispose();
-                    command.Dispose();
-                }
             }
             catch (Exception ex)
             {
                 ErrorLog.Instance.Add(new ErrorLogItem(ex));
                 MessageBox.Show(MethodBase.GetCurrentMethod()?.ToString() + " - " + ex.Message);
+            }
+            finally
+            {
+                // The command is this call's own in both cases, the connection only without a
+                // transaction; both are released on an error too.
+                command?.Dispose();
+                if (transaction == null)
+                {
+                    connection?.Close();
+                    connection?.Dispose();
+                }
             }
 
             return items;

@@ -42,7 +42,8 @@ namespace TalvoVik.Classes._General
         {
             public const string ValueMember = "Value";
             public const string DisplayMember = "Display";
-            public static string DefaultValue = OptionGroups.General.ToString();
+            // Item values hold the localized descriptions, so the default is one of them.
+            public static string DefaultValue => GetDescription(OptionGroups.General);
 
             public string Value { get; set; }
             public string Display { get; set; }

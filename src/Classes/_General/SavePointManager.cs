@@ -68,13 +68,13 @@ namespace TalvoVik.Classes._General
         }
 
         /// <summary>
-        /// Returns the number to pass to RollbackToSavePoint or ReleaseSavePoint.
+        /// Returns the number to pass to RollbackToSavePoint or ReleaseSavePoint, or -1 when the
+        /// savepoint could not be created.
         /// </summary>
         public int CreateSavePoint()
         {
             _index++;
-            ExecuteCommand($"SAVEPOINT SP{_index}");
-            return _index;
+            return ExecuteCommand($"SAVEPOINT SP{_index}") ? _index : -1;
         }
 
         public void RollbackToSavePoint(int index)
@@ -89,10 +89,10 @@ namespace TalvoVik.Classes._General
         }
 
         /// <summary>
-        /// Failures are logged and shown in a message box but not rethrown, so callers cannot
-        /// detect them.
+        /// Failures are logged and shown in a message box but not rethrown; false tells the caller
+        /// that the command failed.
         /// </summary>
-        private void ExecuteCommand(string cmdText)
+        private bool ExecuteCommand(string cmdText)
         {
             try
             {
@@ -100,11 +100,13 @@ namespace TalvoVik.Classes._General
                 {
                     cmd.ExecuteNonQuery();
                 }
+                return true;
             }
             catch (Exception e)
             {
                 ErrorLog.Instance.Add(new ErrorLogItem(e));
                 MessageBox.Show($"{MethodBase.GetCurrentMethod()?.ToString()} - {e.Message}");
+                return false;
             }
         }
     }

@@ -36,10 +36,10 @@ namespace TalvoVik.Classes._General
         {
             try
             {
-                var client = new WebClient();
+                using var client = new WebClient();
                 // The address can be set with the appSetting "UpdateUrl"; without it cURL is used.
                 var url = System.Configuration.ConfigurationManager.AppSettings["UpdateUrl"] ?? cURL;
-                var sr = new StreamReader(new MemoryStream(await client.DownloadDataTaskAsync(url)));
+                using var sr = new StreamReader(new MemoryStream(await client.DownloadDataTaskAsync(url)));
 
                 string line;
                 while ((line = sr.ReadLine()) != null)
