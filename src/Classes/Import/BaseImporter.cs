@@ -43,7 +43,7 @@ namespace TalvoVik.Classes.Import
 
         /// <summary>
         /// Reuses an existing group of the same name under the parent, so repeated imports do not
-        /// duplicate groups.
+        /// duplicate groups. Returns null when the group could not be created.
         /// </summary>
         protected Entry AddGroupEntry(int parentId, string name)
         {
@@ -58,13 +58,17 @@ namespace TalvoVik.Classes.Import
                 entry = this.CatalogueInfo.DB.CreateEntry(entry, false);
                 // The new row is committed before its name is written with UpdateEntry.
                 SavePointManager.Instance.CommitTransaction();
+                if (entry == null)
+                    return null;
                 entry.Description = name;
-                this.CatalogueInfo.DB.UpdateEntry(entry);
+                if (!this.CatalogueInfo.DB.UpdateEntry(entry))
+                    entry = null;
             }
             catch (Exception ex)
             {
-                // Failures are only logged. The returned entry may be null or unsaved.
+                // Failures are logged, and null is returned.
                 ErrorLog.Instance.Add(new ErrorLogItem(ex));
+                entry = null;
             }
 
             return entry;
@@ -72,6 +76,7 @@ namespace TalvoVik.Classes.Import
 
         /// <summary>
         /// Creates the snippet, or overwrites an existing one of the same name under the parent.
+        /// Returns null when it could not be saved.
         /// </summary>
         protected Entry AddEntry(int parentId, string name, string content, string comment, string textShortCut)
         {
@@ -83,6 +88,8 @@ namespace TalvoVik.Classes.Import
                     entry = new Entry(parentId, Entry.Entries.AutoText);
                     entry = this.CatalogueInfo.DB.CreateEntry(entry, false);
                     SavePointManager.Instance.CommitTransaction();
+                    if (entry == null)
+                        return null;
                 }
                 else
                 {
@@ -96,11 +103,13 @@ namespace TalvoVik.Classes.Import
                 entry.EntryComment = comment == null ? "" : comment;
                 entry.AutoText = textShortCut == null ? "" : textShortCut;
                 
-                this.CatalogueInfo.DB.UpdateEntry(entry);
+                if (!this.CatalogueInfo.DB.UpdateEntry(entry))
+                    entry = null;
             }
             catch (Exception ex)
             {
                 ErrorLog.Instance.Add(new ErrorLogItem(ex));
+                entry = null;
             }
 
             return entry;

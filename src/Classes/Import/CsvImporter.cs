@@ -53,7 +53,11 @@ namespace TalvoVik.Classes.Import
                             // the entry under B, inside A, inside ParentId.
                             foreach (var group in groups)
                             {
-                                parentId = AddGroupEntry(parentId, group.Value).Id;
+                                // A group that could not be created stops the import.
+                                var groupEntry = AddGroupEntry(parentId, group.Value);
+                                if (groupEntry == null)
+                                    return false;
+                                parentId = groupEntry.Id;
                             } // foreach
 
                             var content = line.Find(r => r.Column == ColumnItem.Columns.Content)?.Value;
@@ -62,8 +66,8 @@ namespace TalvoVik.Classes.Import
 
                             var shortCut = line.Find(r => r.Column == ColumnItem.Columns.TextShortCut)?.Value;
 
-                            AddEntry(parentId, title.Value, content, comment, shortCut);
-                            settings.TotalImported++;
+                            if (AddEntry(parentId, title.Value, content, comment, shortCut) != null)
+                                settings.TotalImported++;
                         } // if
                     } // if
                 } // foreach

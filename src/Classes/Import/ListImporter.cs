@@ -25,8 +25,8 @@ namespace TalvoVik.Classes.Import
                 foreach (var line in lines.Where(l => !string.IsNullOrWhiteSpace(l)))
                 {
                     // The whole line serves as both name and content.
-                    AddEntry(ParentId, line, line, null, null);
-                    totalImported++;
+                    if (AddEntry(ParentId, line, line, null, null) != null)
+                        totalImported++;
                 }
             }
             catch (Exception ex)
