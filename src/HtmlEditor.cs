@@ -44,9 +44,12 @@ namespace TalvoVik
             InitializeComponent();
             Font = new Font(SystemFonts.MessageBoxFont, FontStyle.Regular);
 
-            // An empty page is required for assigning the events
-            string tempFile = Path.GetTempFileName() + ".html";
-            System.IO.File.Create(tempFile);
+            // An empty page is required for assigning the events. Both temporary files go with
+            // the editor.
+            string tempName = Path.GetTempFileName();
+            string tempFile = tempName + ".html";
+            System.IO.File.Create(tempFile).Dispose();
+            Disposed += (s, e) => { File.Delete(tempName); File.Delete(tempFile); };
             ((WebBrowser)webBrowser1).Navigate(tempFile);
             // Set a text so the webbrowser thinks the document is finished loading
             webBrowser1.DocumentText = "x";
@@ -123,7 +126,10 @@ namespace TalvoVik
 
         public void PlaceCursorAtTheEnd()
         {
-            ((IHTMLTxtRange)doc.selection.createRange()).select();
+            // The body's text range, collapsed to its end, puts the caret after the last character.
+            dynamic range = ((dynamic)doc.body).createTextRange();
+            range.collapse(false);
+            range.select();
         }
 
         public void SetReadOnly(bool readOnly)
@@ -196,7 +202,10 @@ namespace TalvoVik
             // The text is set before handlers are attached and the sink is registered, because
             // SetDocumentText waits until the body exists.
             SetDocumentText(content.GetTextAsString());
+            // Removing each handler first keeps one subscription however often content is set.
+            webBrowser1.Document.MouseMove -= webBrowser1_MouseMove;
             webBrowser1.Document.MouseMove += webBrowser1_MouseMove;
+            webBrowser1.Document.Click -= webBrowser1_Click;
             webBrowser1.Document.Click += webBrowser1_Click;
             container2 = (IMarkupContainer2)webBrowser1.Document.DomDocument;
             // Registering this object as an IHTMLChangeSink makes MSHTML call Notify when the
@@ -245,7 +254,7 @@ namespace TalvoVik
             {
                 doc.bgColor = "RGB(248, 248, 248)";
                 pnlParent.BorderStyle = BorderStyle.None;
-                (_parent as IDisplayContent).SetReadOnly(true);
+                (_parent as IDisplayContent)?.SetReadOnly(true);
             }
         }
 
@@ -339,8 +348,9 @@ namespace TalvoVik
 
         private void btnBackColor_Click(object sender, EventArgs e)
         {
+            // MSHTML gives the colour as a COLORREF (0x00BBGGRR).
             var c = doc.queryCommandValue("BackColor");
-            dlgColor.Color = Color.FromArgb(c);
+            dlgColor.Color = ColorTranslator.FromWin32(c);
             if (dlgColor.ShowDialog() != DialogResult.OK) { return; }
 
             // The chosen colour is written as #RRGGBB and alpha is dropped. For example, R=255,
@@ -390,7 +400,8 @@ namespace TalvoVik
                         bgcolor = ElementRange.queryCommandValue("ForeColor");
                     }
                     dlgFont.Color = Color.FromArgb(bgcolor);
-                    dlgFont.Color = ColorTranslator.FromHtml(bgcolor.ToString());
+                    // MSHTML gives the colour as a COLORREF (0x00BBGGRR).
+                    dlgFont.Color = ColorTranslator.FromWin32(bgcolor);
 
                     // dlgFont.Font was just created with a regular style, so XOR adds the flag
                     // here. If a style were already present, XOR would remove it.
@@ -426,7 +437,9 @@ namespace TalvoVik
                 if (ElementRange != null)
                 {
                     ElementRange.execCommand("FontName", false, dlgFont.Font.Name);
-                    ElementRange.execCommand("FontSize", false, dlgFont.Font.Size);
+                    // MSHTML takes the relative sizes 1 to 7 of the table above: the first whose
+                    // point size reaches the chosen one, 7 above 36 pt.
+                    ElementRange.execCommand("FontSize", false, new[] { 8, 10, 12, 18, 24, 36 }.Count(s => s < dlgFont.Font.Size) + 1);
                     ElementRange.execCommand("ForeColor", false, bgColor);
 
                     // Bold, Italic and Underline are toggle commands, so each one runs only when
@@ -685,15 +698,15 @@ namespace TalvoVik
             ObjectNameManager objectNameManager = new ObjectNameManager();
             string name = Classes.Data.GetDescription(dataType);
             int nameId;
+            // The save point brackets the name and everything the input dialog writes. It is
+            // released only on the success path below and rolled back otherwise.
+            int transactionId = SavePointManager.Instance.CreateSavePoint();
             objectNameManager.AddName(_parentId, name, out nameId);
 
             frm.CatalogueInfo = _catalogueInfo;
             frm.ParentId = _parentId;
             frm.NameId = nameId;
             frm.ContentType = Content.Types.HTML;
-            // The save point brackets everything the input dialog writes. It is released only on
-            // the success path below and rolled back otherwise.
-            int transactionId = SavePointManager.Instance.CreateSavePoint();
 
             frm.ShowDialog();
 

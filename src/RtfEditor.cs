@@ -148,15 +148,15 @@ namespace TalvoVik
 
         public void SetReadOnly(bool readOnly)
         {
-            // Read-only also hides the toolbar and is passed on to the parent, which must
-            // implement IDisplayContent.
+            // Read-only also hides the toolbar and is passed on to the parent when it implements
+            // IDisplayContent.
             _readOnly = readOnly;
             richTextBox1.ReadOnly = readOnly;
             if (_readOnly)
             {
                 richTextBox1.BackColor = Color.FromArgb(248, 248, 248);
                 pnlContent.BorderStyle = BorderStyle.None;
-                (_parent as IDisplayContent).SetReadOnly(true);
+                (_parent as IDisplayContent)?.SetReadOnly(true);
             }
             UpdateToolStripVisibility();
         }
@@ -259,8 +259,11 @@ namespace TalvoVik
                         // logged and reported, and the loop goes on with the next file.
                         try
                         {
-                            Clipboard.SetImage(Image.FromFile(imageFile));
-                            richTextBox1.Paste();
+                            using (Image image = Image.FromFile(imageFile))
+                            {
+                                Clipboard.SetImage(image);
+                                richTextBox1.Paste();
+                            }
                         }
                         catch (Exception ex)
                         {
@@ -310,10 +313,12 @@ namespace TalvoVik
 
         /// <summary>
         /// Mirrors the selection's formatting in the toolbar. _loading keeps the combo handlers
-        /// from writing the font back to the selection while indexes are set.
+        /// from writing the font back to the selection while indexes are set, and is put back as
+        /// it was, so a load under way stays one.
         /// </summary>
         private void UpdateControlStatus()
         {
+            bool loading = _loading;
             _loading = true;
             // SelectionFont is null when the selection mixes fonts; the toolbar then keeps its
             // previous state.
@@ -337,23 +342,24 @@ namespace TalvoVik
                 btnAlignRight.Checked = richTextBox1.SelectionAlignment == HorizontalAlignment.Right;
                 btnBullet.Checked = richTextBox1.SelectionBullet;
             }
-            _loading = false;
+            _loading = loading;
         }
 
         /// <summary>
         /// Both combo handlers rebuild the font from both combos and keep the selection's style, so
-        /// changing one keeps the other's value. Programmatic changes are skipped through _loading.
+        /// changing one keeps the other's value. A size that is no whole number keeps the selection's
+        /// size. Programmatic changes are skipped through _loading.
         /// </summary>
         private void cbFonts_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (!_loading)
-                richTextBox1.SelectionFont = new System.Drawing.Font(cbFonts.Text, int.Parse(cbFontSizes.Text), richTextBox1.SelectionFont?.Style ?? FontStyle.Regular);
+                richTextBox1.SelectionFont = new System.Drawing.Font(cbFonts.Text, int.TryParse(cbFontSizes.Text, out int size) ? size : (richTextBox1.SelectionFont ?? richTextBox1.Font).Size, richTextBox1.SelectionFont?.Style ?? FontStyle.Regular);
         }
 
         private void cbFontSizes_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (!_loading)
-                richTextBox1.SelectionFont = new System.Drawing.Font(cbFonts.Text, int.Parse(cbFontSizes.Text), richTextBox1.SelectionFont?.Style ?? FontStyle.Regular);
+                richTextBox1.SelectionFont = new System.Drawing.Font(cbFonts.Text, int.TryParse(cbFontSizes.Text, out int size) ? size : (richTextBox1.SelectionFont ?? richTextBox1.Font).Size, richTextBox1.SelectionFont?.Style ?? FontStyle.Regular);
         }
 
         private void btnIncreaseFontSize_Click(object sender, EventArgs e)
@@ -497,7 +503,7 @@ namespace TalvoVik
             if (_readOnly || _catalogueInfo == null)
                 return;
             bool isOverMarker = false;
-            if (richTextBox1.GetCharIndexFromPosition(new Point(e.X, e.Y)) > 0
+            if (richTextBox1.GetCharIndexFromPosition(new Point(e.X, e.Y)) >= 0
                 && TextMarkManager.Instance.GetMarker(richTextBox1.Text, richTextBox1.GetCharIndexFromPosition(new Point(e.X, e.Y))).DataType != DataTypes.None)
                 isOverMarker = true;
             if (isOverMarker)
@@ -600,8 +606,8 @@ namespace TalvoVik
         }
 
         /// <summary>
-        /// Adds a name record first so the dialog has a NameId to work on, then runs the dialog
-        /// inside a save point. A marker is inserted only when the dialog ends with OK and at least
+        /// Adds a name record inside a save point so the dialog has a NameId to work on, then runs
+        /// the dialog. A marker is inserted only when the dialog ends with OK and at least
         /// one object is stored under that name id; otherwise everything since the save point is
         /// rolled back.
         /// </summary>
@@ -610,6 +616,7 @@ namespace TalvoVik
             var objectNameManager = new ObjectNameManager(null);
             string objectName = Classes.Data.GetDescription(dataType);
             int objectNameId;
+            int savePointId = SavePointManager.Instance.CreateSavePoint();
             objectNameManager.AddName(_parentId, objectName, out objectNameId);
 
             frm.CatalogueInfo = _catalogueInfo;
@@ -617,7 +624,6 @@ namespace TalvoVik
             frm.NameId = objectNameId;
             frm.ContentType = Content.Types.RTF;
 
-            int savePointId = SavePointManager.Instance.CreateSavePoint();
             // Captured before the dialog so the marker lands where the caret was when the user
             // started, moved out of any marker it sits in.
             int insertPos = TextMarkManager.GetValidInsertionPosition(richTextBox1.Text, richTextBox1.SelectionStart);

@@ -94,7 +94,7 @@ namespace TalvoVik
                 this.textBox1.BackColor = Color.FromArgb(248, 248, 248);
                 this.pnlContent.BorderStyle = BorderStyle.None;
 
-                (_parent as IDisplayContent).SetReadOnly(true);
+                (_parent as IDisplayContent)?.SetReadOnly(true);
             }
 
             UpdateToolStripVisibility();
@@ -252,7 +252,7 @@ namespace TalvoVik
 
 
 
-            if (textBox1.GetCharIndexFromPosition(p) > 0)
+            if (textBox1.GetCharIndexFromPosition(p) >= 0)
             {
                 var info = TextMarkManager.Instance.GetMarker(textBox1.Text, textBox1.GetCharIndexFromPosition(p));
                 isHand = info.DataType != DataTypes.None;
@@ -306,9 +306,9 @@ namespace TalvoVik
         }
 
         /// <summary>
-        /// The name is registered before the save point is created. The marker is inserted only
+        /// The name is registered after the save point is created. The marker is inserted only
         /// when the dialog returns OK and at least one object with the new name id exists;
-        /// otherwise the save point is rolled back and the text is left unchanged.
+        /// otherwise the save point is rolled back, the name with it, and the text is left unchanged.
         /// </summary>
         private void AddObject(IObjectInput frm, DataTypes dataType)
         {
@@ -316,14 +316,13 @@ namespace TalvoVik
             var name = Data.GetDescription(dataType);
 
             int nameId;
+            var savePointId = SavePointManager.Instance.CreateSavePoint();
             nameManager.AddName(_parentId, name, out nameId);
 
             frm.CatalogueInfo = _catalogueInfo;
             frm.ParentId = _parentId;
             frm.NameId = nameId;
             frm.ContentType = Content.Types.Text;
-
-            var savePointId = SavePointManager.Instance.CreateSavePoint();
 
             // The insertion point is taken before the dialog opens, so the caret position at the
             // time of the menu click is used.

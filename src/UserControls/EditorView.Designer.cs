@@ -13,6 +13,12 @@ namespace TalvoVik.UserControls {
             if (disposing && (components != null)) {
                 components.Dispose();
             }
+            // Only the editor of the current type sits in pnlContent; the other two are disposed here.
+            if (disposing) {
+                foreach (System.Windows.Forms.Control editor in new[] { iDisplayText, iDisplayRtf, iDisplayHtml }) {
+                    editor?.Dispose();
+                }
+            }
             base.Dispose(disposing);
         }
 

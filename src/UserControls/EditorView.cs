@@ -82,7 +82,11 @@ namespace TalvoVik.UserControls {
 
             _loading = true;
 
-            // Clear only detaches the previous editor. It stays in its field for later reuse.
+            // The previous border panel (index 0) is disposed. Clear only detaches the previous
+            // editor. It stays in its field for later reuse.
+            if (pnlContent.Controls.Count > 0) {
+                pnlContent.Controls[0].Dispose();
+            }
             pnlContent.Controls.Clear();
 
             Panel pnlTopBorder = new Panel {

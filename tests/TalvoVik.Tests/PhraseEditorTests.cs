@@ -254,12 +254,44 @@ namespace TalvoVik.Tests
                     Item(pages[1], "tbtnDeleteObject").PerformClick();
                     Assert.Equal(GlobalStrings.ObjekteOhneVerwendung + " (0)", pages[1].Text);
 
+                    // Deleting the last phrase of an object leaves no row selected, so nothing to edit.
+                    tabs.SelectedIndex = 0;
+                    Find<ListView>(pages[0], "lvUsage").Items[0].Selected = true;
+                    Item(pages[0], "tbtnDeleteEntry").PerformClick();
+                    Assert.False(Item(pages[0], "tbtnEditObject").Enabled || Item(pages[0], "tbtnDeleteEntry").Enabled);
+
                     Find<TextBox>(frm, "tbFilter").Text = "nichts";
                     Assert.Equal(GlobalStrings.ObjekteInVerwendung + " (0)", pages[0].Text);
                     frm.Close();
                 }
                 Assert.Empty(new TItemDbAccess<ObjectItem>(catalogue).ReadItems(keys));
                 Assert.Single(new TItemDbAccess<ObjectItem>(catalogue).ReadItems(date));
+            });
+        }
+
+        [Fact]
+        public void AnUnreadableFontSizeKeepsTheSizeAndAnEditorWithoutParentGoesReadOnly()
+        {
+            TestEnvironment.Run(() =>
+            {
+                using (var form = new Form())
+                {
+                    var editor = new RtfEditor();
+                    var text = new TextEditor();
+                    form.Controls.Add(editor);
+                    form.Controls.Add(text);
+                    form.Show();
+                    var rtf = Find<RichTextBox>(editor, "richTextBox1");
+                    rtf.Text = "ab";
+                    rtf.Select(0, 2);
+                    float size = rtf.SelectionFont.Size;
+                    ((ToolStripComboBox)Item(editor, "cbFontSizes")).Text = "abc";
+                    ((ToolStripComboBox)Item(editor, "cbFonts")).SelectedIndex = 1;
+                    Assert.Equal(size, rtf.SelectionFont.Size);
+
+                    text.SetReadOnly(true);
+                    Assert.True(Find<TextBox>(text, "textBox1").ReadOnly);
+                }
             });
         }
 

@@ -70,8 +70,9 @@ namespace TalvoVik.UserControls.Objects
       // Reselecting by the old index relies on GetDataTypes returning the types in the same order.
       lvTypes.Items[oldSelectedIndex].Selected = true;
 
-      // The first row whose text ends with the given text is selected.
-      ListViewItem itemToSelect = lvUsage.Items.Cast<ListViewItem>().FirstOrDefault(i => i.Text.EndsWith(selectedText));
+      // The first row of the group headed by the given marker whose text ends with the given text
+      // is selected.
+      ListViewItem itemToSelect = lvUsage.Items.Cast<ListViewItem>().FirstOrDefault(i => i.Group?.Header == selectedMarker && i.Text.EndsWith(selectedText));
       if (itemToSelect != null)
       {
         lvUsage.EnsureVisible(itemToSelect.Index);
@@ -516,8 +517,8 @@ namespace TalvoVik.UserControls.Objects
 
     private void UpdateControlStatus()
     {
-      // With no grouped selection the buttons keep their previous state.
-      if (lvUsage.SelectedItems.Count == 0 || lvUsage.SelectedItems[0].Group == null)
+      // A selected row outside a group leaves the buttons as they are; no selection disables them.
+      if (lvUsage.SelectedItems.Count > 0 && lvUsage.SelectedItems[0].Group == null)
         return;
 
       tbtnEditObject.Enabled = tbtnEditEntry.Enabled = tbtnDeleteEntry.Enabled = lvUsage.SelectedItems.Count == 1;

@@ -1,5 +1,6 @@
 using TalvoVik.Classes;
 using TalvoVik.Classes._General;
+using TalvoVik.Languages;
 using FirebirdSql.Data.FirebirdClient;
 using System;
 using System.Collections.Generic;
@@ -186,9 +187,13 @@ namespace TalvoVik.UserControls.Objects
                 new ObjectManager(_catalogueInfo).DeleteObjectsById(id);
                 SavePointManager.Instance.CommitTransaction();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 SavePointManager.Instance.RollbackTransaction();
+                // The object is still stored, so its row stays and the failure is shown.
+                ErrorLog.Instance.Add(new ErrorLogItem(ex));
+                MessageBox.Show(this, ex.Message, GlobalStrings.Fehler, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             // The index is taken before removal. If the last row was deleted, step back one: with
             // 3 rows, deleting index 2 leaves 2, so 2 becomes 1.
