@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using TalvoVik.Classes;
 using TalvoVik.Classes._General;
@@ -270,7 +271,7 @@ namespace TalvoVik.Tests
         }
 
         [Fact]
-        public void AnUnreadableFontSizeKeepsTheSizeAndAnEditorWithoutParentGoesReadOnly()
+        public void RichTextEditorTakesAnUnreadableSizeAndShiftIAndAnEditorWithoutParentGoesReadOnly()
         {
             TestEnvironment.Run(() =>
             {
@@ -288,6 +289,11 @@ namespace TalvoVik.Tests
                     ((ToolStripComboBox)Item(editor, "cbFontSizes")).Text = "abc";
                     ((ToolStripComboBox)Item(editor, "cbFonts")).SelectedIndex = 1;
                     Assert.Equal(size, rtf.SelectionFont.Size);
+
+                    // Shift+I, as a capital I is typed, pastes nothing; Shift+Insert does.
+                    Clipboard.SetText("Ablage");
+                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(rtf, new object[] { new KeyEventArgs(Keys.Shift | Keys.I) });
+                    Assert.DoesNotContain("Ablage", rtf.Text);
 
                     text.SetReadOnly(true);
                     Assert.True(Find<TextBox>(text, "textBox1").ReadOnly);
