@@ -269,8 +269,7 @@ namespace TalvoVik.Classes
                 // The list form is shown without being modal, so this loop pumps messages until it
                 // closes; result is set only if an entry was picked.
                 bool formStillOpen = true;
-                System.Drawing.Point caretPosition = CaretPosCalculator.Instance.LastCaretPosition;
-                Forms.Selection.frmSelectionListEntries frm = new Forms.Selection.frmSelectionListEntries() { CatalogueInfo = _catalogueInfo, ParentId = entry.Id, CaretPosition = caretPosition };
+                Forms.Selection.frmSelectionListEntries frm = new Forms.Selection.frmSelectionListEntries() { CatalogueInfo = _catalogueInfo, ParentId = entry.Id, CaretPosition = _caretPosition };
                 frm.OnEntrySelected += (object o, EventArgs e) => { result = _catalogueInfo.DB.ReadEntryById(frm.SelectedEntryId).Content; };
                 frm.FormClosed += (object o, FormClosedEventArgs e) => { formStillOpen = false; };
                 frm.Show();
@@ -343,13 +342,17 @@ namespace TalvoVik.Classes
                 }
             }
 
-            // A value can contain placeholders of its own, so it is resolved recursively;
-            // cancelling a nested one also gives an empty result.
+            // A value can contain placeholders of its own, so it is resolved recursively at the
+            // same caret position; cancelling a nested one cancels this placeholder too.
             if (result != null)
             {
                 if (TextMarkManager.Instance.GetMarkersFromText(result.GetPlainTextAsString(), _catalogueInfo).Count > 0)
                 {
-                    result = GetUserSelection(result);
+                    result = GetUserSelection(result, _caretPosition.X, _caretPosition.Y);
+                    if (_selectionAborted)
+                    {
+                        return null;
+                    }
                 }
             }
 
@@ -411,11 +414,10 @@ namespace TalvoVik.Classes
                              "INNER JOIN TBLOBJECTS ON(TBLOBJECTNAMES.ID = TBLOBJECTS.NAMEID) " +
                              "WHERE TBLOBJECTS.ITEMDATATYPE = @DataType";
 
+            FbConnection connection = null;
+            FbCommand cmd = null;
             try
             {
-                FbConnection connection;
-                FbCommand cmd;
-
                 if (transaction == null)
                 {
                     connection = new FbConnection(_catalogueInfo.DBInfo.GetConnectionString());
@@ -439,19 +441,22 @@ namespace TalvoVik.Classes
                     }
                     reader.Close();
                 }
-
-                if (transaction == null)
-                {
-                    connection.Close();
-                    connection.Dispose();
-
-                    cmd.Dispose();
-                }
             }
             catch (Exception exc)
             {
                 ErrorLog.Instance.Add(new ErrorLogItem(exc));
                 MessageBox.Show(MethodBase.GetCurrentMethod()?.ToString() + " - " + exc.Message);
+            }
+            finally
+            {
+                // A connection of its own is closed also when reading failed.
+                if (transaction == null)
+                {
+                    connection?.Close();
+                    connection?.Dispose();
+
+                    cmd?.Dispose();
+                }
             }
 
             return results;
@@ -466,11 +471,10 @@ namespace TalvoVik.Classes
 
             string cmdText = string.Format("Select ItemDataType From tblObjects Where NameId = {0}", nameId);
 
+            FbConnection connection = null;
+            FbCommand cmd = null;
             try
             {
-                FbConnection connection;
-                FbCommand cmd;
-
                 if (transaction == null)
                 {
                     connection = new FbConnection(_catalogueInfo.DBInfo.GetConnectionString());
@@ -495,19 +499,22 @@ namespace TalvoVik.Classes
                     }
                     reader.Close();
                 }
-
-                if (transaction == null)
-                {
-                    connection.Close();
-                    connection.Dispose();
-
-                    cmd.Dispose();
-                }
             }
             catch (Exception exc)
             {
                 ErrorLog.Instance.Add(new ErrorLogItem(exc));
                 MessageBox.Show(MethodBase.GetCurrentMethod()?.ToString() + " - " + exc.Message);
+            }
+            finally
+            {
+                // A connection of its own is closed also when reading failed.
+                if (transaction == null)
+                {
+                    connection?.Close();
+                    connection?.Dispose();
+
+                    cmd?.Dispose();
+                }
             }
 
             return dataType;

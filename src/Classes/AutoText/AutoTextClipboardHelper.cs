@@ -38,7 +38,9 @@ namespace TalvoVik.Classes.AutoText
             _clipboardRestored = false;
             _caretCheckCount = 0;
 
-            // Each call makes a new timer; the polling runs every 100 ms.
+            // Each call makes a new timer in place of the last one, which is disposed so it stops
+            // ticking; the polling runs every 100 ms.
+            _restoreClipboardTimer?.Dispose();
             _restoreClipboardTimer = new Timer
             {
                 Interval = 100,

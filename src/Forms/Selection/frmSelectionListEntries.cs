@@ -204,7 +204,8 @@ namespace TalvoVik.Forms.Selection
 
         private void dgvGroups_CellToolTipTextNeeded(object sender, DataGridViewCellToolTipTextNeededEventArgs e)
         {
-            var entry = CatalogueInfo.Cache.UnfilteredDict[_groupIds[e.RowIndex]];
+            // A header cell asks with row index -1 and gets no tooltip.
+            var entry = e.RowIndex < 0 ? null : CatalogueInfo.Cache.UnfilteredDict[_groupIds[e.RowIndex]];
             if (entry == null)
             {
                 return;
@@ -266,8 +267,8 @@ namespace TalvoVik.Forms.Selection
 
             if (entry.EntryType != Entry.Entries.AutoText)
             {
-                // entry is a group:
-                if (CatalogueInfo.Cache.GetSubEntryIds(ParentId, EntryCache.FilterType.Unfiltered, EntryCache.SubEntryOrdering.Unordered).Any())
+                // entry is a group, entered only when it has entries:
+                if (CatalogueInfo.Cache.GetSubEntryIds(entry.Id, EntryCache.FilterType.Unfiltered, EntryCache.SubEntryOrdering.Unordered).Any())
                 {
                     ParentId = entry.Id;
                     LoadSubEntries();
