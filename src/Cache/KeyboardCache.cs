@@ -41,7 +41,7 @@ namespace TalvoVik.Cache
         // Cached values for detecting double strokes of dead keys
         private static uint lastVKCode = 0;
         private static uint lastScanCode = 0;
-        private static byte[] lastKeyState = new byte[255];
+        private static byte[] lastKeyState = new byte[256];
         private static bool lastIsDead = false;
 
         [DllImport("user32.dll", CharSet = CharSet.Auto, ExactSpelling = true)]
@@ -58,7 +58,7 @@ namespace TalvoVik.Cache
             try
             {
                 StringBuilder sb = new StringBuilder(256);
-                byte[] keyState = new byte[255];
+                byte[] keyState = new byte[256];
                 bool isDead = false;
                 // Layout 0 means the calling thread's layout, so the result follows the layout
                 // active on this thread.
@@ -153,7 +153,7 @@ namespace TalvoVik.Cache
             int rc;
             do
             {
-                byte[] lpKeyStateNull = new byte[255];
+                byte[] lpKeyStateNull = new byte[256];
                 rc = ToUnicodeEx(vk, sc, lpKeyStateNull, sb, sb.Capacity, 0, hkl);
             } while (rc < 0);
         }

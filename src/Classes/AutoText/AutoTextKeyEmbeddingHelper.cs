@@ -66,14 +66,15 @@ namespace TalvoVik.Classes.AutoText
 
         private static string EncloseEntities(string text, List<string> markers)
         {
-            // Uses placeholders that do not occur in the text, such as "§§" when "§" is present,
-            // so literal braces can be parked while {ENTER} is inserted, and then escaped without
-            // touching the braces of {ENTER}.
+            // Uses placeholder characters that do not occur in the text, such as "¨" when "§" is
+            // present, so literal braces can be parked while {ENTER} is inserted, and then escaped
+            // without touching the braces of {ENTER}. A single absent character cannot merge with
+            // a literal neighbour, as a run of a present one would.
             var tempStr = "§";
-            while (text.Contains(tempStr)) { tempStr += "§"; };
+            while (text.Contains(tempStr)) { tempStr = ((char)(tempStr[0] + 1)).ToString(); };
 
-            var tempStr2 = "&";
-            while (text.Contains(tempStr2)) { tempStr2 += "&"; };
+            var tempStr2 = ((char)(tempStr[0] + 1)).ToString();
+            while (text.Contains(tempStr2)) { tempStr2 = ((char)(tempStr2[0] + 1)).ToString(); };
 
             var returnStr = new StringBuilder();
 

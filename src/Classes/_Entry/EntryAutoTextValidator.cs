@@ -202,9 +202,13 @@ namespace TalvoVik.Classes._Entry
                 }
 
             // Earlier occurrences before that piece are dropped, so only the latest one is judged
-            // with its neighbours.
+            // with its neighbours; one right before it stays in the text before it, as its prefix.
             for (int i = startIndex - 1; i >= 0; i--)
-                if (list[i].StartsWith(entry.AutoText, !entry.CaseSensitive, CultureInfo.CurrentCulture)) list.RemoveAt(i);
+                if (list[i].StartsWith(entry.AutoText, !entry.CaseSensitive, CultureInfo.CurrentCulture))
+                {
+                    if (i == startIndex - 1 && i > 0) list[i - 1] += list[i];
+                    list.RemoveAt(i);
+                }
 
             if (list.Count == 3)
                 result = new string[3] { list[list.Count - 3], list[list.Count - 2], list[list.Count - 1] };
@@ -253,7 +257,7 @@ namespace TalvoVik.Classes._Entry
                         else if (parts[1].Equals(entry.AutoText, stringComp) && GetIsValidPrefix(parts[0], entry) && GetIsValidSuffix("", entry))
                             return entry.AutoText;
                     }
-                    else if (typedKeysStr.Equals(entry.AutoText, stringComp) && GetIsValidPrefix("", entry) && GetIsValidSuffix("", entry))
+                    else if (parts[0].Equals(entry.AutoText, stringComp) && GetIsValidPrefix("", entry) && GetIsValidSuffix("", entry))
                         return entry.AutoText;
                 }
             }

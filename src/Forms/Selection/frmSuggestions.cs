@@ -342,6 +342,7 @@ namespace TalvoVik.Forms.Selection
         {
             dgvEntries.Focus();
             Hide();
+            OnCloseClicked?.Invoke(this, EventArgs.Empty);
         }
 
         private void UpdateKeyDescription()
