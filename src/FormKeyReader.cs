@@ -62,8 +62,7 @@ namespace TalvoVik {
             // Converts the WPF Key from the listener to a Win32 virtual-key code, which matches
             // the WinForms Keys values.
             this.PressedKey = (Keys)KeyInterop.VirtualKeyFromKey(args.Key);
-            if (!string.IsNullOrEmpty(args.Character))
-                this.PressedKeyChar = args.Character.Last();
+            this.PressedKeyChar = string.IsNullOrEmpty(args.Character) ? (char?)null : args.Character.Last();
             string message = (this.Usage == Usages.AutoTextHotKey) ?
                                                 GlobalStrings.DieseTasteKannNichtAlsZusatztaste : GlobalStrings.DieseTasteKannNichtVerwendet;
             // Rejected keys only show the message, so the dialog stays open and another key can be

@@ -87,7 +87,7 @@ namespace TalvoVik {
             // with the id belongs to the catalogue.
             this.tvGroups.SelectedNode 
                 = this.tvGroups.Nodes.Find(this.SelectedNodeId.ToString(), true)
-                        .Where(n => Catalogues.Instance.GetCatalogueInfoByName((string)n.Tag) == catalogueInfo).Union(new[] { this.tvGroups.TopNode }).First();
+                        .Where(n => Catalogues.Instance.GetCatalogueInfoByName((string)n.Tag) == catalogueInfo).Union(new[] { this.tvGroups.TopNode ?? this.tvGroups.Nodes.Cast<TreeNode>().FirstOrDefault() }).First();
         }
 
         public void FillGroupsTreeView(CatalogueInfo catalogueInfo) {
@@ -107,7 +107,7 @@ namespace TalvoVik {
             this.ManuallyExpanded = true;
             this.tvGroups.SelectedNode 
                 = this.tvGroups.Nodes.Find(this.SelectedNodeId.ToString(), true)
-                        .Where(n => Catalogues.Instance.GetCatalogueInfoByName((string)n.Tag) == this.SelectedCatalogInfo).Union(new[] { this.tvGroups.TopNode }).First();
+                        .Where(n => Catalogues.Instance.GetCatalogueInfoByName((string)n.Tag) == this.SelectedCatalogInfo).Union(new[] { this.tvGroups.TopNode ?? node }).First();
             this.tvGroups.SelectedNode.Expand();
             this.OnSelectedChanged();
         }

@@ -184,13 +184,13 @@ namespace TalvoVik
         private void OnGroupFocusChanged(object sender, EventArgs e)
         {
             // Focus on the group tree shows the selected group's own entry in the info pane.
-            _entryInfoView.Update(_groupView.SelectedCatalogInfo, _groupView.SelectedCatalogInfo.Cache.ReadEntryById(_groupView.SelectedEntryId));
+            _entryInfoView.Update(_groupView.SelectedCatalogInfo, _groupView.SelectedCatalogInfo?.Cache.ReadEntryById(_groupView.SelectedEntryId));
         }
 
         private void OnEntryFocusChanged(object sender, EventArgs e)
         {
             // Focus on the entries list shows the selected entry of the same catalogue.
-            _entryInfoView.Update(_groupView.SelectedCatalogInfo, _groupView.SelectedCatalogInfo.Cache.ReadEntryById(_entriesView.SelectedEntryId));
+            _entryInfoView.Update(_groupView.SelectedCatalogInfo, _groupView.SelectedCatalogInfo?.Cache.ReadEntryById(_entriesView.SelectedEntryId));
         }
 
         private void OnSelectedGroupChanged(object sender, EventArgs e)
@@ -201,12 +201,12 @@ namespace TalvoVik
             // Deleting is offered only when the catalogue's root is selected. The root has id 0,
             // the same key a new catalogue's root entry has in UnfilteredDict.
             tmiDeleteCatalogue.Enabled = (_groupView.SelectedEntryId == 0);
-            _entryInfoView.Update(_groupView.SelectedCatalogInfo, _groupView.SelectedCatalogInfo.Cache.ReadEntryById(_groupView.SelectedEntryId));
+            _entryInfoView.Update(_groupView.SelectedCatalogInfo, _groupView.SelectedCatalogInfo?.Cache.ReadEntryById(_groupView.SelectedEntryId));
         }
 
         private void OnSelectedEntryChanged(object sender, EventArgs e)
         {
-            _entryInfoView.Update(_groupView.SelectedCatalogInfo, _groupView.SelectedCatalogInfo.Cache.ReadEntryById(_entriesView.SelectedEntryId));
+            _entryInfoView.Update(_groupView.SelectedCatalogInfo, _groupView.SelectedCatalogInfo?.Cache.ReadEntryById(_entriesView.SelectedEntryId));
         }
 
         #endregion select and focus changed
@@ -450,15 +450,23 @@ namespace TalvoVik
 
         private void tmiOpenSharedCatalogue_Click(Object sender, EventArgs e)
         {
-            dlgOpenFile.Title = GlobalStrings.PfadZumGeteiltenKatalog + " ...";
-            dlgOpenFile.Filter = GlobalStrings.Katalogdateien + " (*.db)|*.db";
-            if (dlgOpenFile.ShowDialog() == DialogResult.OK)
+            AutoTextWatcher.Instance.Deactivate();
+            try
             {
-                if (!Catalogues.Instance.TryAddLocalCatalogue(dlgOpenFile.FileName, false, true))
-                    return;
+                dlgOpenFile.Title = GlobalStrings.PfadZumGeteiltenKatalog + " ...";
+                dlgOpenFile.Filter = GlobalStrings.Katalogdateien + " (*.db)|*.db";
+                if (dlgOpenFile.ShowDialog() == DialogResult.OK)
+                {
+                    if (!Catalogues.Instance.TryAddLocalCatalogue(dlgOpenFile.FileName, false, true))
+                        return;
 
-                _groupView.FillGroupsTreeView();
-                _groupView.SelectCatalogueTopNode(Catalogues.Instance.List.Last());
+                    _groupView.FillGroupsTreeView();
+                    _groupView.SelectCatalogueTopNode(Catalogues.Instance.List.Last());
+                }
+            }
+            finally
+            {
+                AutoTextWatcher.Instance.Activate();
             }
         }
 

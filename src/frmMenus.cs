@@ -39,6 +39,8 @@ namespace TalvoVik
 
         private void frmMenus_Shown(object sender, EventArgs e)
         {
+            // The show that follows Load undoes its Hide, so the form is hidden again here.
+            this.Hide();
             // Catalogues are initialized before the watcher is activated. StartPaused is applied
             // afterwards, so it only switches the status and the icon.
             Catalogues.Instance.Initialize(); 

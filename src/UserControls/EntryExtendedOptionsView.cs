@@ -157,6 +157,7 @@ namespace TalvoVik.UserControls
             }
             else
             {
+                cbStartIndexTypes.Visible = true;
                 {
                     // For non-catalogue entries, ParentId must be a key in UnfilteredDict, or the
                     // indexer throws.

@@ -81,6 +81,7 @@ namespace TalvoVik.UserControls
             {
                 tbExecutablePathValue.Text = fbd.SelectedPath;
             }
+            fbd.Dispose();
         }
 
         private void btnPlus_Click(object sender, EventArgs e)

@@ -37,6 +37,11 @@ namespace TalvoVik.UserControls
 
             set
             {
+                // The old rows are disposed; Dispose also takes each one out of the panel.
+                for (int i = pnlClient.Controls.Count - 1; i >= 0; i--)
+                {
+                    pnlClient.Controls[i].Dispose();
+                }
                 pnlClient.Controls.Clear();
                 foreach (QualificationItem item in value)
                 {
@@ -86,6 +91,8 @@ namespace TalvoVik.UserControls
         public void RemoveItemView(QualificationItemView view)
         {
             pnlClient.Controls.Remove(view);
+            view.Dispose();
+            OnChanged?.Invoke(this, EventArgs.Empty);
             if (pnlClient.Controls.Count == 0)
             {
                 AddItemView(new QualificationItem());

@@ -431,6 +431,56 @@ namespace TalvoVik.Tests
         }
 
         [Fact]
+        public void WithoutCataloguesTheGroupListTakesTheKeyboard()
+        {
+            TestEnvironment.Run(() =>
+            {
+                var catalogues = Catalogues.Instance.List.ToList();
+                Catalogues.Instance.List.Clear();
+                try
+                {
+                    using (var frm = OpenMainWindow())
+                    {
+                        typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Tree(frm), new object[] { new KeyEventArgs(Keys.Down) });
+                        frm.Close();
+                    }
+                }
+                finally
+                {
+                    Catalogues.Instance.List.AddRange(catalogues);
+                    Catalogues.Instance.Save();
+                }
+            });
+        }
+
+        [Fact]
+        public void TheTrayFormStaysHiddenWhenTheMainWindowIsNotOpenedAtStart()
+        {
+            TestEnvironment.Run(() =>
+            {
+                ProgramOptions.Instance.General.ShowEntryEditorAtStart = false;
+                try
+                {
+                    using (var menus = new frmMenus())
+                    {
+                        menus.Show();
+                        Application.DoEvents();
+                        Assert.False(menus.Visible);
+                        // Mono keeps the first paint of a form hidden at once and delivers it after the
+                        // form is disposed; shown again, the paint is done before Close.
+                        menus.Show();
+                        Application.DoEvents();
+                        menus.Close();
+                    }
+                }
+                finally
+                {
+                    ProgramOptions.Instance = new ProgramOptions();
+                }
+            });
+        }
+
+        [Fact]
         public void PhraseIsCopiedToTheClipboard()
         {
             TestEnvironment.Run(() =>

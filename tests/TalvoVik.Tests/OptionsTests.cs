@@ -8,6 +8,7 @@ using TalvoVik.Classes;
 using TalvoVik.Classes._Entry;
 using TalvoVik.Classes._General;
 using TalvoVik.Languages;
+using TalvoVik.UserControls;
 using TalvoVik.UserControls.Options;
 using Xunit;
 using static TalvoVik.Tests.TestEnvironment;
@@ -137,6 +138,42 @@ namespace TalvoVik.Tests
                 // A matching rule excludes the window.
                 Assert.False(saved.GetIsValid("/usr/bin/editor", "Geheim - Editor"));
                 Assert.True(saved.GetIsValid("/usr/bin/editor", "Brief - Editor"));
+            });
+        }
+
+        [Fact]
+        public void AGroupShownAfterTheCatalogueOffersItsStartIndexType()
+        {
+            TestEnvironment.Run(() =>
+            {
+                var catalogue = TestEnvironment.NewCatalogue();
+                var group = TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.Group, "Briefe");
+                using (var form = new Form())
+                {
+                    var view = new EntryExtendedOptionsView();
+                    form.Controls.Add(view);
+                    form.Show();
+                    view.SetEntryInfo(catalogue.Cache.UnfilteredDict[0], catalogue.Cache);
+                    view.SetEntryInfo(group, catalogue.Cache);
+                    Assert.True(Find<ComboBox>(view, "cbStartIndexTypes").Visible);
+                }
+            });
+        }
+
+        [Fact]
+        public void RemovingAnExclusionRuleTellsTheListeners()
+        {
+            TestEnvironment.Run(() =>
+            {
+                var rule = new QualificationItem();
+                rule.WindowTitleItem.Value = "Geheim";
+                var view = new QualificationView { QualificationItems = new List<QualificationItem> { rule, new QualificationItem() } };
+                int changes = 0;
+                view.OnChanged += (s, e) => changes++;
+                Find<Button>(All(view).OfType<QualificationItemView>().First(), "btnMinus").PerformClick();
+                Assert.Equal(1, changes);
+                Assert.Single(view.QualificationItems);
+                view.Dispose();
             });
         }
 
