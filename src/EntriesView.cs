@@ -287,6 +287,10 @@ namespace TalvoVik
 
         public void CreateEntry()
         {
+            // Without a catalogue (the last one removed) there is nothing to add to.
+            if (GroupView.SelectedCatalogInfo == null)
+                return;
+
             if (GroupView.SelectedCatalogInfo.DBInfo.ServerType == FbServerType.Embedded)
                 new TalvoVik.Classes._General.BackupManager().MakeBackup(GroupView.SelectedCatalogInfo);
 

@@ -70,6 +70,8 @@ namespace TalvoVik
 
         public void CreateGroup()
         {
+            // Without a catalogue (the last one removed) there is nothing to add to.
+            if (SelectedCatalogInfo == null) return;
             // With no selection or a non-numeric name, the new group is created at top level
             // (parent 0).
             var nodeId = 0;
@@ -82,12 +84,14 @@ namespace TalvoVik
 
         public void EditGroup()
         {
+            if (tvGroups.SelectedNode == null) return;
             var entry = SelectedCatalogInfo.Cache.ReadEntryById(tvGroups.SelectedNode.Name);
             if (entry != null) EditEntry(entry, false);
         }
 
         private void DuplicateGroup()
         {
+            if (tvGroups.SelectedNode == null) return;
             try
             {
                 Cursor = Cursors.WaitCursor;
@@ -134,6 +138,7 @@ namespace TalvoVik
 
         public void DeleteGroup()
         {
+            if (tvGroups.SelectedNode == null) return;
             if (MessageBox.Show(GlobalStrings.MarkiertenEintragWirklichLöschen, GlobalStrings.Bestätigung,
                     MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question) != DialogResult.Yes) return;
             var ci = SelectedCatalogInfo;

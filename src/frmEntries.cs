@@ -290,6 +290,9 @@ namespace TalvoVik
             AutoTextWatcher.Instance.Deactivate();
             try
             {
+                if (_groupView.SelectedCatalogInfo == null)
+                    return;
+
                 if (MessageBox.Show(string.Format(GlobalStrings.AusgewähltenKatalogJetztEntfernen, _groupView.SelectedCatalogInfo.DBInfo.DisplayName), GlobalStrings.Bestätigen, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
                     return;
 
@@ -384,6 +387,9 @@ namespace TalvoVik
 
         private void tmiRestoreDb_Click(Object sender, EventArgs e)
         {
+            if (_groupView.SelectedCatalogInfo == null)
+                return;
+
             using (frmRestoreDB frm = new frmRestoreDB { SelectedCatalogueInfo = _groupView.SelectedCatalogInfo })
             {
                 frm.ShowDialog();

@@ -431,7 +431,7 @@ namespace TalvoVik.Tests
         }
 
         [Fact]
-        public void WithoutCataloguesTheGroupListTakesTheKeyboard()
+        public void WithoutCataloguesTheMainWindowTakesTheKeyboardAndItsButtons()
         {
             TestEnvironment.Run(() =>
             {
@@ -442,6 +442,9 @@ namespace TalvoVik.Tests
                     using (var frm = OpenMainWindow())
                     {
                         typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Tree(frm), new object[] { new KeyEventArgs(Keys.Down) });
+                        foreach (string name in new[] { "tbtnNewGroup", "tbtnEditGroup", "tbtnNewEntry", "tmiDeleteCatalogue", "tmiRestoreDb" })
+                            Item<ToolStripItem>(frm, name).PerformClick();
+                        Item<ToolStripButton>(frm, "tbtnDuplicate", typeof(GroupView)).PerformClick();
                         frm.Close();
                     }
                 }
