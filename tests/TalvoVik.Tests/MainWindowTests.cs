@@ -464,15 +464,12 @@ namespace TalvoVik.Tests
                 ProgramOptions.Instance.General.ShowEntryEditorAtStart = false;
                 try
                 {
-                    using (var menus = new frmMenus())
+                    // Set before Load sets it, so Mono does not make the form a second window.
+                    using (var menus = new frmMenus { ShowInTaskbar = false })
                     {
                         menus.Show();
                         Application.DoEvents();
                         Assert.False(menus.Visible);
-                        // Mono keeps the first paint of a form hidden at once and delivers it after the
-                        // form is disposed; shown again, the paint is done before Close.
-                        menus.Show();
-                        Application.DoEvents();
                         menus.Close();
                     }
                 }
