@@ -462,6 +462,8 @@ namespace TalvoVik.Tests
             TestEnvironment.Run(() =>
             {
                 ProgramOptions.Instance.General.ShowEntryEditorAtStart = false;
+                // Shown loads the catalogue list again, which marks every listed catalogue available.
+                var catalogues = Catalogues.Instance.Data;
                 try
                 {
                     // Set before Load sets it, so Mono does not make the form a second window.
@@ -476,6 +478,7 @@ namespace TalvoVik.Tests
                 finally
                 {
                     ProgramOptions.Instance = new ProgramOptions();
+                    Catalogues.Instance.Data = catalogues;
                 }
             });
         }
