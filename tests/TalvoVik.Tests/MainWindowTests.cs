@@ -431,6 +431,59 @@ namespace TalvoVik.Tests
         }
 
         [Fact]
+        public void WithoutCataloguesTheMainWindowTakesTheKeyboardAndItsButtons()
+        {
+            TestEnvironment.Run(() =>
+            {
+                var catalogues = Catalogues.Instance.List.ToList();
+                Catalogues.Instance.List.Clear();
+                try
+                {
+                    using (var frm = OpenMainWindow())
+                    {
+                        typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Tree(frm), new object[] { new KeyEventArgs(Keys.Down) });
+                        foreach (string name in new[] { "tbtnNewGroup", "tbtnEditGroup", "tbtnNewEntry", "tmiDeleteCatalogue", "tmiRestoreDb" })
+                            Item<ToolStripItem>(frm, name).PerformClick();
+                        Item<ToolStripButton>(frm, "tbtnDuplicate", typeof(GroupView)).PerformClick();
+                        frm.Close();
+                    }
+                }
+                finally
+                {
+                    Catalogues.Instance.List.AddRange(catalogues);
+                    Catalogues.Instance.Save();
+                }
+            });
+        }
+
+        [Fact]
+        public void TheTrayFormStaysHiddenWhenTheMainWindowIsNotOpenedAtStart()
+        {
+            TestEnvironment.Run(() =>
+            {
+                ProgramOptions.Instance.General.ShowEntryEditorAtStart = false;
+                // Shown loads the catalogue list again, which marks every listed catalogue available.
+                var catalogues = Catalogues.Instance.Data;
+                try
+                {
+                    // Set before Load sets it, so Mono does not make the form a second window.
+                    using (var menus = new frmMenus { ShowInTaskbar = false })
+                    {
+                        menus.Show();
+                        Application.DoEvents();
+                        Assert.False(menus.Visible);
+                        menus.Close();
+                    }
+                }
+                finally
+                {
+                    ProgramOptions.Instance = new ProgramOptions();
+                    Catalogues.Instance.Data = catalogues;
+                }
+            });
+        }
+
+        [Fact]
         public void PhraseIsCopiedToTheClipboard()
         {
             TestEnvironment.Run(() =>
