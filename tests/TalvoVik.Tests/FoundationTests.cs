@@ -53,16 +53,14 @@ namespace TalvoVik.Tests
                 var catalogue = TestEnvironment.NewCatalogue();
                 var group = TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.Group, "Briefe");
                 var phrase = TestEnvironment.AddEntry(catalogue, group.Id, Entry.Entries.AutoText, "Gruß", "mfg", "Mit freundlichen Grüßen");
-                Catalogues.Instance.SearchPhrase = "freundlich";
                 try
                 {
-                    catalogue.Cache.ApplySearchPhrase();
+                    MainWindowTests.Search("freundlich");
                     Assert.Equal(new[] { group.Id, phrase.Id }, catalogue.Cache.GetSubEntryIdsAllLevels(0, EntryCache.FilterType.Filtered));
                 }
                 finally
                 {
-                    Catalogues.Instance.SearchPhrase = "";
-                    catalogue.Cache.ApplySearchPhrase();
+                    MainWindowTests.Search("");
                 }
             });
         }
@@ -86,16 +84,14 @@ namespace TalvoVik.Tests
 
                 var phrase = TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.AutoText, "Kreis", "kr", TextMarkManager.GetMarkerInfoAsString(a, "A"));
                 Assert.Equal(new[] { a, b }, catalogue.DB.ReadEntryById(phrase.Id).ContainedMarkersSubLevels.Select(m => m.ObjectNameId).OrderBy(i => i));
-                Catalogues.Instance.SearchPhrase = "nirgends";
                 try
                 {
-                    catalogue.Cache.ApplySearchPhrase();
+                    MainWindowTests.Search("nirgends");
                     Assert.Null(catalogue.Cache.ReadEntryById(phrase.Id));
                 }
                 finally
                 {
-                    Catalogues.Instance.SearchPhrase = "";
-                    catalogue.Cache.ApplySearchPhrase();
+                    MainWindowTests.Search("");
                 }
             });
         }

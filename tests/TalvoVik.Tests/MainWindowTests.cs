@@ -40,7 +40,7 @@ namespace TalvoVik.Tests
 
         private static string NewFileName(string name) => Path.Combine(TestEnvironment.ConfigHome, "files", Guid.NewGuid().ToString("N").Substring(0, 8), name + ".db");
 
-        private static void Search(string phrase)
+        internal static void Search(string phrase)
         {
             Catalogues.Instance.SearchPhrase = phrase;
             Catalogues.Instance.ApplySearchPhrase();
