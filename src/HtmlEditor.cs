@@ -701,6 +701,8 @@ namespace TalvoVik
             // The save point brackets the name and everything the input dialog writes. It is
             // released only on the success path below and rolled back otherwise.
             int transactionId = SavePointManager.Instance.CreateSavePoint();
+            // -1: the save point could not be made, which has been shown; nothing is begun.
+            if (transactionId < 0) { return; }
             objectNameManager.AddName(_parentId, name, out nameId);
 
             frm.CatalogueInfo = _catalogueInfo;
@@ -740,6 +742,7 @@ namespace TalvoVik
             frm.NameId = markerInfo.ObjectNameId;
             frm.ContentType = Content.Types.HTML;
             int transactionId = SavePointManager.Instance.CreateSavePoint();
+            if (transactionId < 0) { return; }
 
             frm.ShowDialog();
 

@@ -617,6 +617,9 @@ namespace TalvoVik
             string objectName = Classes.Data.GetDescription(dataType);
             int objectNameId;
             int savePointId = SavePointManager.Instance.CreateSavePoint();
+            // -1: the save point could not be made, which has been shown; nothing is begun.
+            if (savePointId < 0)
+                return;
             objectNameManager.AddName(_parentId, objectName, out objectNameId);
 
             frm.CatalogueInfo = _catalogueInfo;
@@ -661,6 +664,8 @@ namespace TalvoVik
             frm.NameId = markerInfo.ObjectNameId;
             frm.ContentType = Content.Types.RTF;
             int savePointId = SavePointManager.Instance.CreateSavePoint();
+            if (savePointId < 0)
+                return;
             frm.ShowDialog();
 
             if (frm.DialogResult == DialogResult.OK)

@@ -317,6 +317,9 @@ namespace TalvoVik
 
             int nameId;
             var savePointId = SavePointManager.Instance.CreateSavePoint();
+            // -1: the save point could not be made, which has been shown; nothing is begun.
+            if (savePointId < 0)
+                return;
             nameManager.AddName(_parentId, name, out nameId);
 
             frm.CatalogueInfo = _catalogueInfo;
@@ -361,6 +364,8 @@ namespace TalvoVik
             frm.ContentType = Content.Types.Text;
 
             var savePointId = SavePointManager.Instance.CreateSavePoint();
+            if (savePointId < 0)
+                return;
 
             frm.ShowDialog();
 

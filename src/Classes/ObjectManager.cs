@@ -585,9 +585,10 @@ namespace TalvoVik.Classes
 
         /// <summary>
         /// Deletes the name rows and object rows of an id together with everything below it, using
-        /// a separate connection outside the savepoint transaction.
+        /// a separate connection outside the savepoint transaction. False when the database
+        /// refused the delete; the failure has then been shown.
         /// </summary>
-        public void DeleteObjectsById(int id)
+        public bool DeleteObjectsById(int id)
         {
             string objectIds = string.Join(", ", GetContainedObjectNameIds(id));
 
@@ -607,11 +608,13 @@ namespace TalvoVik.Classes
                     }
 
                     dbConnection.Close();
+                    return true;
                 }
                 catch (Exception exc)
                 {
                     ErrorLog.Instance.Add(new ErrorLogItem(exc));
                     MessageBox.Show(MethodBase.GetCurrentMethod()?.ToString() + " - " + exc.Message);
+                    return false;
                 }
             }
         }

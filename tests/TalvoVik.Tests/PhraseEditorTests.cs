@@ -1,3 +1,4 @@
+using FirebirdSql.Data.FirebirdClient;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -252,6 +253,20 @@ namespace TalvoVik.Tests
                     var unused = Find<ListView>(pages[1], "lvUsage").Items.Cast<ListViewItem>().Single();
                     Assert.Equal(Marker(keys), unused.Text);
                     unused.Selected = true;
+                    // A delete the database refuses (a row of another table refers to the object)
+                    // keeps the object and its row.
+                    using (var conn = new FbConnection(catalogue.DBInfo.GetConnectionString()))
+                    {
+                        conn.Open();
+                        new FbCommand("Create Table tblHold (NameId Integer References tblObjectNames (Id))", conn).ExecuteNonQuery();
+                        var hold = new FbCommand("Insert Into tblHold Values (@id)", conn);
+                        hold.Parameters.Add("@id", keys);
+                        hold.ExecuteNonQuery();
+                        Assert.Single(ObjectDialogTests.AnswerMessageBoxes(DialogResult.OK, () => Item(pages[1], "tbtnDeleteObject").PerformClick()));
+                        Assert.Same(unused, Find<ListView>(pages[1], "lvUsage").Items.Cast<ListViewItem>().Single());
+                        Assert.Single(new TItemDbAccess<ObjectItem>(catalogue).ReadItems(keys));
+                        new FbCommand("Delete From tblHold", conn).ExecuteNonQuery();
+                    }
                     Item(pages[1], "tbtnDeleteObject").PerformClick();
                     Assert.Equal(GlobalStrings.ObjekteOhneVerwendung + " (0)", pages[1].Text);
 

@@ -184,7 +184,13 @@ namespace TalvoVik.UserControls.Objects
             try
             {
                 int id = TextMarkManager.GetObjectIdFromMarker((string)selectedItem.Tag);
-                new ObjectManager(_catalogueInfo).DeleteObjectsById(id);
+                if (!new ObjectManager(_catalogueInfo).DeleteObjectsById(id))
+                {
+                    // The database refused the delete and DeleteObjectsById has shown why: the
+                    // object is still stored, so its row stays.
+                    SavePointManager.Instance.RollbackTransaction();
+                    return;
+                }
                 SavePointManager.Instance.CommitTransaction();
             }
             catch (Exception ex)
