@@ -642,7 +642,7 @@ namespace TalvoVik
             List.Sort(delegate (CatalogueInfo x, CatalogueInfo y)
             {
                 // An unavailable catalogue has no root entry to read; its display name is used.
-                return (x.DB.ReadEntryById(0, transaction)?.Description ?? x.DBInfo.DisplayName).CompareTo(y.DB.ReadEntryById(0, transaction)?.Description ?? y.DBInfo.DisplayName);
+                return (x.DB.ReadEntryById(Entry.cCatalogueId, transaction)?.Description ?? x.DBInfo.DisplayName).CompareTo(y.DB.ReadEntryById(Entry.cCatalogueId, transaction)?.Description ?? y.DBInfo.DisplayName);
             });
 
             List.ForEach(delegate (CatalogueInfo catalogueInfo)

@@ -93,7 +93,7 @@ namespace TalvoVik
         {
             // A catalogue starts with the fixed id 0 (cCatalogueId); other new entries get -1
             // until they are saved.
-            Id = entryType == Entries.Catalogue ? 0 : -1;
+            Id = entryType == Entries.Catalogue ? cCatalogueId : -1;
             ParentId = parentId;
             EntryType = entryType;
             EntryComment = "";

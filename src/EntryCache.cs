@@ -227,7 +227,7 @@ namespace TalvoVik
                         break;
                     }
                     current = UnfilteredDict[current.ParentId];
-                } while (current.Id != 0);
+                } while (current.Id != Entry.cCatalogueId);
             }
 
             return list.OrderBy(i => UnfilteredDict[i].Description).ToList();

@@ -235,7 +235,7 @@ namespace TalvoVik
                         // no rows, so it cannot get here with a part of the list.
                         parentEntry = idToEntry[parentEntry.ParentId];
                         validParentIds.Add(parentEntry.Id);
-                    } while (parentEntry.Id != 0);
+                    } while (parentEntry.Id != Entry.cCatalogueId);
                 }
                 // Catalogue entries are always kept, even when nothing under them matches.
                 return lstEntry.Where(entry => entry.EntryType == Entry.Entries.AutoText ||
@@ -307,7 +307,7 @@ namespace TalvoVik
 
             // Id 0 is the catalogue entry itself, so the catalogue list is refreshed; any other
             // entry only refreshes the cache.
-            if (entry.Id == 0)
+            if (entry.Id == Entry.cCatalogueId)
             {
                 // is Catalog
                 Catalogues.Instance.Update(transaction);
