@@ -668,7 +668,7 @@ namespace TalvoVik
         {
             Data = new CataloguesData();
             string settingsPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "TalvoVik");
-            string jsonFileName = Path.Combine(settingsPath, "Catalogues.json");
+            string jsonFileName = Path.Combine(settingsPath, CataloguesData.FileName);
             try
             {
                 if (File.Exists(jsonFileName))
@@ -722,7 +722,7 @@ namespace TalvoVik
         {
             string json = JsonConvert.SerializeObject(Data, Formatting.Indented);
             string settingsPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "TalvoVik");
-            string jsonFileName = Path.Combine(settingsPath, "Catalogues.json");
+            string jsonFileName = Path.Combine(settingsPath, CataloguesData.FileName);
             try
             {
                 Directory.CreateDirectory(settingsPath);
