@@ -144,7 +144,7 @@ namespace TalvoVik
                         break;
 
                     case DataTypes.TextBox:
-                        var contentItemToCheck = (ContentItem)contentDBAccess.ReadItemCompleteByNameId(markerInfo.ObjectNameId, transaction);
+                        var contentItemToCheck = contentDBAccess.ReadItemCompleteByNameId(markerInfo.ObjectNameId, transaction);
                         if (GetContentItemMatchesSearchPhrase(contentItemToCheck))
                         {
                             return true;

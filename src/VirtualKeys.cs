@@ -63,7 +63,7 @@ namespace TalvoVik
             if (key >= Keys.A && key <= Keys.Z || key >= Keys.F1 && key <= Keys.F24)
                 return key.ToString();
             if (key >= Keys.D0 && key <= Keys.D9)
-                return ((int)(key - Keys.D0)).ToString();
+                return (key - Keys.D0).ToString();
             if (key >= Keys.NumPad0 && key <= Keys.NumPad9)
                 return GlobalStrings.Nummernblock + " " + (key - Keys.NumPad0);
             return _names.TryGetValue(key, out var name) ? name() : "";
