@@ -276,9 +276,7 @@ namespace TalvoVik
         // AutoText-Funktion
         public List<Entry> ReadCheckedEntriesUnfiltered()
         {
-            var result = UnfilteredDict.Values.Where(e => GetIsValidEntry(e)).ToList();
-
-            return result;
+            return UnfilteredDict.Values.Where(e => GetIsValidEntry(e)).ToList();
         }
         /// <summary>
         /// Compares the abbreviation case-sensitively only for entries flagged CaseSensitive. It

@@ -66,7 +66,6 @@ namespace TalvoVik
         {
             if (string.IsNullOrWhiteSpace(searchPhrase)) return true;
 
-            bool match = false;
             foreach (var field in Entry.FieldInfos)
             {
                 var value = "";
@@ -99,7 +98,7 @@ namespace TalvoVik
                     }
                 }
             }
-            return match;
+            return false;
         }
 
         /// <summary>
@@ -110,7 +109,6 @@ namespace TalvoVik
         /// </summary>
         private bool GetContainedObjectsMatchSearchPhrase(List<TextMarkManager.MarkerInfo> lstMarkerInfo, string searchPhrase, FbTransaction transaction, HashSet<int> searchedNameIds = null)
         {
-            bool match = false;
             searchedNameIds = searchedNameIds ?? new HashSet<int>();
             var contentDBAccess = new TItemDbAccess<ContentItem>(_catalogueInfo);
 
@@ -153,7 +151,7 @@ namespace TalvoVik
                 }
             }
             
-            return match;
+            return false;
         }
         
         /// <summary>
@@ -326,7 +324,6 @@ namespace TalvoVik
         /// </summary>
         public Entry CreateEntry(Entry entry, bool firstEntry)
         {
-            Entry newEntry = entry;
             try
             {
                 SavePointManager.Instance.CreateTransaction(_catalogueInfo);
@@ -362,7 +359,7 @@ namespace TalvoVik
                 using (FbCommand cmd = SavePointManager.Instance.GetNewCommand(query))
                 {
                     EntryMapper.UpdateCommandParameters(cmd.Parameters, entry);
-                    newEntry.Id = (int)cmd.ExecuteScalar();
+                    entry.Id = (int)cmd.ExecuteScalar();
                 }
                 _catalogueInfo.UpdateLastChanged();
             }
@@ -372,8 +369,8 @@ namespace TalvoVik
                 MessageBox.Show(System.Reflection.MethodBase.GetCurrentMethod()?.ToString() + " - " + ex.Message);
                 return null;
             }
-            _catalogueInfo.Cache.UpdateDict(newEntry, SavePointManager.Instance.GetCurrentTransaction());
-            return newEntry;
+            _catalogueInfo.Cache.UpdateDict(entry, SavePointManager.Instance.GetCurrentTransaction());
+            return entry;
         }
 
         public void DeleteEntryById(Int32 id)
