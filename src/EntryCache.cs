@@ -158,7 +158,7 @@ namespace TalvoVik
                     allEntries.Add(subEntry);
             }
 
-            var containers = allEntries.Where(i => i.Item2 == Entry.Entries.AutoText).Select(i => i.Item1).
+            var phrases = allEntries.Where(i => i.Item2 == Entry.Entries.AutoText).Select(i => i.Item1).
                 OrderBy(i => UnfilteredDict[i].Description).ToList();
 
             var groups = allEntries.Where(i => i.Item2 == Entry.Entries.Group).Select(i => i.Item1).
@@ -167,11 +167,11 @@ namespace TalvoVik
             if (ordering == SubEntryOrdering.Unordered || ordering == SubEntryOrdering.GroupsFirst)
             {
                 result.AddRange(groups);
-                result.AddRange(containers);
+                result.AddRange(phrases);
             }
             else
             {
-                result.AddRange(containers);
+                result.AddRange(phrases);
                 result.AddRange(groups);
             }
             return result;
