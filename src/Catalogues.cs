@@ -578,8 +578,8 @@ namespace TalvoVik
         {
             foreach (var catalogueInfo in List.Where(c => c.DBInfo.Shared))
             {
-                var localPath = (catalogueInfo.DBInfo.Database);
-                var sharedPath = (catalogueInfo.DBInfo.SharedPath);
+                var localPath = catalogueInfo.DBInfo.Database;
+                var sharedPath = catalogueInfo.DBInfo.SharedPath;
                 try
                 {
                     if (File.GetLastWriteTime(localPath).CompareTo(File.GetLastWriteTime(sharedPath)) < 0)
@@ -614,8 +614,8 @@ namespace TalvoVik
         {
             foreach (var catalogueInfo in List.Where(c => c.DBInfo.Shared))
             {
-                var localPath = (catalogueInfo.DBInfo.Database);
-                var sharedPath = (catalogueInfo.DBInfo.SharedPath);
+                var localPath = catalogueInfo.DBInfo.Database;
+                var sharedPath = catalogueInfo.DBInfo.SharedPath;
                 try
                 {
                     if (File.GetLastWriteTime(sharedPath).CompareTo(File.GetLastWriteTime(localPath)) < 0)

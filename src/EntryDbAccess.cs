@@ -73,7 +73,7 @@ namespace TalvoVik
                 {
                     if (field.FieldType == typeof(string))
                     {
-                        value = (string)(field.GetValue(entry));   
+                        value = (string)field.GetValue(entry);   
                     }
                     else if (field.FieldType == typeof(byte[]))
                     {
