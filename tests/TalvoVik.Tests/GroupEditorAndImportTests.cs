@@ -17,8 +17,8 @@ using static TalvoVik.Tests.TestEnvironment;
 namespace TalvoVik.Tests
 {
     /// <summary>
-    /// The group and catalogue editor (issue 7) driven as GroupView.EditEntry drives it, and the
-    /// CSV and list imports (issue 10) through frmCSVImport and the importer frmEntries calls.
+    /// The group and catalogue editor driven as GroupView.EditEntry drives it, and the
+    /// CSV and list imports through frmCSVImport and the importer frmEntries calls.
     /// </summary>
     public class GroupEditorAndImportTests
     {

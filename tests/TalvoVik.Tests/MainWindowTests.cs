@@ -19,7 +19,7 @@ using static TalvoVik.Tests.TestEnvironment;
 namespace TalvoVik.Tests
 {
     /// <summary>
-    /// The main window's jobs (issue 6), driven through frmEntries and the program's own classes,
+    /// The main window's jobs, driven through frmEntries and the program's own classes,
     /// and the slips mended on their paths.
     /// </summary>
     public class MainWindowTests
@@ -210,7 +210,7 @@ namespace TalvoVik.Tests
                 string sharedFile = NewFileName("Geteilt-" + Guid.NewGuid().ToString("N"));
                 Assert.True(Catalogues.Instance.TryAddLocalCatalogue(sharedFile, true, true));
                 var catalogue = Catalogues.Instance.List.Last();
-                // Slip 10: the copy lands in the program's own DB folder.
+                // The copy lands in the program's own DB folder.
                 Assert.Equal(Path.Combine(TestEnvironment.AppData, "DB", Path.GetFileName(sharedFile)), catalogue.DBInfo.Database);
 
                 var group = TestEnvironment.AddEntry(catalogue, 0, Entry.Entries.Group, "Lokal");
@@ -219,8 +219,8 @@ namespace TalvoVik.Tests
                 var shared = new CatalogueInfo { DBInfo = { Database = sharedFile, UserID = "sysdba", Password = "masterkey", ServerType = FbServerType.Embedded } };
                 Assert.NotNull(shared.DB.ReadEntryById(group.Id));
 
-                // A newer shared file without the group replaces the local copy (slip 9: the pools
-                // are cleared before the copy).
+                // A newer shared file without the group replaces the local copy (the pools are
+                // cleared before the copy).
                 var other = new DataBaseInfo { Database = NewFileName("Anders"), UserID = "sysdba", Password = "masterkey", ServerType = FbServerType.Embedded };
                 Assert.True(CatalogueInfo.TryCreateDataBase(other, true));
                 File.Copy(other.Database, sharedFile, true);
@@ -321,7 +321,7 @@ namespace TalvoVik.Tests
                     var duplicate = Item<ToolStripButton>(frm, "tbtnDuplicate", typeof(GroupView));
                     Func<IEnumerable<Entry>> topGroups = () => catalogue.DB.ReadAllEntries("").Where(e => e.ParentId == 0 && e.EntryType == Entry.Entries.Group);
 
-                    // Slip 3: each copy of the same group gets the next number.
+                    // Each copy of the same group gets the next number.
                     tree.SelectedNode = Node(frm, catalogue, letters.Id);
                     duplicate.PerformClick();
                     tree.SelectedNode = Node(frm, catalogue, letters.Id);
@@ -335,10 +335,10 @@ namespace TalvoVik.Tests
                     ObjectDialogTests.AnswerMessageBoxes(DialogResult.Yes, () => Item<ToolStripButton>(frm, "tbtnDeleteGroup").PerformClick());
                     Assert.Equal(7, catalogue.DB.ReadAllEntries("").Count());
 
-                    // Slip 5: a group dropped onto its own descendant stays where it is.
+                    // A group dropped onto its own descendant stays where it is.
                     Drop(tree, Node(frm, catalogue, letters.Id), Node(frm, catalogue, sub.Id));
                     Assert.Equal(0, catalogue.DB.ReadEntryById(letters.Id).ParentId);
-                    // Slip 4: the drop moves the dragged node's entry, whatever catalogue is selected.
+                    // The drop moves the dragged node's entry, whatever catalogue is selected.
                     var first = topGroups().Single(e => e.Description == copy + " (1)");
                     tree.SelectedNode = tree.Nodes[0] == Node(frm, catalogue, 0) ? tree.Nodes[1] : tree.Nodes[0];
                     Drop(tree, Node(frm, catalogue, sub.Id), Node(frm, catalogue, first.Id));
@@ -582,19 +582,19 @@ namespace TalvoVik.Tests
                 var sub = TestEnvironment.AddEntry(catalogue, group.Id, Entry.Entries.Group, "Privat");
                 TestEnvironment.AddEntry(catalogue, sub.Id, Entry.Entries.AutoText, "Adresse", "adr", "Hauptstraße 1");
 
-                // 1: COUNT(*) is Int64; tblDbInfo gets its row.
+                // COUNT(*) is Int64; tblDbInfo gets its row.
                 catalogue.CheckDbInfoTable();
                 using (var conn = new FbConnection(catalogue.DBInfo.GetConnectionString()))
                 {
                     conn.Open();
                     using (var cmd = new FbCommand("Select Count(*) From tblDbInfo", conn))
                         Assert.Equal(1L, Convert.ToInt64(cmd.ExecuteScalar()));
-                    // 8: commits leave no other attachment open.
+                    // Commits leave no other attachment open.
                     using (var cmd = new FbCommand("Select Count(*) From mon$attachments Where mon$system_flag = 0 And mon$attachment_id <> current_connection", conn))
                         Assert.Equal(0L, Convert.ToInt64(cmd.ExecuteScalar()));
                 }
 
-                // 7: a group deleted during a search takes everything below it along.
+                // A group deleted during a search takes everything below it along.
                 try
                 {
                     Search("kommt nirgends vor");
@@ -606,7 +606,7 @@ namespace TalvoVik.Tests
                 }
                 Assert.Equal(new[] { 0 }, catalogue.DB.ReadAllEntries("").Select(e => e.Id));
 
-                // 16: a catalogue whose file is gone sorts by its display name (reading it shows
+                // A catalogue whose file is gone sorts by its display name (reading it shows
                 // the error, which is answered).
                 var gone = TestEnvironment.NewCatalogue("Verschwunden");
                 try

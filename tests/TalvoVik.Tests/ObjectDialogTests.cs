@@ -14,7 +14,7 @@ using static TalvoVik.Tests.TestEnvironment;
 namespace TalvoVik.Tests
 {
     /// <summary>
-    /// The object dialogs (issue 8) as the editors drive them: a name row, a save point, the dialog,
+    /// The object dialogs as the editors drive them: a name row, a save point, the dialog,
     /// then release and commit.
     /// </summary>
     public class ObjectDialogTests

@@ -16,7 +16,7 @@ using static TalvoVik.Tests.TestEnvironment;
 namespace TalvoVik.Tests
 {
     /// <summary>
-    /// The options dialog's jobs (issue 11): each test edits the pages of a shown frmOptions and
+    /// The options dialog's jobs: each test edits the pages of a shown frmOptions and
     /// presses OK or Cancel. The language is left as it is, so no restart message box appears.
     /// </summary>
     public class OptionsTests : IDisposable

@@ -16,7 +16,7 @@ using static TalvoVik.Tests.TestEnvironment;
 namespace TalvoVik.Tests
 {
     /// <summary>
-    /// The phrase editor and the objects overview (issue 8), driven as EntriesView.EditEntry and
+    /// The phrase editor and the objects overview, driven as EntriesView.EditEntry and
     /// the main window's overview button drive them.
     /// </summary>
     public class PhraseEditorTests
@@ -354,14 +354,14 @@ namespace TalvoVik.Tests
             {
                 var catalogue = TestEnvironment.NewCatalogue();
 
-                // §12 #2: a stored object is found by its name id (COUNT(*) is Int64), as the
+                // A stored object is found by its name id (COUNT(*) is Int64), as the
                 // editors ask inside their transaction.
                 int keys = ObjectDialogTests.RunDialog<frmInputKeys>(catalogue, frm => ButtonOf(frm, "OK").PerformClick());
                 SavePointManager.Instance.CreateTransaction(catalogue);
                 Assert.True(new ObjectManager(catalogue).GetObjectsWithNameIdExists(keys));
                 SavePointManager.Instance.RollbackTransaction();
 
-                // §12 #25: bold on a selection of two fonts.
+                // Bold on a selection of two fonts.
                 using (var form = new Form())
                 {
                     var editor = new RtfEditor(null);
@@ -377,7 +377,7 @@ namespace TalvoVik.Tests
                     Assert.True(rtf.SelectionFont.Bold);
                 }
 
-                // §12 #26: a choice keeps its single line mode.
+                // A choice keeps its single line mode.
                 var choice = new EditorLabelView();
                 choice.SetContentItem(new ContentItem { IData = new ComboBoxData { Type = Content.Types.Text, LineMode = Content.LineModes.Single }, Text = new byte[0], PlainText = new byte[0] });
                 Assert.Equal(Content.LineModes.Single, ((TextBoxData)choice.GetContentItem().IData).LineMode);

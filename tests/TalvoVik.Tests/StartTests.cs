@@ -14,7 +14,7 @@ using static TalvoVik.Tests.TestEnvironment;
 namespace TalvoVik.Tests
 {
     /// <summary>
-    /// The start (issue 5): first start, trial and licence check, the tray menu.
+    /// The start: first start, trial and licence check, the tray menu.
     /// </summary>
     public class StartTests
     {
