@@ -60,9 +60,9 @@ namespace TalvoVik.Forms.Output
 
         private DateData GetItemData()
         {
-            TItemDbAccess<ObjectItem> lvwDbCursor = new TItemDbAccess<ObjectItem>(this.CatalogueInfo);
+            TItemDbAccess<ObjectItem> access = new TItemDbAccess<ObjectItem>(this.CatalogueInfo);
 
-            var objectItem = lvwDbCursor.ReadItem(NameId);
+            var objectItem = access.ReadItem(NameId);
 
             // Throws if the stored item data is not DateData.
             var dateItem = (DateData)objectItem.IData;

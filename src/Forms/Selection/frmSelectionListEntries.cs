@@ -425,8 +425,8 @@ namespace TalvoVik.Forms.Selection
                 IntPtr activeWindow = GetForegroundWindow();
                 // The value compared here is a window handle, checked against this form's own
                 // handle.
-                var processId = activeWindow.ToInt32();
-                if (processId != this.Handle.ToInt32())
+                var windowHandle = activeWindow.ToInt32();
+                if (windowHandle != this.Handle.ToInt32())
                 {
                     // Windows whose title starts with "frmSelectionList" are skipped, so a picker
                     // form never becomes the target.
@@ -435,7 +435,7 @@ namespace TalvoVik.Forms.Selection
                         if (ForegroundWindowObserver.Instance.GetActiveWindowHandleChanged())
                         {
                             ForegroundWindowObserver.Instance.UpdateActiveWindowHandle();
-                            ForegroundWindowObserver.Instance.PreservedWindowHandle = processId;
+                            ForegroundWindowObserver.Instance.PreservedWindowHandle = windowHandle;
                             ForegroundWindowObserver.Instance.PreservedExecutablePath = ForegroundWindowObserver.Instance.GetActiveExecutablePath();
                         }
                     }

@@ -99,7 +99,7 @@ namespace TalvoVik.Forms.Selection
             this.dgvEntries.RowHeadersVisible = false;
             this.dgvEntries.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvEntries.VirtualMode = true;
-            this.dgvEntries.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvEntries_CellContentDoubleClick);
+            this.dgvEntries.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvEntries_CellDoubleClick);
             this.dgvEntries.CellValueNeeded += new System.Windows.Forms.DataGridViewCellValueEventHandler(this.dgvEntries_CellValueNeeded);
             this.dgvEntries.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dgvEntries_KeyDown);
             this.dgvEntries.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.dgvEntries_KeyPress);

@@ -97,15 +97,15 @@ namespace TalvoVik.Forms.Selection
             {
                 // Keys are upper-cased, so descriptions that differ only in case count as
                 // duplicates.
-                var lowerName = match.Entry.Description.ToUpper();
+                var upperName = match.Entry.Description.ToUpper();
 
-                if (!nameMap.ContainsKey(lowerName))
+                if (!nameMap.ContainsKey(upperName))
                 {
-                    nameMap.Add(lowerName, new List<AutoTextMatchInfo>());
+                    nameMap.Add(upperName, new List<AutoTextMatchInfo>());
                 }
 
                 match.DisplayName = match.Entry.Description;
-                nameMap[lowerName].Add(match);
+                nameMap[upperName].Add(match);
             }
 
             // Now split the EntryPathParts for any entries with the same Description.
@@ -313,7 +313,7 @@ namespace TalvoVik.Forms.Selection
             tmrActivated.Enabled = true;
         }
 
-        private void dgvEntries_CellContentDoubleClick(object sender, DataGridViewCellEventArgs e)
+        private void dgvEntries_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             tmrClose.Enabled = false;
             OnNext();
