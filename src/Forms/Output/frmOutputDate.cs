@@ -65,8 +65,7 @@ namespace TalvoVik.Forms.Output
             var objectItem = access.ReadItem(NameId);
 
             // Throws if the stored item data is not DateData.
-            var dateItem = (DateData)objectItem.IData;
-            return dateItem;
+            return (DateData)objectItem.IData;
         }
 
         private void frmOutputDate_Deactivate(object sender, EventArgs e)

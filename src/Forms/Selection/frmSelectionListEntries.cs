@@ -391,8 +391,7 @@ namespace TalvoVik.Forms.Selection
 
         private void tbSearch_TextChanged(object sender, EventArgs e)
         {
-            var searchPhrase = tbSearch.Text;
-            Catalogues.Instance.SearchPhrase = searchPhrase;
+            Catalogues.Instance.SearchPhrase = tbSearch.Text;
             Catalogues.Instance.ApplySearchPhrase();
             LoadSubEntries();
         }
