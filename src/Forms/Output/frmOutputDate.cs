@@ -96,7 +96,7 @@ namespace TalvoVik.Forms.Output
                 return;
             }
             
-            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return)
             {
                 DateSelected();
             }
