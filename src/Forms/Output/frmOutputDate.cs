@@ -60,13 +60,12 @@ namespace TalvoVik.Forms.Output
 
         private DateData GetItemData()
         {
-            TItemDbAccess<ObjectItem> lvwDbCursor = new TItemDbAccess<ObjectItem>(this.CatalogueInfo);
+            TItemDbAccess<ObjectItem> access = new TItemDbAccess<ObjectItem>(this.CatalogueInfo);
 
-            var objectItem = lvwDbCursor.ReadItem(NameId);
+            var objectItem = access.ReadItem(NameId);
 
             // Throws if the stored item data is not DateData.
-            var dateItem = (DateData)objectItem.IData;
-            return dateItem;
+            return (DateData)objectItem.IData;
         }
 
         private void frmOutputDate_Deactivate(object sender, EventArgs e)
@@ -97,7 +96,7 @@ namespace TalvoVik.Forms.Output
                 return;
             }
             
-            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return)
             {
                 DateSelected();
             }
