@@ -50,7 +50,7 @@ namespace TalvoVik
             string tempFile = tempName + ".html";
             System.IO.File.Create(tempFile).Dispose();
             Disposed += (s, e) => { File.Delete(tempName); File.Delete(tempFile); };
-            ((WebBrowser)webBrowser1).Navigate(tempFile);
+            webBrowser1.Navigate(tempFile);
             // Set a text so the webbrowser thinks the document is finished loading
             webBrowser1.DocumentText = "x";
 

@@ -166,7 +166,7 @@ namespace TalvoVik.UserControls.Objects
             HashSet<string> allMarkersOfType = new HashSet<string>
             (
               om.GetObjectsOfDataType(Data.GetDbCompatibleDataTypeName(selectedDataType), SavePointManager.Instance.GetCurrentTransaction())
-                .Select(o => TextMarkManager.GetMarkerInfoAsString(o.Item1, (string)o.Item2))
+                .Select(o => TextMarkManager.GetMarkerInfoAsString(o.Item1, o.Item2))
             );
 
             void Add(string marker, string lvItemText, object groupTag, object lvItemTag, int imageIndex)
@@ -258,7 +258,7 @@ namespace TalvoVik.UserControls.Objects
       HashSet<string> matchingMarkers = new HashSet<string>();
       ObjectManager om = new ObjectManager(_catalogueInfo);
       List<(int, string)> objectsOfType = om.GetObjectsOfDataType(Data.GetDbCompatibleDataTypeName(dataType), SavePointManager.Instance.GetCurrentTransaction());
-      HashSet<string> allMarkersOfType = new HashSet<string>(objectsOfType.Select(o => TextMarkManager.GetMarkerInfoAsString(o.Item1, (string)o.Item2)));
+      HashSet<string> allMarkersOfType = new HashSet<string>(objectsOfType.Select(o => TextMarkManager.GetMarkerInfoAsString(o.Item1, o.Item2)));
 
       //In Bausteinen suchen -> Top-Level
       List<Entry> allEntryIds = GetFilteredEntryIds(_catalogueInfo.Cache, dataType);
