@@ -55,8 +55,7 @@ namespace TalvoVik.UserControls.Objects
             int totalCount = 0;
             lvUsage.Items.Clear();
             lvTypes.Items.Clear();
-            var names = Data.GetDataTypes();
-            foreach (Classes.DataTypes dt in names)
+            foreach (Classes.DataTypes dt in Data.GetDataTypes())
             {
                 int count = GetMatchingObjectsCount(dt);
                 lvTypes.Items.Add(new ListViewItem { Text = $"{Data.GetDescription(dt)}" + $" ({count})", Tag = dt });
@@ -119,8 +118,7 @@ namespace TalvoVik.UserControls.Objects
                 var om = new ObjectManager(_catalogueInfo);
                 var objectInfos = om.GetObjectsOfDataType(Data.GetDbCompatibleDataTypeName(dataType), SavePointManager.Instance.GetCurrentTransaction());
                 var allMarkersOfType = new HashSet<string>(objectInfos.Select(o => TextMarkManager.GetMarkerInfoAsString(o.Item1, o.Item2)));
-                var nodes = GetEntryIds(_catalogueInfo.Cache, dataType);
-                var entryIds = nodes.OrderBy(en => en.Description).ToList();
+                var entryIds = GetEntryIds(_catalogueInfo.Cache, dataType).OrderBy(en => en.Description).ToList();
                 entryIds.ForEach(en =>
                 {
                     // A marker counts as used once any AutoText entry holds it. Top-level markers
