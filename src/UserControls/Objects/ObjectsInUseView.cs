@@ -197,7 +197,7 @@ namespace TalvoVik.UserControls.Objects
             }
 
             // Alle Einträge durchsuchen und passende auflisten
-            List<Entry> allEntries = GetFilteredEntryIds(_catalogueInfo.Cache, selectedDataType).OrderBy(en => en.Description).ToList();
+            List<Entry> allEntries = GetFilteredEntries(_catalogueInfo.Cache, selectedDataType).OrderBy(en => en.Description).ToList();
             HashSet<TextMarkManager.MarkerInfo> markerInfosAlreadyInList = new HashSet<TextMarkManager.MarkerInfo>();
             foreach (Entry entry in allEntries)
             {
@@ -261,8 +261,8 @@ namespace TalvoVik.UserControls.Objects
       HashSet<string> allMarkersOfType = new HashSet<string>(objectsOfType.Select(o => TextMarkManager.GetMarkerInfoAsString(o.Item1, o.Item2)));
 
       //In Bausteinen suchen -> Top-Level
-      List<Entry> allEntryIds = GetFilteredEntryIds(_catalogueInfo.Cache, dataType);
-      foreach (Entry entry in allEntryIds)
+      List<Entry> entries = GetFilteredEntries(_catalogueInfo.Cache, dataType);
+      foreach (Entry entry in entries)
       {
         entry.ContainedMarkersTopLevel.Where(m => allMarkersOfType.Contains(m) && MatchesFilter(TextMarkManager.GetObjectNameFromMarker(m))).ToList().ForEach(m =>
         {
@@ -280,9 +280,9 @@ namespace TalvoVik.UserControls.Objects
       return matchingMarkers.Count();
     }
 
-    private List<Entry> GetFilteredEntryIds(EntryCache cache, DataTypes dataType)
+    private List<Entry> GetFilteredEntries(EntryCache cache, DataTypes dataType)
     {
-      List<Entry> entryIds = new List<Entry>();
+      List<Entry> entries = new List<Entry>();
 
       List<int> entryIdsAllLevels = cache.GetSubEntryIdsAllLevels(0, EntryCache.FilterType.Unfiltered);
 
@@ -292,16 +292,16 @@ namespace TalvoVik.UserControls.Objects
         bool add = false;
 
         // Gibt es einen passenden Top-Level Marker?
-        bool onlyMatchingTopLevelMarkers = entry.ContainedMarkersTopLevel.Any(m => MatchesFilter(TextMarkManager.GetObjectNameFromMarker(m)));
-        if (onlyMatchingTopLevelMarkers)
+        bool hasMatchingTopLevelMarker = entry.ContainedMarkersTopLevel.Any(m => MatchesFilter(TextMarkManager.GetObjectNameFromMarker(m)));
+        if (hasMatchingTopLevelMarker)
         {
           add = true;
         }
         else
         {
           // Gibt es einen passenden Sub-Level Marker?
-          bool onlyMatchingSubLevelMarkers = entry.ContainedMarkersSubLevels.Any(m => m.DataType == dataType && MatchesFilter(m.ObjectName));
-          if (onlyMatchingSubLevelMarkers)
+          bool hasMatchingSubLevelMarker = entry.ContainedMarkersSubLevels.Any(m => m.DataType == dataType && MatchesFilter(m.ObjectName));
+          if (hasMatchingSubLevelMarker)
           {
             add = true;
           }
@@ -309,11 +309,11 @@ namespace TalvoVik.UserControls.Objects
 
         if (add)
         {
-          entryIds.Add(entry);
+          entries.Add(entry);
         }
       }
 
-      return entryIds.Distinct().ToList();
+      return entries.Distinct().ToList();
     }
 
     private void lvUsage_DoubleClick(object sender, EventArgs e)

@@ -118,8 +118,8 @@ namespace TalvoVik.UserControls.Objects
                 var om = new ObjectManager(_catalogueInfo);
                 var objectInfos = om.GetObjectsOfDataType(Data.GetDbCompatibleDataTypeName(dataType), SavePointManager.Instance.GetCurrentTransaction());
                 var allMarkersOfType = new HashSet<string>(objectInfos.Select(o => TextMarkManager.GetMarkerInfoAsString(o.Item1, o.Item2)));
-                var entryIds = GetEntryIds(_catalogueInfo.Cache, dataType).OrderBy(en => en.Description).ToList();
-                entryIds.ForEach(en =>
+                var entries = GetAutoTextEntries(_catalogueInfo.Cache, dataType).OrderBy(en => en.Description).ToList();
+                entries.ForEach(en =>
                 {
                     // A marker counts as used once any AutoText entry holds it. Top-level markers
                     // are already strings; sub-level ones are converted first. Removing an absent
@@ -147,8 +147,8 @@ namespace TalvoVik.UserControls.Objects
             var om = new ObjectManager(_catalogueInfo);
             var objectInfos = om.GetObjectsOfDataType(Data.GetDbCompatibleDataTypeName(dataType), SavePointManager.Instance.GetCurrentTransaction());
             var allMarkersOfType = new HashSet<string>(objectInfos.Select(o => TextMarkManager.GetMarkerInfoAsString(o.Item1, o.Item2)));
-            var entryIds = GetEntryIds(_catalogueInfo.Cache, dataType).ToList();
-            entryIds.ForEach(en =>
+            var entries = GetAutoTextEntries(_catalogueInfo.Cache, dataType).ToList();
+            entries.ForEach(en =>
                 {
                     en.ContainedMarkersTopLevel.ForEach((m) => allMarkersOfType.Remove(m));
                     en.ContainedMarkersSubLevels.ForEach((m) => allMarkersOfType.Remove(TextMarkManager.GetMarkerInfoAsString(m)));
@@ -158,7 +158,7 @@ namespace TalvoVik.UserControls.Objects
             return (from m in allMarkersOfType where MatchesFilter(TextMarkManager.GetObjectNameFromMarker(m)) select m).Count();
         }
 
-        private List<Entry> GetEntryIds(EntryCache cache, Classes.DataTypes dataType)
+        private List<Entry> GetAutoTextEntries(EntryCache cache, Classes.DataTypes dataType)
         {
             // Walks every level below root 0, unfiltered, and keeps only AutoText entries.
             return (from subEntryId in cache.GetSubEntryIdsAllLevels(0, EntryCache.FilterType.Unfiltered)
