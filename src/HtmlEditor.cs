@@ -394,14 +394,14 @@ namespace TalvoVik
 
                     dlgFont.Font = new Font(font, fontsize);
 
-                    int bgcolor = 0;
+                    int foreColor = 0;
                     if (ElementRange.queryCommandValue("ForeColor") != null)
                     {
-                        bgcolor = ElementRange.queryCommandValue("ForeColor");
+                        foreColor = ElementRange.queryCommandValue("ForeColor");
                     }
-                    dlgFont.Color = Color.FromArgb(bgcolor);
+                    dlgFont.Color = Color.FromArgb(foreColor);
                     // MSHTML gives the colour as a COLORREF (0x00BBGGRR).
-                    dlgFont.Color = ColorTranslator.FromWin32(bgcolor);
+                    dlgFont.Color = ColorTranslator.FromWin32(foreColor);
 
                     // dlgFont.Font was just created with a regular style, so XOR adds the flag
                     // here. If a style were already present, XOR would remove it.
@@ -430,7 +430,7 @@ namespace TalvoVik
             // whatever was read before the failure.
             if (dlgFont.ShowDialog() != DialogResult.OK) { return; }
 
-            string bgColor = "#" + dlgFont.Color.R.ToString("X2") + dlgFont.Color.G.ToString("X2") + dlgFont.Color.B.ToString("X2");
+            string foreColorHex = "#" + dlgFont.Color.R.ToString("X2") + dlgFont.Color.G.ToString("X2") + dlgFont.Color.B.ToString("X2");
 
             try
             {
@@ -440,7 +440,7 @@ namespace TalvoVik
                     // MSHTML takes the relative sizes 1 to 7 of the table above: the first whose
                     // point size reaches the chosen one, 7 above 36 pt.
                     ElementRange.execCommand("FontSize", false, new[] { 8, 10, 12, 18, 24, 36 }.Count(s => s < dlgFont.Font.Size) + 1);
-                    ElementRange.execCommand("ForeColor", false, bgColor);
+                    ElementRange.execCommand("ForeColor", false, foreColorHex);
 
                     // Bold, Italic and Underline are toggle commands, so each one runs only when
                     // the current state differs from the dialog's choice. Running them every time
@@ -700,9 +700,9 @@ namespace TalvoVik
             int nameId;
             // The save point brackets the name and everything the input dialog writes. It is
             // released only on the success path below and rolled back otherwise.
-            int transactionId = SavePointManager.Instance.CreateSavePoint();
+            int savePointId = SavePointManager.Instance.CreateSavePoint();
             // -1: the save point could not be made, which has been shown; nothing is begun.
-            if (transactionId < 0) { return; }
+            if (savePointId < 0) { return; }
             objectNameManager.AddName(_parentId, name, out nameId);
 
             frm.CatalogueInfo = _catalogueInfo;
@@ -716,7 +716,7 @@ namespace TalvoVik
             // save point is rolled back and no marker is inserted.
             if (frm.DialogResult == DialogResult.OK && new ObjectManager(_catalogueInfo).GetObjectsWithNameIdExists(nameId))
             {
-                SavePointManager.Instance.ReleaseSavePoint(transactionId);
+                SavePointManager.Instance.ReleaseSavePoint(savePointId);
 
                 HtmlElement activeElement = webBrowser1.Document.ActiveElement;
                 // The marker is appended to the end of the active element's HTML, not inserted at
@@ -731,7 +731,7 @@ namespace TalvoVik
             }
             else
             {
-                SavePointManager.Instance.RollbackToSavePoint(transactionId);
+                SavePointManager.Instance.RollbackToSavePoint(savePointId);
             }
         }
 
@@ -741,14 +741,14 @@ namespace TalvoVik
             frm.ParentId = _parentId;
             frm.NameId = markerInfo.ObjectNameId;
             frm.ContentType = Content.Types.HTML;
-            int transactionId = SavePointManager.Instance.CreateSavePoint();
-            if (transactionId < 0) { return; }
+            int savePointId = SavePointManager.Instance.CreateSavePoint();
+            if (savePointId < 0) { return; }
 
             frm.ShowDialog();
 
             if (frm.DialogResult == DialogResult.OK)
             {
-                SavePointManager.Instance.ReleaseSavePoint(transactionId);
+                SavePointManager.Instance.ReleaseSavePoint(savePointId);
 
                 string newName = new ObjectNameManager().GetNameById(markerInfo.ObjectNameId, SavePointManager.Instance.GetCurrentTransaction());
 
@@ -768,7 +768,7 @@ namespace TalvoVik
             }
             else
             {
-                SavePointManager.Instance.RollbackToSavePoint(transactionId);
+                SavePointManager.Instance.RollbackToSavePoint(savePointId);
             }
         }
 
