@@ -808,9 +808,9 @@ namespace TalvoVik
                 // objects of the current transaction.
                 parentMenuItem.DropDownItems.Clear();
 
-                ToolStripMenuItem item1 = new ToolStripMenuItem(GlobalStrings.Neu + "...");
-                item1.Click += onNewClick;
-                parentMenuItem.DropDownItems.Add(item1);
+                ToolStripMenuItem newItem = new ToolStripMenuItem(GlobalStrings.Neu + "...");
+                newItem.Click += onNewClick;
+                parentMenuItem.DropDownItems.Add(newItem);
 
                 if (objectManager != null)
                 {
@@ -825,9 +825,9 @@ namespace TalvoVik
                     foreach (var item in objects)
                     {
                         string text = TextMarkManager.GetMarkerInfoAsString(item.Item1, item.Item2);
-                        ToolStripMenuItem item2 = new ToolStripMenuItem(text) { Tag = text };
-                        item2.Click += miInsertExistingObject_Click;
-                        parentMenuItem.DropDownItems.Add(item2);
+                        ToolStripMenuItem objectItem = new ToolStripMenuItem(text) { Tag = text };
+                        objectItem.Click += miInsertExistingObject_Click;
+                        parentMenuItem.DropDownItems.Add(objectItem);
                     }
                 }
             }

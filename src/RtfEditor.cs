@@ -673,18 +673,18 @@ namespace TalvoVik
                 SavePointManager.Instance.ReleaseSavePoint(savePointId);
                 // Rebuilt from the name parsed out of the text, so it must match the text exactly;
                 // only its first occurrence is replaced.
-                var ol = TextMarkManager.GetMarkerInfoAsString(markerInfo.ObjectNameId, markerInfo.ObjectName);
+                var oldMarker = TextMarkManager.GetMarkerInfoAsString(markerInfo.ObjectNameId, markerInfo.ObjectName);
                 var newObjectName = new ObjectNameManager(null).GetNameById(markerInfo.ObjectNameId, SavePointManager.Instance.GetCurrentTransaction());
-                string nl = "";
+                string newMarker = "";
                 if ((new ObjectManager(_catalogueInfo)).GetObjectsWithNameIdExists(markerInfo.ObjectNameId))
                 {
-                    nl = TextMarkManager.GetMarkerInfoAsString(
+                    newMarker = TextMarkManager.GetMarkerInfoAsString(
                         markerInfo.ObjectNameId
                         , newObjectName);
                 }
-                richTextBox1.SelectionStart = richTextBox1.Text.IndexOf(ol);
-                richTextBox1.SelectionLength = ol.Length;
-                richTextBox1.SelectedText = nl;
+                richTextBox1.SelectionStart = richTextBox1.Text.IndexOf(oldMarker);
+                richTextBox1.SelectionLength = oldMarker.Length;
+                richTextBox1.SelectedText = newMarker;
                 return;
             }
             SavePointManager.Instance.RollbackToSavePoint(savePointId);
