@@ -195,9 +195,9 @@ namespace TalvoVik.Classes
             List<TextMarkManager.MarkerInfo> infos = TextMarkManager.Instance.GetMarkersFromText(content.GetPlainTextAsString(), _catalogueInfo);
             if (infos.Count > 0)
             {
-                using (RtfEditor htmlEditor = new RtfEditor { Visible = false })
+                using (RtfEditor rtfEditor = new RtfEditor { Visible = false })
                 {
-                    htmlEditor.SetContent(content);
+                    rtfEditor.SetContent(content);
                     foreach (TextMarkManager.MarkerInfo markerInfo in infos)
                     {
                         Content outputContent = GetUserSelection(markerInfo);
@@ -206,7 +206,7 @@ namespace TalvoVik.Classes
                             if (outputContent != null)
                             {
                                 string markerString = TextMarkManager.GetMarkerInfoAsString(markerInfo.ObjectNameId, markerInfo.ObjectName);
-                                htmlEditor.ReplaceObjectNameWithText(markerString, outputContent.GetPlainTextAsString());
+                                rtfEditor.ReplaceObjectNameWithText(markerString, outputContent.GetPlainTextAsString());
                             }
                             else
                             {
@@ -220,7 +220,7 @@ namespace TalvoVik.Classes
                         }
                     }
 
-                    markerContent = htmlEditor.GetContent();
+                    markerContent = rtfEditor.GetContent();
                 }
             }
 

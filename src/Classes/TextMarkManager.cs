@@ -214,11 +214,11 @@ namespace TalvoVik.Classes
             var objectManager = new ObjectManager(catalogueInfo);
             // int.Parse can overflow for very long digit runs, since the pattern allows any number
             // of digits.
-            var obj = int.Parse(match.Groups[1].Value);
+            var objectNameId = int.Parse(match.Groups[1].Value);
             return new MarkerInfo
             {
-                DataType = objectManager.GetDataType(obj, transaction),
-                ObjectNameId = obj,
+                DataType = objectManager.GetDataType(objectNameId, transaction),
+                ObjectNameId = objectNameId,
                 ObjectName = match.Groups[2].Value
             };
         }

@@ -44,35 +44,35 @@ namespace TalvoVik.Classes._Entry
                 return true;
 
             // Compare
-            bool tmp;
+            bool isMatch;
             // Both sides are upper-cased, so every operator compares without regard to case.
             string value = valueToCompare.ToUpper();
-            string value2 = this.Value.ToUpper();
+            string ruleValue = this.Value.ToUpper();
             switch (this.Operator)
             {
                 case ComparisonOperator.Contains:
-					tmp = value.Contains(value2);
+					isMatch = value.Contains(ruleValue);
                     break;
 
                 case ComparisonOperator.DoesNotContain:
-                    tmp = !value.Contains(value2);
+                    isMatch = !value.Contains(ruleValue);
                     break;
 
                 case ComparisonOperator.IsEqualTo:
-                    tmp = value.Equals(value2);
+                    isMatch = value.Equals(ruleValue);
                     break;
 
                 case ComparisonOperator.IsNotEqualTo:
-                    tmp = !value.Equals(value2);
+                    isMatch = !value.Equals(ruleValue);
                     break;
 
                 // Not reached with the four defined operators.
                 default:
-                    tmp = true;
+                    isMatch = true;
                     break;
             }
 
-            return !tmp;
+            return !isMatch;
         }
     }
 

@@ -44,11 +44,11 @@ namespace TalvoVik.Classes._General
                 string line;
                 while ((line = sr.ReadLine()) != null)
                 {
-                    var temp = line.Split(';');
-                    if (temp.Length == 2 && temp[0].Equals(_programName, StringComparison.CurrentCultureIgnoreCase))
+                    var parts = line.Split(';');
+                    if (parts.Length == 2 && parts[0].Equals(_programName, StringComparison.CurrentCultureIgnoreCase))
                     {
                         var appVersion = new Version(Application.ProductVersion);
-                        if (new Version(temp[1]) > appVersion && OnUpdateAvailable != null)
+                        if (new Version(parts[1]) > appVersion && OnUpdateAvailable != null)
                         {
                             OnUpdateAvailable.Invoke(this, EventArgs.Empty);
                         }
