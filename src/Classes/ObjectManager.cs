@@ -310,7 +310,6 @@ namespace TalvoVik.Classes
             else if (markerInfo.DataType == DataTypes.Date)
             {
                 TItemDbAccess<ObjectItem> objectItemAccess = new TItemDbAccess<ObjectItem>(_catalogueInfo);
-                ObjectNameManager nameManager = new ObjectNameManager(_catalogueInfo);
 
                 DateData dateData = (DateData)objectItemAccess.ReadItemCompleteByNameId(markerInfo.ObjectNameId).IData;
                 // When no date picker is configured, the stored formatted date is inserted without

@@ -132,8 +132,6 @@ namespace TalvoVik.Classes
 
         public TItem CreateItem(TItem item)
         {
-            TItem result = item;
-
             // Id is left out because the database assigns it, and "returning Id" gives it back.
             List<string> dbProps = ObjectItem.GetPropertyNames(item, Extent.Complete)
                 .Where(p => !p.Equals("Id"))
@@ -150,7 +148,7 @@ namespace TalvoVik.Classes
                 {
                     item.UpdateCommandParameters(command.Parameters);
                     // If the insert fails, Id keeps cNewId and the same item instance is returned.
-                    result.Id = (int)command.ExecuteScalar();
+                    item.Id = (int)command.ExecuteScalar();
                 }
                 _catalogueInfo.UpdateLastChanged();
             }
@@ -160,7 +158,7 @@ namespace TalvoVik.Classes
                 MessageBox.Show(MethodBase.GetCurrentMethod()?.ToString() + " - " + ex.Message);
             }
 
-            return result;
+            return item;
         }
 
         public void UpdateItem(TItem item)

@@ -21,7 +21,6 @@ namespace TalvoVik.Classes.AutoText
             text = EncloseEntities(text, markersFromText);
 
             var objDbAccess = new TItemDbAccess<ObjectItem>(catalogueInfo);
-            var nameManager = new ObjectNameManager(catalogueInfo);
             var markManager = new TextMarkManager();
 
             var markers = markManager.GetMarkersFromText(text, catalogueInfo);

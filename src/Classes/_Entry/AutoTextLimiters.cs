@@ -15,14 +15,12 @@ namespace TalvoVik.Classes._Entry
         /// </summary>
         public static AutoTextLimiters GetShallowCopyOfGlobalAutoTextLimiters()
         {
-            var result = new AutoTextLimiters()
+            return new AutoTextLimiters()
             {
                 Prefix = _General.ProgramOptions.Instance.AutoText.Limiters.Prefix.ShallowCopy(),
                 Suffix = _General.ProgramOptions.Instance.AutoText.Limiters.Suffix.ShallowCopy(),
                 DeleteSuffix = _General.ProgramOptions.Instance.AutoText.Limiters.DeleteSuffix,
             };
-
-            return result;
         }
 
         public AutoTextLimiters()
