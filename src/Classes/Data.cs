@@ -81,7 +81,7 @@ namespace TalvoVik.Classes
         public static IEnumerable<DataTypes> GetDataTypes()
         {
             return
-                ((DataTypes[])Enum.GetValues(typeof(DataTypes))).Cast<DataTypes>().Except(  new DataTypes[] { DataTypes.None, DataTypes.CheckBox });
+                ((DataTypes[])Enum.GetValues(typeof(DataTypes))).Except(  new DataTypes[] { DataTypes.None, DataTypes.CheckBox });
         }
 
         public static string GetDescription(DataTypes dataType)
