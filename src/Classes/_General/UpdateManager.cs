@@ -24,7 +24,7 @@ namespace TalvoVik.Classes._General
             _programName = programName;
             if (string.IsNullOrWhiteSpace(programName))
             {
-                _programName = "TalvoVik";
+                _programName = App.cAppName;
             }
             CheckForUpdate();
         }
