@@ -30,9 +30,9 @@ namespace TalvoVik
 
             Font = new System.Drawing.Font(System.Drawing.SystemFonts.MessageBoxFont, System.Drawing.FontStyle.Regular);
 
-            _iEntryAutoTextView = entryAutoTextView1 as IEntryAutoTextView;            
-            _iQualificationView = qualificationView1 as IQualificationView;
-            _iEntryExtendedOptionsView = entryExtendedOptionsView as IEntryExtendedOptionsView;
+            _iEntryAutoTextView = entryAutoTextView1;            
+            _iQualificationView = qualificationView1;
+            _iEntryExtendedOptionsView = entryExtendedOptionsView;
         }
         
         public void SetDbInfo(string selectedCatalogueName, int selectedEntryId)
