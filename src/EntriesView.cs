@@ -400,16 +400,10 @@ namespace TalvoVik
 
         public void CopyToClipboard()
         {
-            Point point = new Point()
-            {
-                X = 7,
-                Y = 0,
-            };
-
             // The entry is read by SelectedEntryId, which OnSelectedChanged keeps in sync with the
             // list.
             Entry selectedEntry = GroupView.SelectedCatalogInfo.DB.ReadEntryById(SelectedEntryId, null);
-            ObjectManager objectManager = new ObjectManager(GroupView.SelectedCatalogInfo, point.X, point.Y);
+            ObjectManager objectManager = new ObjectManager(GroupView.SelectedCatalogInfo, 7, 0);
             Classes.Content cont = objectManager.GetUserSelection(selectedEntry.Content, null, null);
 
             selectedEntry.SendOptions.GetSendMethod(selectedEntry.Content.Type);
