@@ -81,7 +81,7 @@ namespace TalvoVik
 
             lvEntries.Items.Clear();
             CatalogueInfo catalogInfo = GroupView.SelectedCatalogInfo;
-            EntryCache cc = catalogInfo.Cache;
+            EntryCache cache = catalogInfo.Cache;
 
             lvEntries.BeginUpdate();
             // Only AutoText children are listed. Other entry types in the same group are skipped
@@ -89,10 +89,10 @@ namespace TalvoVik
             List<int> subEntryIds = catalogInfo.Cache.GetSubEntryIds(GroupView.SelectedEntryId, EntryCache.FilterType.Filtered, EntryCache.SubEntryOrdering.Unordered);
             foreach (int subEntryId in subEntryIds)
             {
-                if (cc.UnfilteredDict[subEntryId].EntryType != Entry.Entries.AutoText)
+                if (cache.UnfilteredDict[subEntryId].EntryType != Entry.Entries.AutoText)
                     continue;
 
-                Entry subEntry = cc.UnfilteredDict[subEntryId];
+                Entry subEntry = cache.UnfilteredDict[subEntryId];
                 ListViewItem item = new ListViewItem(subEntry.Description)
                 {
                     Checked = subEntry.Checked,

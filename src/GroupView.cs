@@ -103,7 +103,7 @@ namespace TalvoVik
                 var serializedCopy = ci.DB.ReadEntryById(entryId, null).Serialize();
                 // The names of the copied group's siblings feed GetNameOfDuplicate so the copy's
                 // description differs from them.
-                var topLevelNames = ci.Cache.GetSubEntryNames(parentId, Entry.Entries.Group);
+                var siblingNames = ci.Cache.GetSubEntryNames(parentId, Entry.Entries.Group);
                 var newEntry = Entry.Deserialize(serializedCopy);
                 // Creating the row only reserves a new id. The serialized copy is then written
                 // over that row by UpdateEntry.
@@ -111,7 +111,7 @@ namespace TalvoVik
                 var created = ci.DB.CreateEntry(new Entry(SelectedEntryId, Entry.Entries.Group), false);
                 if (created == null) return;
                 newEntry.Id = created.Id;
-                newEntry.Description = Entry.GetNameOfDuplicate(topLevelNames, newEntry.Description);
+                newEntry.Description = Entry.GetNameOfDuplicate(siblingNames, newEntry.Description);
                 ci.DB.UpdateEntry(newEntry, SavePointManager.Instance.GetCurrentTransaction());
                 SavePointManager.Instance.CommitTransaction();
                 var parentIdMap = new System.Collections.Generic.Dictionary<int, int> { { entryId, newEntry.Id } };
@@ -159,8 +159,8 @@ namespace TalvoVik
                 if (node == null)
                     node = tvGroups.SelectedNode.PrevNode ?? tvGroups.SelectedNode.Parent;
                 ci.DB.DeleteEntryById(entryId);
-                if (int.TryParse(node.Name, out int entryId2))
-                    SelectedEntryId = entryId2;
+                if (int.TryParse(node.Name, out int neighbourId))
+                    SelectedEntryId = neighbourId;
                 Catalogues.Instance.CheckExportingSharedCatalogues();
                 FillGroupsTreeView();
             }
@@ -306,28 +306,28 @@ namespace TalvoVik
             var ci = SelectedCatalogInfo;
             if (entry.EntryType == Entry.Entries.Catalogue)
             {
-                using (var frmDbConn = new frmAutoTextGroupEditor())
+                using (var frm = new frmAutoTextGroupEditor())
                 {
-                    frmDbConn.IsNewEntry = isNewEntry;
-                    frmDbConn.SetDbInfo(ci.DBInfo.Database, entry.Id);
-                    frmDbConn.ShowDialog();
+                    frm.IsNewEntry = isNewEntry;
+                    frm.SetDbInfo(ci.DBInfo.Database, entry.Id);
+                    frm.ShowDialog();
                     // Cancelling a new catalogue removes it again.
-                    if (isNewEntry && frmDbConn.DialogResult == DialogResult.Cancel)
+                    if (isNewEntry && frm.DialogResult == DialogResult.Cancel)
                         Catalogues.Instance.DeleteCatalogue(ci);
                 }
             }
             else if (entry.EntryType == Entry.Entries.Group)
             {
-                using (var frmET = new frmAutoTextGroupEditor())
+                using (var frm = new frmAutoTextGroupEditor())
                 {
                     // A transaction is opened here only for existing entries. For a new entry, the
                     // rollback or commit below applies to whatever transaction is current.
                     if (!isNewEntry)
                         SavePointManager.Instance.CreateTransaction(ci);
-                    frmET.IsNewEntry = isNewEntry;
-                    frmET.SetDbInfo(ci.DBInfo.Database, entry.Id);
-                    frmET.ShowDialog();
-                    if (frmET.DialogResult == DialogResult.Cancel)
+                    frm.IsNewEntry = isNewEntry;
+                    frm.SetDbInfo(ci.DBInfo.Database, entry.Id);
+                    frm.ShowDialog();
+                    if (frm.DialogResult == DialogResult.Cancel)
                         SavePointManager.Instance.RollbackTransaction();
                     else
                     {
@@ -377,8 +377,8 @@ namespace TalvoVik
         {
             // Milliseconds since the previous press. For example, presses 300 ms apart with a 500
             // ms system setting set _preventExpand.
-            int doubleClickTime = (int)DateTime.Now.Subtract(_lastMouseDown).TotalMilliseconds;
-            _preventExpand = doubleClickTime < SystemInformation.DoubleClickTime;
+            int sinceLastMouseDown = (int)DateTime.Now.Subtract(_lastMouseDown).TotalMilliseconds;
+            _preventExpand = sinceLastMouseDown < SystemInformation.DoubleClickTime;
             _lastMouseDown = DateTime.Now;
         }
 

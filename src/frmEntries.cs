@@ -221,10 +221,10 @@ namespace TalvoVik
                 lblStatusTotal.Text = "";
             else
             {
-                var statucs = _groupView.SelectedCatalogInfo.Cache.GetStatusInfo();
+                var status = _groupView.SelectedCatalogInfo.Cache.GetStatusInfo();
                 // The format gets the totals from the cache plus the number of rows currently in
                 // the list, e.g. 4 groups, 120 entries, 12 shown.
-                lblStatusTotal.Text = string.Format(GlobalStrings.GesamtXGruppenUndYEinträge, statucs.Item1, statucs.Item2, _entriesView.ItemCount());
+                lblStatusTotal.Text = string.Format(GlobalStrings.GesamtXGruppenUndYEinträge, status.Item1, status.Item2, _entriesView.ItemCount());
             }
         }
 
