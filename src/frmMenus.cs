@@ -27,7 +27,7 @@ namespace TalvoVik
             this.Font = new Font(SystemFonts.MessageBoxFont, FontStyle.Regular);
         }
 
-        private void frmMain_Load(object sender, EventArgs e)
+        private void frmMenus_Load(object sender, EventArgs e)
         {
             // The form never appears. Only the tray icon is visible, and ShowInTaskbar false keeps
             // it off the taskbar.
@@ -55,7 +55,7 @@ namespace TalvoVik
                 this.miEditEntries_Click(null, EventArgs.Empty);
         }
 
-        private void frmMain_FormClosed(object sender, FormClosedEventArgs e)
+        private void frmMenus_FormClosed(object sender, FormClosedEventArgs e)
         {
             // Also reached through Application.Exit, so expansion stops before the process ends.
             AutoTextWatcher.Instance.Deactivate();
@@ -174,8 +174,8 @@ namespace TalvoVik
             this.Name = "frmMenus";
             this.Text = "TalvoVik Tray";
             this.TopMost = true;
-            this.FormClosed += new FormClosedEventHandler(this.frmMain_FormClosed);
-            this.Load += new EventHandler(this.frmMain_Load);
+            this.FormClosed += new FormClosedEventHandler(this.frmMenus_FormClosed);
+            this.Load += new EventHandler(this.frmMenus_Load);
             this.Shown += new EventHandler(this.frmMenus_Shown);
             this.cmsNotify.ResumeLayout(false);
             this.ResumeLayout(false);
