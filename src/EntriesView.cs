@@ -81,7 +81,7 @@ namespace TalvoVik
 
             lvEntries.Items.Clear();
             CatalogueInfo catalogInfo = GroupView.SelectedCatalogInfo;
-            EntryCache cc = catalogInfo.Cache;
+            EntryCache cache = catalogInfo.Cache;
 
             lvEntries.BeginUpdate();
             // Only AutoText children are listed. Other entry types in the same group are skipped
@@ -89,10 +89,10 @@ namespace TalvoVik
             List<int> subEntryIds = catalogInfo.Cache.GetSubEntryIds(GroupView.SelectedEntryId, EntryCache.FilterType.Filtered, EntryCache.SubEntryOrdering.Unordered);
             foreach (int subEntryId in subEntryIds)
             {
-                if (cc.UnfilteredDict[subEntryId].EntryType != Entry.Entries.AutoText)
+                if (cache.UnfilteredDict[subEntryId].EntryType != Entry.Entries.AutoText)
                     continue;
 
-                Entry subEntry = cc.UnfilteredDict[subEntryId];
+                Entry subEntry = cache.UnfilteredDict[subEntryId];
                 ListViewItem item = new ListViewItem(subEntry.Description)
                 {
                     Checked = subEntry.Checked,
@@ -400,16 +400,10 @@ namespace TalvoVik
 
         public void CopyToClipboard()
         {
-            Point point = new Point()
-            {
-                X = 7,
-                Y = 0,
-            };
-
             // The entry is read by SelectedEntryId, which OnSelectedChanged keeps in sync with the
             // list.
             Entry selectedEntry = GroupView.SelectedCatalogInfo.DB.ReadEntryById(SelectedEntryId, null);
-            ObjectManager objectManager = new ObjectManager(GroupView.SelectedCatalogInfo, point.X, point.Y);
+            ObjectManager objectManager = new ObjectManager(GroupView.SelectedCatalogInfo, 7, 0);
             Classes.Content cont = objectManager.GetUserSelection(selectedEntry.Content, null, null);
 
             selectedEntry.SendOptions.GetSendMethod(selectedEntry.Content.Type);
