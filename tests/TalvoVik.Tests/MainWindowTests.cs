@@ -20,7 +20,7 @@ namespace TalvoVik.Tests
 {
     /// <summary>
     /// The main window's jobs, driven through frmEntries and the program's own classes,
-    /// and the slips mended on their paths.
+    /// and the catalogue checks on their paths.
     /// </summary>
     public class MainWindowTests
     {
@@ -573,7 +573,7 @@ namespace TalvoVik.Tests
         }
 
         [Fact]
-        public void SlipsOnTheCataloguePathsAreMended()
+        public void CatalogueInfoRowsSearchDeletesAndMissingFiles()
         {
             TestEnvironment.Run(() =>
             {

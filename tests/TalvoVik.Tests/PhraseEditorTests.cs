@@ -348,7 +348,7 @@ namespace TalvoVik.Tests
         }
 
         [Fact]
-        public void SlipsInTheEditorsAreMended()
+        public void EditorsFindStoredObjectsBoldMixedFontsAndKeepAChoicesLineMode()
         {
             TestEnvironment.Run(() =>
             {
