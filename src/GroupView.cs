@@ -189,12 +189,12 @@ namespace TalvoVik
                     var entryCache = catalogueInfo.Cache;
                     // The root entry 0 is read only when the database is available. Otherwise the
                     // node shows the display name and stays unchecked.
-                    var text = dbAvailable ? entryCache.UnfilteredDict[0].GetDescriptionWithHotKey() : catalogueInfo.DBInfo.DisplayName;
+                    var text = dbAvailable ? entryCache.UnfilteredDict[Entry.cCatalogueId].GetDescriptionWithHotKey() : catalogueInfo.DBInfo.DisplayName;
                     var catalogueNode = new TreeNode(text)
                     {
-                        Name = "0",
+                        Name = Catalogue.DefaultIdAsString,
                         Tag = catalogueInfo.DBInfo.Database,
-                        Checked = dbAvailable && entryCache.UnfilteredDict[0].Checked
+                        Checked = dbAvailable && entryCache.UnfilteredDict[Entry.cCatalogueId].Checked
                     };
                     UpdateCatalogueNodeImage(catalogueNode);
                     tvGroups.Nodes.Add(catalogueNode);
@@ -496,7 +496,7 @@ namespace TalvoVik
                     entry.Checked = node.Checked;
                     SelectedCatalogInfo.DB.UpdateEntry(entry, null);
                 }
-                if (node.Name == "0")   //Update Catalogue Icon
+                if (node.Name == Catalogue.DefaultIdAsString)   //Update Catalogue Icon
                     UpdateCatalogueNodeImage(node);
             }
         }

@@ -95,8 +95,8 @@ namespace TalvoVik {
             tvGroups.BeginUpdate();
             var entryCache = catalogueInfo.Cache;
             // The cache must contain id 0. That entry becomes the root node.
-            TreeNode node = new TreeNode(entryCache.UnfilteredDict[0].Description);
-            node.Name = "0";
+            TreeNode node = new TreeNode(entryCache.UnfilteredDict[Entry.cCatalogueId].Description);
+            node.Name = Catalogue.DefaultIdAsString;
             node.Tag = catalogueInfo.DBInfo.Database;
             node.ImageIndex = 0;
             tvGroups.Nodes.Add(node);

@@ -135,7 +135,7 @@ namespace TalvoVik
             // Renaming is only considered for an embedded server, the root entry (Id 0) and a
             // changed description. The check runs before anything is written, so a refused name
             // leaves the database untouched.
-            bool canRename = _catalogueInfo.DBInfo.ServerType == FbServerType.Embedded && entry.Id == 0 && entry.Description != _iEntryAutoTextView.Description;
+            bool canRename = _catalogueInfo.DBInfo.ServerType == FbServerType.Embedded && entry.Id == Entry.cCatalogueId && entry.Description != _iEntryAutoTextView.Description;
             if (canRename)
             {
                 if (!_catalogueInfo.CanRenameDataBase(_iEntryAutoTextView.Description))
@@ -163,7 +163,7 @@ namespace TalvoVik
             if (!_catalogueInfo.DB.UpdateEntry(entry, SavePointManager.Instance.GetCurrentTransaction()))
                 return false;
 
-            if (entry.Id == 0)
+            if (entry.Id == Entry.cCatalogueId)
             {
                 // The root's description is mirrored into the catalogue display name. The
                 // catalogue list is saved only when that name actually changes.

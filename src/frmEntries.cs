@@ -200,7 +200,7 @@ namespace TalvoVik
 
             // Deleting is offered only when the catalogue's root is selected. The root has id 0,
             // the same key a new catalogue's root entry has in UnfilteredDict.
-            tmiDeleteCatalogue.Enabled = (_groupView.SelectedEntryId == 0);
+            tmiDeleteCatalogue.Enabled = (_groupView.SelectedEntryId == Entry.cCatalogueId);
             _entryInfoView.Update(_groupView.SelectedCatalogInfo, _groupView.SelectedCatalogInfo?.Cache.ReadEntryById(_groupView.SelectedEntryId));
         }
 
@@ -248,7 +248,7 @@ namespace TalvoVik
 
                     // This relies on TryAddLocalCatalogue appending the new catalogue to the end
                     // of List. Its root entry (key 0) is then opened for editing.
-                    Entry entry = Catalogues.Instance.List.Last().Cache.UnfilteredDict[0];
+                    Entry entry = Catalogues.Instance.List.Last().Cache.UnfilteredDict[Entry.cCatalogueId];
                     _groupView.FillGroupsTreeView();
                     _groupView.SelectCatalogueTopNode(Catalogues.Instance.List.Last());
                     _groupView.EditEntry(entry, true);
@@ -317,7 +317,7 @@ namespace TalvoVik
 
                     // As with local catalogues, the added remote catalogue is taken as the last
                     // one in List.
-                    Entry entry = Catalogues.Instance.List.Last().Cache.UnfilteredDict[0];
+                    Entry entry = Catalogues.Instance.List.Last().Cache.UnfilteredDict[Entry.cCatalogueId];
                     _groupView.FillGroupsTreeView();
                     _groupView.SelectCatalogueTopNode(Catalogues.Instance.List.Last());
                     _groupView.EditEntry(entry, true);
@@ -442,7 +442,7 @@ namespace TalvoVik
                     if (!Catalogues.Instance.TryAddLocalCatalogue(dlgSaveFile.FileName, true, true))
                         return;
 
-                    Entry entry = Catalogues.Instance.List.Last().Cache.UnfilteredDict[0];
+                    Entry entry = Catalogues.Instance.List.Last().Cache.UnfilteredDict[Entry.cCatalogueId];
                     _groupView.FillGroupsTreeView();
                     _groupView.SelectCatalogueTopNode(Catalogues.Instance.List.Last());
                     _groupView.EditEntry(entry, true);

@@ -146,7 +146,7 @@ namespace TalvoVik.Forms.Selection
             var entry = CatalogueInfo.Cache.UnfilteredDict[ParentId];
             if (entry != null)
             {
-                if (ParentId == 0)
+                if (ParentId == Entry.cCatalogueId)
                 {
                     lblCurrentGroup.Text = AktuelleGruppe + ": " + entry.Description;
                 }
@@ -309,7 +309,7 @@ namespace TalvoVik.Forms.Selection
         {
             var entry = GetEntryByParentId();
             // Nothing happens at the root (Id 0) or when there is no entry to step back from.
-            if (entry == null || entry.Id == 0)
+            if (entry == null || entry.Id == Entry.cCatalogueId)
             {
                 return; // 0 is root
             }

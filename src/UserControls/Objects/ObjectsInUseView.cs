@@ -284,7 +284,7 @@ namespace TalvoVik.UserControls.Objects
     {
       List<Entry> entries = new List<Entry>();
 
-      List<int> entryIdsAllLevels = cache.GetSubEntryIdsAllLevels(0, EntryCache.FilterType.Unfiltered);
+      List<int> entryIdsAllLevels = cache.GetSubEntryIdsAllLevels(Entry.cCatalogueId, EntryCache.FilterType.Unfiltered);
 
       // Only AutoText entries are scanned, from all levels below root id 0.
       foreach (Entry entry in entryIdsAllLevels.Select(i => _catalogueInfo.Cache.ReadEntryById(i)).Where(en => en.EntryType == Entry.Entries.AutoText).ToList())

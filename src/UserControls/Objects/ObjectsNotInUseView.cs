@@ -161,7 +161,7 @@ namespace TalvoVik.UserControls.Objects
         private List<Entry> GetAutoTextEntries(EntryCache cache, Classes.DataTypes dataType)
         {
             // Walks every level below root 0, unfiltered, and keeps only AutoText entries.
-            return (from subEntryId in cache.GetSubEntryIdsAllLevels(0, EntryCache.FilterType.Unfiltered)
+            return (from subEntryId in cache.GetSubEntryIdsAllLevels(Entry.cCatalogueId, EntryCache.FilterType.Unfiltered)
                         select _catalogueInfo.Cache.ReadEntryById(subEntryId)
                     into node
                         where node.EntryType == Entry.Entries.AutoText
